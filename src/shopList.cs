@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Text references for one shop entry.
+/// </summary>
+public class shopList : MonoBehaviour
+{
+    public Text textName;
+    public Text textDesc;
+    public Text textPrice;
+}
