@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DynamicBox;
 using System;
 
 public partial class DataManager : Singleton<DataManager>

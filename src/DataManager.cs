@@ -13,19 +13,6 @@ public partial class DataManager : Singleton<DataManager> {
 	public GameData m_cur;
 
 	/// <summary>
-	/// Each read goes through Get to that instance's m_cur, so the static and instance accessors in
-	/// this class all act on the same GameData.
-	/// </summary>
-	public static GameData cur {
-		get {
-			return Get.m_cur;
-		}
-		set {
-			
-		}
-	}
-
-	/// <summary>
 	/// Valid skill indices are 0 to 9, mapped to the fields numbered one higher, so skill 3 reads
 	/// lvSkill4. Any other index, negative ones included, returns 0, which looks the same as a
 	/// stored level of 0.

@@ -1,4 +1,4 @@
-using GameDef;
+using static GameDef;
 using UnityEngine;
 
 public class EffectBase : ObjectBase

@@ -295,4 +295,75 @@ public class GameDef : MonoBehaviour
         HeroStateType_PowerOpen1,
         HeroStateType_PowerOpen2,
     }
+
+    /// <summary>
+    /// Skill index i fires MissileType_01 + i, so the skills start at 1; 0 is never named.
+    /// </summary>
+    public enum eSkillType
+    {
+        Skill_Icistal = 1,
+        Skill_Steel,
+        Skill_Fire,
+        Skill_BigFire,
+        Skill_Thunderbolt,
+        Skill_Meteor,
+        Skill_IceField,
+        Skill_Tsunami,
+        Skill_MeteorShower,
+    }
+
+    /// <summary>
+    /// Stone ids (Stone/stone{n}) that bound the soul bands drawn from.
+    /// </summary>
+    public enum SoulType
+    {
+        SoulType_Haelshin = 1,
+        SoulType_RockClock = 6,
+        SoulType_GripGrooke = 7,
+        SoulType_CatBastet = 12,
+        SoulType_BlindStatue = 13,
+        SoulType_CrystalStatue = 30,
+        SoulType_Mantte = 31,
+        SoulType_MedousPurple = 36,
+        SoulType_Centaurus = 37,
+        SoulType_Phenix = 38,
+    }
+
+    public enum eBossHeroType
+    {
+        eBossHero_01 = 0,
+        eBossHero_02,
+        eBossHero_03,
+        eBossHero_04,
+        eBossHero_05,
+        eBossHero_06,
+        eBossHero_07,
+        eBossHero_08,
+    }
+
+    public enum SelectMagicBook
+    {
+        MagicBook_01 = 0,
+        MagicBook_02,
+        MagicBook_03,
+        MagicBook_04,
+        MagicBook_05,
+    }
+
+    /// <summary>
+    /// Collection stones are grade 5, unlike DevilStoneType_Legend (4).
+    /// </summary>
+    public enum DevilStoneGrade
+    {
+        DevilStoneGrade_Legend = 5,
+    }
+
+    /// <summary>
+    /// The number of Background/Normal/background{n} sprites for normal and for boss/hero stages.
+    /// </summary>
+    public enum BackgroundType
+    {
+        BackgroundType_MAX = 4,
+        BackgroundType_MAX_BOSS = 4,
+    }
 }

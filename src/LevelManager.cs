@@ -683,7 +683,7 @@ public class LevelManager : Singleton<LevelManager> {
 
         // The arena and boss rewards grow geometrically with the saved arenaCur or bossCur, while
         // the hero reward grows linearly with heroCur.
-        if (gameType == GameDef.GameType.NormalGame)      ruby = GameManager.range(RUBY_GET_MIN, RUBY_GET_MAX);        
+        if (gameType == GameDef.GameType.GameType_Normal)      ruby = GameManager.range(RUBY_GET_MIN, RUBY_GET_MAX);        
         else if(gameType == GameDef.GameType.GameType_Arena) ruby = ARENA_REWARD_RUBY_START * System.Math.Pow(ARENA_REWARD_RUBY_ADD, (double)DataManager.cur.arenaCur);
         else if(gameType == GameDef.GameType.GameType_Boss) ruby = BOSS_REWARD_RUBY_START * System.Math.Pow(BOSS_REWARD_RUBY_ADD, (double)DataManager.cur.bossCur);
         else if(gameType == GameDef.GameType.GameType_Hero) ruby = HERO_REWARD_RUBY_START + HERO_REWARD_RUBY_ADD * DataManager.cur.heroCur;
@@ -1220,9 +1220,9 @@ public class LevelManager : Singleton<LevelManager> {
 
         // 20180322 파워 오픈시 다 증가
         if (DataManager.cur.timeOpenPowerFire > 0 ) {
-            if (DataManager.cur.heroState == (int)HERO_TYPE.Hero_02) {
+            if (DataManager.cur.heroState == (int)GameDef.HeroStateType.HeroStateType_PowerOpen1) {
                 lvSkill = lvSkill + LevelManager.DEF_OPEN_POWER_PLUS_SKILL1;
-            } else if (DataManager.cur.heroState == (int)HERO_TYPE.Hero_03) {
+            } else if (DataManager.cur.heroState == (int)GameDef.HeroStateType.HeroStateType_PowerOpen2) {
                 lvSkill = lvSkill + LevelManager.DEF_OPEN_POWER_PLUS_SKILL2;
             }
         }

@@ -1,5 +1,3 @@
-using TA;
-using ElraBex;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -328,7 +328,7 @@ public class ResourceManager : Singleton<ResourceManager>
 
                 double hp = 0;
                 //아레나가 아닌 일반
-                if (GameManager.gameType == GameManager.GameType.GameType_Normal)
+                if (GameManager.gameType == GameDef.GameType.GameType_Normal)
                 {
                     hp = LevelManager.instance.getEnermyNorHP(stage);
                 }
@@ -444,7 +444,7 @@ public class ResourceManager : Singleton<ResourceManager>
 
             float fSpeed = Singleton<LevelManager>.instance.getMissileSpeed(type);
 
-            missile.moveTo(posTarget, fSpeed, true);
+            missile.moveTo(posTarget, fSpeed, true, 0f);
 
             missile.init();
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SmoothMoves;
 using PlayFab;
 using PlayFab.ClientModels;
 

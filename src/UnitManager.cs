@@ -448,7 +448,7 @@ public class UnitManager : Singleton<UnitManager>
         if (DataManager.cur.auto <= 0)
             return;
 
-        if (GameManager.gameType != GameDef.GameType.GameType_Adventure)
+        if (GameManager.gameType != GameDef.GameType.GameType_Normal)
             return;
 
         if (DataManager.cur.mpCur <= 0)
@@ -1064,7 +1064,7 @@ public class UnitManager : Singleton<UnitManager>
 
         int stage = GameManager.instance.getStageByGameType();
         // Only Adventure mode drops coins and can drop a ruby for each kill.
-        if (GameManager.gameType == GameDef.GameType.GameType_Adventure)
+        if (GameManager.gameType == GameDef.GameType.GameType_Normal)
         {
             CoinObject pCoin = makeCoin(obj.cachedTransform.position, m_posCoinPoint, GameDef.EffectType.EffectType_CoinBallMove, CoinObject.CoinType.CoinType_coin);
             double data1 = getCoinByNorStageUnit();
@@ -1300,7 +1300,7 @@ public class UnitManager : Singleton<UnitManager>
         {
             int stage = 0;
             stage = GameManager.instance.getStageByGameType();
-            if (GameManager.gameType == GameDef.GameType.GameType_Adventure)
+            if (GameManager.gameType == GameDef.GameType.GameType_Normal)
                 stage = DataManager.cur.stageCur;
             else if (GameManager.gameType == GameDef.GameType.GameType_Arena)
                 stage = DataManager.cur.arenaCur;
@@ -1337,7 +1337,7 @@ public class UnitManager : Singleton<UnitManager>
                     // stage. When the reward closes, the next empty-field check falls through to
                     // the stage advance below.
                     m_bCheckGetTreasure = false;
-                    if (DataManager.cur.passAd > 0 && GameManager.gameType == GameDef.GameType.GameType_Adventure)
+                    if (DataManager.cur.passAd > 0 && GameManager.gameType == GameDef.GameType.GameType_Normal)
                     {
                         m_bGet3xTreasure = true;
                         DataManager.cur.achievementAdCnt += 1;
@@ -1367,7 +1367,7 @@ public class UnitManager : Singleton<UnitManager>
             // Update from starting a second transition while that runs.
             GameManager.isPause = true;
 
-            if (GameManager.gameType == GameDef.GameType.GameType_Adventure)
+            if (GameManager.gameType == GameDef.GameType.GameType_Normal)
             {
                 setNextStage();
             }
@@ -1407,7 +1407,7 @@ public class UnitManager : Singleton<UnitManager>
 
         Vector3 posWin = new Vector3(0f, 0f, 0f);
         int stage = 0;
-        if (GameManager.gameType == GameDef.GameType.GameType_Adventure)
+        if (GameManager.gameType == GameDef.GameType.GameType_Normal)
             stage = DataManager.cur.stageCur;
         else if (GameManager.gameType == GameDef.GameType.GameType_Arena)
             stage = DataManager.cur.arenaCur;
@@ -1429,7 +1429,7 @@ public class UnitManager : Singleton<UnitManager>
 
         // The 3x multiplier applies only in Adventure mode. After it, the soul stone rates
         // multiply the result again. With coin 100, 3x and a coin rate of 2, the payout is 600.
-        if (GameManager.gameType == GameDef.GameType.GameType_Adventure && m_bGet3xTreasure)
+        if (GameManager.gameType == GameDef.GameType.GameType_Normal && m_bGet3xTreasure)
         {
             data1 = data1 * 3;
             data2 = data2 * 3;
@@ -1556,7 +1556,7 @@ public class UnitManager : Singleton<UnitManager>
         // out once.
         m_bCheckGetTreasure = true;
 
-        if (GameManager.gameType == GameDef.GameType.GameType_Adventure)
+        if (GameManager.gameType == GameDef.GameType.GameType_Normal)
         {
             makeUnitNormal();
         }

@@ -618,7 +618,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			num2 = Singleton<LevelManager>.instance.getDragonItemUpgradePrice(dragonItemLv);
 			if (bossPoint >= (double)num2)
 			{
-				DataManager.cur.bossPoint -= (double)num2;
+				DataManager.cur.bossPoint -= num2;
 				Singleton<DataManager>.instance.setDragonItemLv(this.popoupDragonShopIndex, dragonItemLv + 1);
 			}
 			else
@@ -632,7 +632,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			int num3 = Singleton<LevelManager>.instance.getDragonItemOpenPrice(this.popoupDragonShopIndex);
 			if (bossPoint >= (double)num3)
 			{
-				DataManager.cur.bossPoint -= (double)num3;
+				DataManager.cur.bossPoint -= num3;
 				Singleton<DataManager>.instance.setDragonItemLv(this.popoupDragonShopIndex, dragonItemLv + 1);
 			}
 			else
@@ -660,7 +660,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			num2 = (int)Singleton<LevelManager>.instance.getHeroItemUpgradePriceNew(this.popoupHeroShopIndex, heroItemLv);
 			if (arenaPoint >= (double)num2)
 			{
-				DataManager.cur.arenaPoint -= (double)num2;
+				DataManager.cur.arenaPoint -= num2;
 				Singleton<DataManager>.instance.setHeroItemLv(this.popoupHeroShopIndex, heroItemLv + 1);
 			}
 			else
@@ -674,7 +674,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			int num3 = Singleton<LevelManager>.instance.getHeroItemOpenPrice(this.popoupHeroShopIndex);
 			if (arenaPoint >= (double)num3)
 			{
-				DataManager.cur.arenaPoint -= (double)num3;
+				DataManager.cur.arenaPoint -= num3;
 				Singleton<DataManager>.instance.setHeroItemLv(this.popoupHeroShopIndex, heroItemLv + 1);
 			}
 			else
@@ -702,7 +702,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			num2 = (int)Singleton<LevelManager>.instance.getDevilItemUpgradePrice(this.popoupDevilShopIndex, devilItemLv);
 			if (arenaPoint >= (double)num2)
 			{
-				DataManager.cur.arenaPoint -= (double)num2;
+				DataManager.cur.arenaPoint -= num2;
 				Singleton<DataManager>.instance.setDevilItemLv(this.popoupDevilShopIndex, devilItemLv + 1);
 			}
 			else
@@ -716,7 +716,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			int num3 = Singleton<LevelManager>.instance.getDevilItemOpenPrice(this.popoupDevilShopIndex);
 			if (arenaPoint >= (double)num3)
 			{
-				DataManager.cur.arenaPoint -= (double)num3;
+				DataManager.cur.arenaPoint -= num3;
 				Singleton<DataManager>.instance.setDevilItemLv(this.popoupDevilShopIndex, devilItemLv + 1);
 			}
 			else

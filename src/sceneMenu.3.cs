@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 
 using UnityEngine.SceneManagement;
-using fpp;
 
 public partial class sceneMenu : SceneSingleton<sceneMenu>
 {

@@ -869,11 +869,11 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		for (int idx = 0; idx < selectSkill.Length; idx ++)
 		{
 			// Skills at level zero are not learned yet and stay darkened.
-			int level = Singleton<DataManager>.instance.getSkillLv(idx);
+			int skillLevel = Singleton<DataManager>.instance.getSkillLv(idx);
 
 			GameObject darkimg = darkSkill[idx];
 			
-			if( level > 0)
+			if( skillLevel > 0)
 			{
 				darkimg.SetActive(false);
 			}

@@ -802,6 +802,25 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         }
     }
 
+    /// <summary>
+    /// Logs the saved player back in by the nickname it registered with; nothing happens without
+    /// a saved id. Once logged in, the player's scores are posted.
+    /// </summary>
+    public void setLogin()
+    {
+        if (DataManager.cur.id == null || DataManager.cur.id == string.Empty)
+        {
+            return;
+        }
+        var request = new LoginWithCustomIDRequest { TitleId = GameDef.PLAYFAB_TITLE, CreateAccount = true, CustomId = DataManager.cur.nickName };
+        PlayFabClientAPI.LoginWithCustomID(request, (result) =>
+        {
+            DataManager.cur.id = result.PlayFabId;
+            DataManager.saveData(true);
+            updateRankingData();
+        }, OnApiCallError);
+    }
+
     public void onClickMenuPopupNickName()
     {
         string nickName = popupNickNameInputField.text;

@@ -1,0 +1,172 @@
+// The game's start outside Unity: loads the loading scene, which loads sceneGame, then passes the
+// player's typed commands (one a line on standard input) to the game and prints what it shows.
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host;
+
+public static class Program
+{
+	public static void Main()
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		var session = new Session(Console.Out);
+		session.Start();
+		string line;
+		while ((line = Console.ReadLine()) != null && session.Run(line))
+		{
+		}
+	}
+}
+
+/// <summary>One run of the game: the scenes, the frame loop and the player's commands.</summary>
+public class Session
+{
+	readonly TextWriter output;
+	readonly Dictionary<string, string> shown = new();
+
+	public Session(TextWriter output)
+	{
+		this.output = output;
+	}
+
+	/// <summary>Loads the loading scene and runs frames until the menu of sceneGame is up.</summary>
+	public void Start()
+	{
+		Engine.Reset();
+		Scenes.Register();
+		Engine.OnFrame -= Watch;
+		Engine.OnFrame += Watch;
+		Engine.LoadFirstScene();
+		Engine.Frame();
+		var loading = UnityEngine.Object.FindObjectOfType<LoadingManager>();
+		output.WriteLine("[loading] " + loading.textWarn1.text);
+		output.WriteLine("[loading] " + loading.textWarn2.text);
+		for (int i = 0; i < 600 && UnityEngine.Object.FindObjectOfType<sceneMenu>() == null; i++)
+			Engine.Frame();
+		Engine.Frames(2);
+		output.WriteLine("[scene] sceneGame");
+	}
+
+	/// <summary>Runs one command; false when the player quits.</summary>
+	public bool Run(string line)
+	{
+		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#"))
+			return true;
+		try
+		{
+			switch (words[0])
+			{
+				case "click": Click(words[1], words.Skip(2).ToArray()); break;
+				case "type": Type(words[1], string.Join(" ", words.Skip(2))); break;
+				case "tap": Hold(Point(words), 1); break;
+				case "hold": Hold(Point(words), int.Parse(words[3])); break;
+				case "frames": Engine.Frames(int.Parse(words[1])); break;
+				case "wait": Engine.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+				case "key" when words.Length > 1 && words[1] == "escape":
+					Input.PressKey(KeyCode.Escape);
+					Engine.Frame();
+					break;
+				case "show": Show(); break;
+				case "quit": return false;
+				default: output.WriteLine("error: unknown command: " + line.Trim()); break;
+			}
+		}
+		catch (Exception e) when (e is not OutOfMemoryException)
+		{
+			var inner = e is TargetInvocationException { InnerException: not null } t ? t.InnerException : e;
+			output.WriteLine("error: " + line.Trim() + ": " + inner.GetType().Name + ": " + inner.Message);
+		}
+		return true;
+	}
+
+	static Vector3 Point(string[] words) =>
+		new(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f);
+
+	void Hold(Vector3 point, int frames)
+	{
+		Input.SetMouse(point, true);
+		Engine.Frames(frames);
+		Input.SetMouse(point, false);
+		Engine.Frame();
+	}
+
+	/// <summary>The scene behaviour of that type name, as a button's target.</summary>
+	public static MonoBehaviour Find(string typeName)
+	{
+		var type = typeof(GameDef).Assembly.GetType(typeName) ?? throw new ArgumentException("no such object " + typeName);
+		return UnityEngine.Object.FindObjectOfType(type) as MonoBehaviour ?? throw new ArgumentException("no " + typeName + " in the scene");
+	}
+
+	/// <summary>A button press: the handler runs, then the frame goes on.</summary>
+	public void Click(string target, params string[] args)
+	{
+		int dot = target.IndexOf('.');
+		var behaviour = Find(target[..dot]);
+		var method = behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+			.FirstOrDefault(m => m.Name == target[(dot + 1)..] && m.GetParameters().Length == args.Length)
+			?? throw new ArgumentException("no handler " + target + " with " + args.Length + " argument(s)");
+		var values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+		method.Invoke(behaviour, values);
+		Engine.Frame();
+	}
+
+	public void Type(string target, string text)
+	{
+		int dot = target.IndexOf('.');
+		var behaviour = Find(target[..dot]);
+		var field = behaviour.GetType().GetField(target[(dot + 1)..]) ?? throw new ArgumentException("no field " + target);
+		((InputField)field.GetValue(behaviour)).text = text;
+	}
+
+	// The game's messages, notices and tips: each is printed once when it appears or changes.
+	static readonly (string owner, string panel, string text, string label)[] Messages =
+	{
+		("sceneManager", "popupMsg", "textMsg", "msg"),
+		("sceneManager", "popupNotice", "textNotice", "notice"),
+		("sceneGame", "popupMsgSelectSkill", "textPopupMsgSelectSkill", "skill"),
+		("TutorialManager", "objTutorial", "textMsg", "tutorial"),
+	};
+
+	void Watch()
+	{
+		foreach (var (owner, panel, text, label) in Messages)
+		{
+			var b = UnityEngine.Object.FindObjectOfType(typeof(GameDef).Assembly.GetType(owner)) as MonoBehaviour;
+			if (b == null)
+				continue;
+			var go = b.GetType().GetField(panel).GetValue(b) as GameObject;
+			string value = go != null && go.activeInHierarchy ? ((Text)b.GetType().GetField(text).GetValue(b)).text : null;
+			if (value != null && shown.GetValueOrDefault(label) != value)
+				output.WriteLine("[" + label + "] " + value.Replace("\n", " / "));
+			shown[label] = value;
+		}
+	}
+
+	/// <summary>The player's values, then each open popup with its texts.</summary>
+	public void Show()
+	{
+		var cur = DataManager.cur;
+		output.WriteLine($"coin={cur.coin} ruby={cur.ruby} lv={cur.lv + 1} stage={cur.stageCur} mp={cur.mpCur:0.#}/{cur.mpMax:0.#} exp={cur.expCur:0.#}/{cur.expMax:0.#}");
+		foreach (var name in new[] { "sceneManager", "sceneMenu", "sceneGame", "TutorialManager" })
+		{
+			var b = Find(name);
+			var fields = Scenes.References(b.GetType()).ToList();
+			foreach (var f in fields.Where(f => f.FieldType == typeof(GameObject) && Scenes.IsPopup(name, f.Name)))
+			{
+				if (f.GetValue(b) is not GameObject go || !go.activeInHierarchy)
+					continue;
+				string part = f.Name.StartsWith("menu") ? f.Name[4..] : f.Name.StartsWith("popup") ? f.Name[5..] : f.Name[3..];
+				output.WriteLine("[popup] " + name + "." + f.Name);
+				foreach (var t in fields.Where(t => t.FieldType == typeof(Text)
+					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase))))
+					if (t.GetValue(b) is Text text && !string.IsNullOrEmpty(text.text))
+						output.WriteLine("  " + t.Name + ": " + text.text.Replace("\n", " / "));
+			}
+		}
+	}
+}

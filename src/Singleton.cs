@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the game's managers: the lazy instance lookup of ManagerSingleton.
+/// </summary>
+public class Singleton<T> : ManagerSingleton<T> where T : UnityEngine.Object
+{
+}
