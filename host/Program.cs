@@ -67,6 +67,10 @@ public class Session
 				case "hold": Hold(Point(words), int.Parse(words[3])); break;
 				case "frames": Engine.Frames(int.Parse(words[1])); break;
 				case "wait": Engine.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+				case "away":
+					Engine.Away(float.Parse(words[1], CultureInfo.InvariantCulture));
+					Engine.Frame();
+					break;
 				case "key" when words.Length > 1 && words[1] == "escape":
 					Input.PressKey(KeyCode.Escape);
 					Engine.Frame();
@@ -166,6 +170,14 @@ public class Session
 					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase))))
 					if (t.GetValue(b) is Text text && !string.IsNullOrEmpty(text.text))
 						output.WriteLine("  " + t.Name + ": " + text.text.Replace("\n", " / "));
+				// The popup's list entries (e.g. objPopupShopList): the texts of each entry's behaviours.
+				foreach (var a in fields.Where(a => a.FieldType == typeof(GameObject[]) && a.Name.StartsWith("objPopup" + part, StringComparison.OrdinalIgnoreCase)))
+					foreach (var (item, i) in ((GameObject[])a.GetValue(b)).Select((g, i) => (g, i)))
+					{
+						var texts = item.GetComponents<MonoBehaviour>().SelectMany(c => c.GetType().GetFields().Where(t => t.FieldType == typeof(Text)).Select(t => (t.GetValue(c) as Text)?.text)).Where(s => !string.IsNullOrEmpty(s)).ToList();
+						if (item.activeInHierarchy && texts.Count > 0)
+							output.WriteLine("  " + a.Name + "[" + i + "]: " + string.Join(" | ", texts).Replace("\n", " / "));
+					}
 			}
 		}
 	}

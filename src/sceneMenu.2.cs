@@ -504,7 +504,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			return;
 		}
 		this.m_bShowBuyResultPopup = false;
-		string str = Util.GetColorText(I18NManager.Get("SHOP_NAME_" + ((int)i + 1).ToString()), GameDef.DEF_COIN_COLOR);
+		int[] shopIdx = { 0, 1, 2, 3, 11, 4, 5, 10, 6, 7, 8, 9 }; // the shop list's entry of each InAppType (onClickPopupShopBuy)
+		string str = Util.GetColorText(I18NManager.Get("SHOP_NAME_" + (shopIdx[(int)i] + 1).ToString()), GameDef.DEF_COIN_COLOR);
 		string msg = str + " " + I18NManager.Get("SHOP_BUY_OK");
 		SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, msg, null);
 	}

@@ -78,6 +78,14 @@ namespace UnityEngine
         }
         /// <summary>Stand-in only: calls OnApplicationFocus(bool) on every behaviour of the scene.</summary>
         public static void SendFocus(bool focus) => Loop.SendFocus(focus);
+        /// <summary>Stand-in only: the app is in the background for that many seconds: focus is lost, real time
+        /// (realtimeSinceStartup) passes with no frame run, as the player is paused, and focus comes back.</summary>
+        public static void Away(float seconds)
+        {
+            Loop.SendFocus(false);
+            Time.realtimeSinceStartup += seconds;
+            Loop.SendFocus(true);
+        }
 
         internal static void RaiseOnFrame()
         {

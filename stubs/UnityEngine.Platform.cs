@@ -62,7 +62,9 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static RuntimePlatform platform => RuntimePlatform.Android;
+        /// <summary>The build's platform: the setting GAME_PLATFORM (e.g. IPhonePlayer), Android when unset.</summary>
+        public static RuntimePlatform platform =>
+            Enum.TryParse(Environment.GetEnvironmentVariable("GAME_PLATFORM"), out RuntimePlatform p) ? p : RuntimePlatform.Android;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English; // settable: stand-in
         public static int targetFrameRate { get; set; } = -1;
         public static void OpenURL(string url) => Console.Out.WriteLine("OpenURL: " + url);
