@@ -120,7 +120,11 @@ public class Session
 		int dot = target.IndexOf('.');
 		var behaviour = Find(target[..dot]);
 		var field = behaviour.GetType().GetField(target[(dot + 1)..]) ?? throw new ArgumentException("no field " + target);
-		((InputField)field.GetValue(behaviour)).text = text;
+		var value = field.GetValue(behaviour);
+		if (value is InputField input)
+			input.text = text;
+		else // a slider dragged to that value
+			((value as Slider) ?? ((GameObject)value).GetComponent<Slider>()).value = float.Parse(text, CultureInfo.InvariantCulture);
 	}
 
 	// The game's messages, notices and tips: each is printed once when it appears or changes.
@@ -147,6 +151,14 @@ public class Session
 		}
 	}
 
+	// Popups whose rows are a list of item behaviours (TitleData, objAchievemnetItem) or texts named otherwise.
+	static readonly Dictionary<string, string[]> Lists = new()
+	{
+		["menuTitle"] = ["titleDatas"], ["menuAchievement"] = ["objPopupAchievementItem"],
+		["menuDevilStoneSave"] = ["textPopupHeroDevilStoneBox"], ["menuPowerOpen"] = ["textPopupOpenPowerInfo"],
+		["menuSetup"] = ["popupSetup"], ["menuGameOption"] = ["popupSetup"],
+	};
+
 	/// <summary>The player's values, then each open popup with its texts.</summary>
 	public void Show()
 	{
@@ -158,14 +170,31 @@ public class Session
 			var fields = Scenes.References(b.GetType()).ToList();
 			foreach (var f in fields.Where(f => f.FieldType == typeof(GameObject) && Scenes.IsPopup(name, f.Name)))
 			{
-				if (f.GetValue(b) is not GameObject go || !go.activeInHierarchy)
+				// popupMsgButtonOk and the like are parts of the popup their name starts with.
+				if (f.GetValue(b) is not GameObject go || !go.activeInHierarchy
+					|| f.Name.StartsWith("popup") && fields.Any(o => o != f && f.Name.StartsWith(o.Name) && o.GetValue(b) is GameObject { activeInHierarchy: false }))
 					continue;
 				string part = f.Name.StartsWith("menu") ? f.Name[4..] : f.Name.StartsWith("popup") ? f.Name[5..] : f.Name[3..];
 				output.WriteLine("[popup] " + name + "." + f.Name);
-				foreach (var t in fields.Where(t => t.FieldType == typeof(Text)
-					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase))))
-					if (t.GetValue(b) is Text text && !string.IsNullOrEmpty(text.text))
+				string[] prefixes = ["textPopup" + part, "text" + part, "textPopupHero" + part, "imgPopupHero" + part, .. Lists.GetValueOrDefault(f.Name, [])];
+				foreach (var t in fields.Where(t => prefixes.Any(p => t.Name.StartsWith(p, StringComparison.OrdinalIgnoreCase))))
+				{
+					object v = t.GetValue(b);
+					if (v is Text text && !string.IsNullOrEmpty(text.text))
 						output.WriteLine("  " + t.Name + ": " + text.text.Replace("\n", " / "));
+					else if (v is Image { sprite: not null } image)
+						output.WriteLine("  " + t.Name + ": sprite " + image.sprite.name);
+					else if (v is GameObject g && g.GetComponent<Slider>() is Slider slider)
+						output.WriteLine("  " + t.Name + ": slider " + slider.value);
+					else if (v is Array items) // a list's rows: the Text fields of each row's behaviour
+						for (int i = 0; i < items.Length; i++)
+						{
+							object row = items.GetValue(i) is GameObject go2 ? go2.GetComponent<MonoBehaviour>() : items.GetValue(i);
+							var texts = (row is Text ? [row] : row?.GetType().GetFields().Select(x => x.GetValue(row)))?.OfType<Text>().Where(x => !string.IsNullOrEmpty(x.text));
+							if (texts != null && texts.Any())
+								output.WriteLine("  " + t.Name + "[" + i + "]: " + string.Join(" | ", texts.Select(x => x.text)));
+						}
+				}
 			}
 		}
 	}

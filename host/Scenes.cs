@@ -51,6 +51,10 @@ public static class Scenes
 		["TutorialManager.objDragon"] = [typeof(Image)], ["TutorialManager.objDragonBack"] = [typeof(Image)],
 		["sceneMenu.imgReward"] = [typeof(Image)],
 		["sceneMenu.objPopupHeroHellMode"] = [typeof(Toggle)],
+		["sceneMenu.popupSetupMusic"] = [typeof(Slider)], ["sceneMenu.popupSetupSound"] = [typeof(Slider)],
+		["sceneMenu.popupSetupShakeScreen"] = [typeof(Slider)], ["sceneMenu.popupSetupDamageEffect"] = [typeof(Slider)],
+		["sceneMenu.popupSetupRestart"] = [typeof(Slider)], ["sceneMenu.popupSetupArenAutoRestart"] = [typeof(Slider)],
+		["sceneMenu.popupSetupReduceEffect"] = [typeof(Slider)],
 		["sceneMenu.objPopupShopList"] = [typeof(shopList)],
 		["sceneMenu.objPopupAchievementItem"] = [typeof(objAchievemnetItem)],
 		["sceneMenu.textPopupRanking"] = [typeof(objAchievemnetItem)],
@@ -108,6 +112,9 @@ public static class Scenes
 		var units = (UnitManager)byType[typeof(UnitManager)];
 		// The setup popup is one object, opened from the menu and from the pause popup.
 		game.popupGameSetup = menu.menuSetup;
+		// The volume sliders run 0..100 (src/sceneMenu.6.cs:208); the option sliders are 0..1 switches.
+		menu.popupSetupMusic.GetComponent<Slider>().maxValue = 100f;
+		menu.popupSetupSound.GetComponent<Slider>().maxValue = 100f;
 		// The fire points are the tips of the two staffs.
 		units.m_firePoint.transform.SetParent(game.objStaff.transform);
 		units.m_fireTeacherPoint.transform.SetParent(game.objStaffTeacher.transform);

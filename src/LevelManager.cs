@@ -2175,11 +2175,10 @@ public class LevelManager : Singleton<LevelManager> {
     public static int getDevilStoneTypeCnt(GameDef.DevilStoneType type) {
         int retValue = 0;
 
-        // Only the first devil stone's three slots are counted here, plus the box and saved
-        // stones.
-        if (DataManager.cur.devil1EffectType1 == (int)type) retValue++;
-        if (DataManager.cur.devil1EffectType2 == (int)type) retValue++;
-        if (DataManager.cur.devil1EffectType3 == (int)type) retValue++;
+        // The three equipped stones of that grade are counted, plus the box and saved stones.
+        if (DataManager.cur.devil1Grade == (int)type) retValue++;
+        if (DataManager.cur.devil2Grade == (int)type) retValue++;
+        if (DataManager.cur.devil3Grade == (int)type) retValue++;
 
         for (int i = 0; i < DataManager.cur.devilStoneBoxCnt; i++) {
             int grade = DataManager.getDevilBoxGrade(i);

@@ -56,19 +56,20 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>A slider: holds its value, kept within the default range 0..1 as uGUI does.</summary>
+    /// <summary>A slider: holds its value, kept within its range (0..1 unless the scene sets another) as uGUI does.</summary>
     public class Slider : MonoBehaviour
     {
-        private const float MinValue = 0f;
-        private const float MaxValue = 1f;
         private float m_value;
+
+        public float minValue { get; set; } = 0f;
+        public float maxValue { get; set; } = 1f;
 
         public float value
         {
             get { return m_value; }
             set
             {
-                m_value = value < MinValue ? MinValue : (value > MaxValue ? MaxValue : value);
+                m_value = value < minValue ? minValue : (value > maxValue ? maxValue : value);
             }
         }
     }
