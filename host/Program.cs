@@ -13,6 +13,12 @@ public static class Program
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		// GAME_COUPON_FILE: the coupon server stand-in answers from that file, and the game's coupon host is mapped to it.
+		string coupons = Environment.GetEnvironmentVariable("GAME_COUPON_FILE");
+		using var couponServer = string.IsNullOrEmpty(coupons) ? null : CouponServer.Start(coupons);
+		if (couponServer != null)
+			Environment.SetEnvironmentVariable("GAME_HOST_MAP", string.Join(",",
+				new[] { Environment.GetEnvironmentVariable("GAME_HOST_MAP"), couponServer.HostMapEntry }.Where(e => !string.IsNullOrEmpty(e))));
 		var session = new Session(Console.Out);
 		session.Start();
 		string line;
@@ -163,9 +169,15 @@ public class Session
 				string part = f.Name.StartsWith("menu") ? f.Name[4..] : f.Name.StartsWith("popup") ? f.Name[5..] : f.Name[3..];
 				output.WriteLine("[popup] " + name + "." + f.Name);
 				foreach (var t in fields.Where(t => t.FieldType == typeof(Text)
-					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase))))
+					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase)
+					|| t.Name.StartsWith("popup" + part + "Text", StringComparison.OrdinalIgnoreCase))))
 					if (t.GetValue(b) is Text text && !string.IsNullOrEmpty(text.text))
 						output.WriteLine("  " + t.Name + ": " + text.text.Replace("\n", " / "));
+				// Rows of a list popup (e.g. textPopupRanking): each shown row with its texts.
+				foreach (var t in fields.Where(t => t.FieldType == typeof(GameObject[]) && t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase)))
+					foreach (var row in (GameObject[])t.GetValue(b) ?? [])
+						if (row != null && row.activeSelf)
+							output.WriteLine("  " + row.name + ": " + string.Join(" | ", row.GetComponentsInChildren<Text>().Select(x => x.text).Where(x => !string.IsNullOrEmpty(x))));
 			}
 		}
 	}

@@ -404,7 +404,8 @@ public partial class DataManager : Singleton<DataManager>
         }
         catch
         {
-
+            // A save that does not decode leaves a blank game (lv 0), which the cloud load treats as failed.
+            cur = new GameData();
         }
     }
 

@@ -660,7 +660,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 						DataManager.cur.bossMax = int.Parse(dic ["bossStage"]);
 
 						DataManager.cur.arenaCur = int.Parse(dic ["arenaStage"]);
-						DataManager.cur.arenaCur = int.Parse(dic ["arenaStage"]);
+						DataManager.cur.arenaMax = int.Parse(dic ["arenaStage"]);
 
 						// playTime is stored in hours and converted to seconds here; for example,
 						// 2.5 hours gives 2.5 * 3600 = 9000.

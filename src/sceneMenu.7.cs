@@ -804,7 +804,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 
     /// <summary>
     /// Logs the saved player back in by the nickname it registered with; nothing happens without
-    /// a saved id. Once logged in, the player's scores are posted.
+    /// a saved id. Once logged in, the player's scores are posted and the version and ban list
+    /// are read (the menu's refresh at scene start ran before the log-in).
     /// </summary>
     public void setLogin()
     {
@@ -818,6 +819,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
             DataManager.cur.id = result.PlayFabId;
             DataManager.saveData(true);
             updateRankingData();
+            setVersionCheck();
         }, OnApiCallError);
     }
 
