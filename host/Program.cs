@@ -13,6 +13,12 @@ public static class Program
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		// GAME_COUPON_FILE: the coupon server stand-in answers from that file, and the game's coupon host is mapped to it.
+		string coupons = Environment.GetEnvironmentVariable("GAME_COUPON_FILE");
+		using var couponServer = string.IsNullOrEmpty(coupons) ? null : CouponServer.Start(coupons);
+		if (couponServer != null)
+			Environment.SetEnvironmentVariable("GAME_HOST_MAP", string.Join(",",
+				new[] { Environment.GetEnvironmentVariable("GAME_HOST_MAP"), couponServer.HostMapEntry }.Where(e => !string.IsNullOrEmpty(e))));
 		var session = new Session(Console.Out);
 		session.Start();
 		string line;
@@ -180,7 +186,7 @@ public class Session
 					continue;
 				string part = f.Name.StartsWith("menu") ? f.Name[4..] : f.Name.StartsWith("popup") ? f.Name[5..] : f.Name[3..];
 				output.WriteLine("[popup] " + name + "." + f.Name);
-				string[] prefixes = ["textPopup" + part, "text" + part, "objPopup" + part, "textPopupHero" + part, "imgPopupHero" + part, .. Lists.GetValueOrDefault(f.Name, [])];
+				string[] prefixes = ["textPopup" + part, "text" + part, "objPopup" + part, "popup" + part + "Text", "textPopupHero" + part, "imgPopupHero" + part, .. Lists.GetValueOrDefault(f.Name, [])];
 				foreach (var t in fields.Where(t => prefixes.Any(p => t.Name.StartsWith(p, StringComparison.OrdinalIgnoreCase))))
 				{
 					object v = t.GetValue(b);
@@ -193,6 +199,8 @@ public class Session
 					else if (v is Array items) // a list's rows: the Text fields of each row's behaviour
 						for (int i = 0; i < items.Length; i++)
 						{
+							if (items.GetValue(i) is GameObject { activeSelf: false })
+								continue;
 							object row = items.GetValue(i) is GameObject go2 ? go2.GetComponent<MonoBehaviour>() : items.GetValue(i);
 							var texts = (row is Text ? [row] : row?.GetType().GetFields().Select(x => x.GetValue(row)))?.OfType<Text>().Where(x => !string.IsNullOrEmpty(x.text));
 							if (texts != null && texts.Any())
