@@ -147,6 +147,13 @@ public class Session
 		}
 	}
 
+	// Popups whose texts are named after another part: the dragon stones sit in the boss popup,
+	// the awakening needs in the power-open popup.
+	static readonly Dictionary<string, string> ExtraTexts = new()
+	{
+		["menuBoss"] = "textPopupWeaponStone", ["menuPowerOpen"] = "textPopupOpenPowerInfo",
+	};
+
 	/// <summary>The player's values, then each open popup with its texts.</summary>
 	public void Show()
 	{
@@ -162,10 +169,16 @@ public class Session
 					continue;
 				string part = f.Name.StartsWith("menu") ? f.Name[4..] : f.Name.StartsWith("popup") ? f.Name[5..] : f.Name[3..];
 				output.WriteLine("[popup] " + name + "." + f.Name);
-				foreach (var t in fields.Where(t => t.FieldType == typeof(Text)
-					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase))))
-					if (t.GetValue(b) is Text text && !string.IsNullOrEmpty(text.text))
-						output.WriteLine("  " + t.Name + ": " + text.text.Replace("\n", " / "));
+				string extra = ExtraTexts.GetValueOrDefault(f.Name, "-");
+				foreach (var t in fields.Where(t => (t.FieldType == typeof(Text)
+					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase)))
+					|| t.Name.StartsWith(extra)))
+				{
+					var texts = t.GetValue(b) as Text[] ?? [t.GetValue(b) as Text];
+					for (int i = 0; i < texts.Length; i++)
+						if (texts[i] is Text text && !string.IsNullOrEmpty(text.text))
+							output.WriteLine("  " + t.Name + (t.FieldType.IsArray ? "[" + i + "]" : "") + ": " + text.text.Replace("\n", " / "));
+				}
 			}
 		}
 	}

@@ -183,10 +183,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         textPopupOpenPowerInfoArange[1].text = I18NManager.Get("OPEN_INFO_DESC2");
         textPopupOpenPowerInfoArange[2].text = I18NManager.Get("ACHIEVEMENT_8");
         textPopupOpenPowerInfoArange[3].text = I18NManager.Get("LEARDERBOARD3");
-        textPopupOpenPowerInfoArange[4].text = I18NManager.Get("ACHIEVEMENT_5");
+        textPopupOpenPowerInfoArange[4].text = I18NManager.Get("ACHIEVEMENT_6");
 
         // The row order must match the labels above: devil stones, devil power opens, arena wins,
-        // boss max, achievement 5.
+        // boss max, total power (achievement 6).
         for (int i = 0; i < textPopupOpenPowerInfoArange.Length; i++)
         {
             double nowCoin = 0;
