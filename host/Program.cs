@@ -165,7 +165,7 @@ public class Session
 	static readonly Dictionary<string, string[]> Lists = new()
 	{
 		["menuTitle"] = ["titleDatas"], ["menuAchievement"] = ["objPopupAchievementItem"],
-		["menuDevilStoneSave"] = ["textPopupHeroDevilStoneBox"], ["menuPowerOpen"] = ["textPopupOpenPowerInfo"],
+		["menuDevilStoneSave"] = ["textPopupHeroDevilStoneBox"], ["menuPowerOpen"] = ["textPopupOpenPowerInfo"], ["menuBoss"] = ["textPopupWeaponStone"],
 		["menuSetup"] = ["popupSetup"], ["menuGameOption"] = ["popupSetup"],
 	};
 
