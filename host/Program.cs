@@ -63,6 +63,7 @@ public class Session
 			{
 				case "click": Click(words[1], words.Skip(2).ToArray()); break;
 				case "type": Type(words[1], string.Join(" ", words.Skip(2))); break;
+				case "toggle": Toggle(words[1]); break;
 				case "tap": Hold(Point(words), 1); break;
 				case "hold": Hold(Point(words), int.Parse(words[3])); break;
 				case "frames": Engine.Frames(int.Parse(words[1])); break;
@@ -121,6 +122,18 @@ public class Session
 		var behaviour = Find(target[..dot]);
 		var field = behaviour.GetType().GetField(target[(dot + 1)..]) ?? throw new ArgumentException("no field " + target);
 		((InputField)field.GetValue(behaviour)).text = text;
+	}
+
+	/// <summary>A tap on a Toggle (the field's object carries it): switches it on or off.</summary>
+	public void Toggle(string target)
+	{
+		int dot = target.IndexOf('.');
+		var behaviour = Find(target[..dot]);
+		var field = behaviour.GetType().GetField(target[(dot + 1)..]) ?? throw new ArgumentException("no field " + target);
+		var toggle = (field.GetValue(behaviour) as GameObject)?.GetComponent<Toggle>() ?? throw new ArgumentException("no Toggle on " + target);
+		toggle.isOn = !toggle.isOn;
+		output.WriteLine("[toggle] " + target + " " + (toggle.isOn ? "on" : "off"));
+		Engine.Frame();
 	}
 
 	// The game's messages, notices and tips: each is printed once when it appears or changes.

@@ -108,6 +108,9 @@ public static class Scenes
 		var units = (UnitManager)byType[typeof(UnitManager)];
 		// The setup popup is one object, opened from the menu and from the pause popup.
 		game.popupGameSetup = menu.menuSetup;
+		// The reward popup's buttons are inside it.
+		foreach (var button in new[] { game.popupRewardObjAd, game.popupRewardObjOk, game.popupRewardObjOkCenter })
+			button.transform.SetParent(game.popupGameReward.transform);
 		// The fire points are the tips of the two staffs.
 		units.m_firePoint.transform.SetParent(game.objStaff.transform);
 		units.m_fireTeacherPoint.transform.SetParent(game.objStaffTeacher.transform);

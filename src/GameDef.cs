@@ -44,7 +44,7 @@ public class GameDef : MonoBehaviour
     public static bool DEF_TEST_GET_DEVILSTONE_OPENPOWER2 = false;
 
     /// <summary>
-    /// Hero mode stage index: GameManager.setStageClear stops raising heroCur at this value.
+    /// Number of heroes: clearing the last one raises heroMax to this value (GameManager.setStageClear).
     /// </summary>
     public static int DEF_HERO_SIZE            = 8;            // 히어로 몬스터 갯수
     public static int DEF_SKILL_SIZE           = 10;           // 스킬 갯수

@@ -489,6 +489,10 @@ public class GameManager : Singleton<GameManager>
             {
                 DataManager.cur.heroMax = DataManager.cur.heroCur;
             }
+
+            // After the last hero heroMax reaches DEF_HERO_SIZE, but heroCur stays on the last hero.
+            if(DataManager.cur.heroCur > GameDef.DEF_HERO_SIZE - 1)
+                DataManager.cur.heroCur = GameDef.DEF_HERO_SIZE - 1;
 		}
 
         // Seconds converted to hours. Nothing is reported before the first full hour.

@@ -499,7 +499,7 @@ public class UnitManager : Singleton<UnitManager>
     Vector3 getRandomEnemryPos(Vector3 pos, float distance = 0f)
     {
         int cnt = 0;
-        int[] arrCnt = new int[40];
+        int[] arrCnt = new int[m_arrUnitList.Count];
         for (int i = 0; i < m_arrUnitList.Count; i++)
         {
             UnitObject pUnit = m_arrUnitList[i];
@@ -942,7 +942,7 @@ public class UnitManager : Singleton<UnitManager>
             }
             else if (type == (int)GameDef.eBossHeroType.eBossHero_05)
             {
-                makeEffect(GameDef.EffectType.EffectType_Hero01Damage, pos);
+                makeEffect(GameDef.EffectType.EffectType_Hero05Damage, pos);
             }
             else if (type == (int)GameDef.eBossHeroType.eBossHero_06)
             {
