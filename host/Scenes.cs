@@ -115,6 +115,9 @@ public static class Scenes
 		// The volume sliders run 0..100 (src/sceneMenu.6.cs:208); the option sliders are 0..1 switches.
 		menu.popupSetupMusic.GetComponent<Slider>().maxValue = 100f;
 		menu.popupSetupSound.GetComponent<Slider>().maxValue = 100f;
+		// The reward popup's buttons are inside it.
+		foreach (var button in new[] { game.popupRewardObjAd, game.popupRewardObjOk, game.popupRewardObjOkCenter })
+			button.transform.SetParent(game.popupGameReward.transform);
 		// The fire points are the tips of the two staffs.
 		units.m_firePoint.transform.SetParent(game.objStaff.transform);
 		units.m_fireTeacherPoint.transform.SetParent(game.objStaffTeacher.transform);
