@@ -147,6 +147,14 @@ public class Session
 		}
 	}
 
+	static bool Inside(Transform t, Transform popup)
+	{
+		for (; t != null; t = t.parent)
+			if (t == popup)
+				return true;
+		return false;
+	}
+
 	/// <summary>The player's values, then each open popup with its texts.</summary>
 	public void Show()
 	{
@@ -162,9 +170,9 @@ public class Session
 					continue;
 				string part = f.Name.StartsWith("menu") ? f.Name[4..] : f.Name.StartsWith("popup") ? f.Name[5..] : f.Name[3..];
 				output.WriteLine("[popup] " + name + "." + f.Name);
-				foreach (var t in fields.Where(t => t.FieldType == typeof(Text)
-					&& (t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase))))
-					if (t.GetValue(b) is Text text && !string.IsNullOrEmpty(text.text))
+				foreach (var t in fields.Where(t => t.FieldType == typeof(Text)))
+					if (t.GetValue(b) is Text text && !string.IsNullOrEmpty(text.text) && (Inside(text.transform, go.transform)
+						|| t.Name.StartsWith("textPopup" + part, StringComparison.OrdinalIgnoreCase) || t.Name.StartsWith("text" + part, StringComparison.OrdinalIgnoreCase)))
 						output.WriteLine("  " + t.Name + ": " + text.text.Replace("\n", " / "));
 			}
 		}

@@ -51,6 +51,10 @@ public static class Scenes
 		["TutorialManager.objDragon"] = [typeof(Image)], ["TutorialManager.objDragonBack"] = [typeof(Image)],
 		["sceneMenu.imgReward"] = [typeof(Image)],
 		["sceneMenu.objPopupHeroHellMode"] = [typeof(Toggle)],
+		["sceneMenu.popupSetupMusic"] = [typeof(Slider)], ["sceneMenu.popupSetupSound"] = [typeof(Slider)],
+		["sceneMenu.popupSetupShakeScreen"] = [typeof(Slider)], ["sceneMenu.popupSetupDamageEffect"] = [typeof(Slider)],
+		["sceneMenu.popupSetupRestart"] = [typeof(Slider)], ["sceneMenu.popupSetupArenAutoRestart"] = [typeof(Slider)],
+		["sceneMenu.popupSetupReduceEffect"] = [typeof(Slider)],
 		["sceneMenu.objPopupShopList"] = [typeof(shopList)],
 		["sceneMenu.objPopupAchievementItem"] = [typeof(objAchievemnetItem)],
 		["sceneMenu.textPopupRanking"] = [typeof(objAchievemnetItem)],
@@ -108,6 +112,14 @@ public static class Scenes
 		var units = (UnitManager)byType[typeof(UnitManager)];
 		// The setup popup is one object, opened from the menu and from the pause popup.
 		game.popupGameSetup = menu.menuSetup;
+		// The reward popup holds its texts and buttons, the retry popup its restart countdown.
+		foreach (var part in new Component[] { game.textPopupRewardMsg, game.textPopupRewardCount, game.popupRewardObjAd.transform,
+			game.popupRewardObjOk.transform, game.popupRewardObjOkCenter.transform })
+			part.transform.SetParent(game.popupGameReward.transform);
+		game.textPopupRestartTime.transform.SetParent(game.popupRetry.transform);
+		// The EXP, mana and open-power bars and the two volume sliders run from 0 to 100.
+		foreach (var bar in new[] { game.imageEXP, game.imageMP, game.imageOpenPower, menu.popupSetupMusic, menu.popupSetupSound })
+			bar.GetComponent<Slider>().maxValue = 100f;
 		// The fire points are the tips of the two staffs.
 		units.m_firePoint.transform.SetParent(game.objStaff.transform);
 		units.m_fireTeacherPoint.transform.SetParent(game.objStaffTeacher.transform);

@@ -499,7 +499,7 @@ public class UnitManager : Singleton<UnitManager>
     Vector3 getRandomEnemryPos(Vector3 pos, float distance = 0f)
     {
         int cnt = 0;
-        int[] arrCnt = new int[40];
+        int[] arrCnt = new int[m_arrUnitList.Count];
         for (int i = 0; i < m_arrUnitList.Count; i++)
         {
             UnitObject pUnit = m_arrUnitList[i];
@@ -1849,10 +1849,13 @@ public class UnitManager : Singleton<UnitManager>
 
     public void removeMissile(MissileObject obj)
     {
-        // Basic missiles go back to the pool, while other types and their attached effects are
-        // destroyed.
-        if (obj.m_type == GameDef.MissileType.MissileType_01)
+        // Basic missiles go back to the pool at full size and with their impact effect (the tails
+        // shrink and flag theirs), while other types and their attached effects are destroyed.
+        if (obj.m_type == GameDef.MissileType.MissileType_01) {
+            obj.cachedTransform.localScale = new Vector3(1f, 1f, 1f);
+            obj.m_bNoDamageEffet = false;
             ObjectPool.Recycle(obj);
+        }
         else {
             removeMissileEffect(obj);
             GameObject.Destroy(obj.cachedGameObject);

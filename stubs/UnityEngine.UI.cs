@@ -56,11 +56,11 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>A slider: holds its value, kept within the default range 0..1 as uGUI does.</summary>
+    /// <summary>A slider: holds its value, kept within its range (0..1 unless the scene sets another) as uGUI does.</summary>
     public class Slider : MonoBehaviour
     {
-        private const float MinValue = 0f;
-        private const float MaxValue = 1f;
+        public float minValue = 0f;
+        public float maxValue = 1f;
         private float m_value;
 
         public float value
@@ -68,7 +68,7 @@ namespace UnityEngine.UI
             get { return m_value; }
             set
             {
-                m_value = value < MinValue ? MinValue : (value > MaxValue ? MaxValue : value);
+                m_value = value < minValue ? minValue : (value > maxValue ? maxValue : value);
             }
         }
     }
