@@ -182,6 +182,14 @@ public class Session
 		["menuSetup"] = ["popupSetup"], ["menuGameOption"] = ["popupSetup"],
 	};
 
+	static bool Inside(Transform t, Transform popup)
+	{
+		for (; t != null; t = t.parent)
+			if (t == popup)
+				return true;
+		return false;
+	}
+
 	/// <summary>The player's values, then each open popup with its texts.</summary>
 	public void Show()
 	{
@@ -200,7 +208,8 @@ public class Session
 				string part = f.Name.StartsWith("menu") ? f.Name[4..] : f.Name.StartsWith("popup") ? f.Name[5..] : f.Name[3..];
 				output.WriteLine("[popup] " + name + "." + f.Name);
 				string[] prefixes = ["textPopup" + part, "text" + part, "objPopup" + part, "popup" + part + "Text", "textPopupHero" + part, "imgPopupHero" + part, .. Lists.GetValueOrDefault(f.Name, [])];
-				foreach (var t in fields.Where(t => prefixes.Any(p => t.Name.StartsWith(p, StringComparison.OrdinalIgnoreCase))))
+				foreach (var t in fields.Where(t => prefixes.Any(p => t.Name.StartsWith(p, StringComparison.OrdinalIgnoreCase))
+					|| t.GetValue(b) is Text inner && inner != null && Inside(inner.transform, go.transform)))
 				{
 					object v = t.GetValue(b);
 					if (v is Text text && !string.IsNullOrEmpty(text.text))

@@ -1849,10 +1849,13 @@ public class UnitManager : Singleton<UnitManager>
 
     public void removeMissile(MissileObject obj)
     {
-        // Basic missiles go back to the pool, while other types and their attached effects are
-        // destroyed.
-        if (obj.m_type == GameDef.MissileType.MissileType_01)
+        // Basic missiles go back to the pool at full size and with their impact effect (the tails
+        // shrink and flag theirs), while other types and their attached effects are destroyed.
+        if (obj.m_type == GameDef.MissileType.MissileType_01) {
+            obj.cachedTransform.localScale = new Vector3(1f, 1f, 1f);
+            obj.m_bNoDamageEffet = false;
             ObjectPool.Recycle(obj);
+        }
         else {
             removeMissileEffect(obj);
             GameObject.Destroy(obj.cachedGameObject);
