@@ -152,6 +152,10 @@ public class Session
 	{
 		var cur = DataManager.cur;
 		output.WriteLine($"coin={cur.coin} ruby={cur.ruby} lv={cur.lv + 1} stage={cur.stageCur} mp={cur.mpCur:0.#}/{cur.mpMax:0.#} exp={cur.expCur:0.#}/{cur.expMax:0.#}");
+		if (GameManager.timeScale != 1f)
+			output.WriteLine($"speed x{GameManager.timeScale} (devil mode, {cur.timeDevilMode:0.#} s left)");
+		if (cur.timeOpenPowerFire > 0)
+			output.WriteLine($"open power on ({cur.timeOpenPowerFire:0.#} s left)");
 		foreach (var name in new[] { "sceneManager", "sceneMenu", "sceneGame", "TutorialManager" })
 		{
 			var b = Find(name);

@@ -1181,9 +1181,10 @@ public class UnitManager : Singleton<UnitManager>
         Singleton<UnitManager>.instance.m_bigHitEffectCnt = LevelManager.SOUL_STONE_FIRE_EFFECT_CNT;
 
         DataManager.cur.bigHitCur = 0;
-        // The post-increment keeps lv at the old level, so the score reported below is the level
-        // before the bump.
-        int lv = DataManager.cur.lv++;
+        // As in setCheckLvUp, the new level's EXP and mana maximums apply and its score is posted.
+        int lv = ++DataManager.cur.lv;
+        DataManager.cur.expMax = LevelManager.instance.getNextExp(lv);
+        DataManager.cur.mpMax = LevelManager.instance.getManaTotal();
 
         mixNextBigHit();
 
