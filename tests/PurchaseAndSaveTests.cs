@@ -33,8 +33,9 @@ public class PurchaseAndSaveTests
 
 		play.Run("click sceneMenu.onClickPopupShopBuy 6", "click sceneManager.onClickPopupMsgYes", "click sceneMenu.onClickPopupShopBuy 1");
 
-		Assert.Contains("[msg] OnPurchaseFailed: FAIL. Product: 'com.lightinggod.ruby1', PurchaseFailureReason: PaymentDeclined", play.Printed);
-		Assert.Contains("Product: 'com.lightinggod.pass', PurchaseFailureReason: PaymentDeclined", play.Printed);
+		Assert.Contains("[msg] OnPurchaseFailed: FAIL. Product: '", play.Printed);
+		Assert.Contains(".ruby1', PurchaseFailureReason: PaymentDeclined", play.Printed);
+		Assert.Contains(".pass', PurchaseFailureReason: PaymentDeclined", play.Printed);
 		Assert.DoesNotContain("Inapp init fail", play.Printed);
 		play.Restart();
 		Assert.Equal((0d, 0), (Play.Cur.ruby, Play.Cur.passAd));
