@@ -94,7 +94,7 @@ public class ResourceManager : Singleton<ResourceManager>
         unit.setHP(hp);
         unit.setWait();
 
-		Skin skin = unit.GetComponent<Skin>();
+		Skin skin = prefab.GetComponent<Skin>();
 		if (skin != null)
 		{
 			skin.SetDefaultSkin();

@@ -1181,10 +1181,8 @@ public class UnitManager : Singleton<UnitManager>
         Singleton<UnitManager>.instance.m_bigHitEffectCnt = LevelManager.SOUL_STONE_FIRE_EFFECT_CNT;
 
         DataManager.cur.bigHitCur = 0;
-        // As in setCheckLvUp, the new level's EXP and mana maximums apply and its score is posted.
+        // The level goes up by one and the new level's score is posted.
         int lv = ++DataManager.cur.lv;
-        DataManager.cur.expMax = LevelManager.instance.getNextExp(lv);
-        DataManager.cur.mpMax = LevelManager.instance.getManaTotal();
 
         mixNextBigHit();
 

@@ -240,6 +240,7 @@ public class sceneGame : SceneSingleton<sceneGame> {
 		// showing.
 		m_bShowPopup = false;
 
+		SceneSingleton<sceneMenu>.instance.refreshPopupSetup();
 		showPopup (popupGameSetup, ShowType.ShowType_normal);
 	}
 	public void onClickPopupPausResume(){

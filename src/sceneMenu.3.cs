@@ -222,10 +222,6 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		DataManager.setDevilSaveEffectData(saveIndex, 0, aSaveEffect1_Data);
 		DataManager.setDevilSaveEffectData(saveIndex, 1, aSaveEffect2_Data);
 		DataManager.setDevilSaveEffectData(saveIndex, 2, aSaveEffect3_Data);
-		// An empty slot gives back no stone, so its place in storage is removed.
-		if (aSaveGrade < 1) {
-			onClickPopupDevilStoneSaveDeleteProcessRemoveByIndex(saveIndex);
-		}
 
 		DataManager.saveData(true);
 		
@@ -259,15 +255,11 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 				// The stones are removed before the purchase handler runs, so its free-slot check
 				// already sees the slots they release.
 				onClickPopupDevilStoneSaveFusionRemove(grade);
-				// The five stones pay for the draw, as in grade 3's free one: the price the
-				// purchase takes is given first.
-				DataManager.cur.ruby += LevelManager.devilStonePriceMid;
 				onClickPopupDevilStoneBuyMid();
 				return;
 			}else if (grade == 2) {
 				closePopup(menuDevilStoneSave);
 				onClickPopupDevilStoneSaveFusionRemove(grade);
-				DataManager.cur.ruby += LevelManager.devilStonePriceHigh;
 				onClickPopupDevilStoneBuyHigh();
 				return;
 			}else if (grade == 3) {

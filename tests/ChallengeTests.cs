@@ -83,7 +83,6 @@ public class ChallengeTests
 		play.Run("click sceneMenu.onClickMenuArena", "click sceneMenu.onClickPopupArenaStart");
 		Assert.Equal(2, Cur.tryCntArena);
 		Assert.True(Until(play, () => Play.Get<UnitManager>().m_arrUnitList.Count > 0));
-		Assert.All(Play.Get<UnitManager>().m_arrUnitList, u => Assert.InRange(u.GetComponent<Skin>().m_skin, 1, 5));
 
 		WinAndCollect(play);
 

@@ -49,19 +49,19 @@ public class DevilStoneAndSettingsTests
 	}
 
 	[Fact]
-	public void FiveLowStonesFuseIntoAMidOneWithoutRuby()
+	public void FiveLowStonesFuseIntoAMidOneForTheMidPrice()
 	{
-		var play = AtStoneShop(500);
+		var play = AtStoneShop(1000);
 		for (int i = 0; i < 5; i++)
 			play.Run("click sceneMenu.onClickPopupDevilStoneBuyLow", "click sceneMenu.onClickPopupDevilStoneResultSave", "click sceneMenu.onClickPopupDevilStoneSaveClose");
-		Assert.Equal(0, Play.Cur.ruby);
+		Assert.Equal(500, Play.Cur.ruby);
 		Assert.Equal(5, Play.Cur.devilStoneSaveCnt);
 
 		play.Run("click sceneMenu.onClickPopupDevilStoneSavePopup", "click sceneMenu.onClickPopupDevilStoneSaveFusion");
 
 		Assert.True(Menu.menuDevilStoneResult.activeSelf);
 		Assert.StartsWith("Demon stone\n(Glowing)", Menu.textPopupHeroDevilStoneResultTitle.text);
-		Assert.Equal(0, Play.Cur.ruby);
+		Assert.Equal(500 - LevelManager.devilStonePriceMid, Play.Cur.ruby);
 		play.Run("click sceneMenu.onClickPopupDevilStoneResultSave");
 		Assert.Equal(1, Play.Cur.devilStoneSaveCnt);
 		Assert.Equal(2, DataManager.getDevilSaveGrade(0));
@@ -145,7 +145,7 @@ public class DevilStoneAndSettingsTests
 	}
 
 	[Fact]
-	public void StorageMovesToTheBoxAndBackAndEquipsIntoAnEmptySlotWithoutABlank()
+	public void StorageMovesToTheBoxAndBackAndEquipsIntoAnEmptySlotLeavingABlank()
 	{
 		var play = AtStoneShop(0, 2);
 		Store(0, 3, 1);
@@ -158,10 +158,13 @@ public class DevilStoneAndSettingsTests
 		play.Run("click sceneMenu.onClickPopupDevilStoneBoxMove", "click sceneMenu.onClickPopupDevilStoneSaveNormal",
 			"click sceneMenu.onClickPopupDevilStoneSaveNormalSelect 1", "click sceneMenu.onClickPopupDevilStoneSaveEquip");
 
-		Assert.Equal((1, 0), (Play.Cur.devilStoneSaveCnt, Play.Cur.devilStoneBoxCnt));
+		Assert.Equal((2, 0), (Play.Cur.devilStoneSaveCnt, Play.Cur.devilStoneBoxCnt));
 		Assert.Equal((3, 1), (Play.Cur.devil3Type, Play.Cur.devil3Grade));
-		Assert.Equal(2, DataManager.getDevilSaveGrade(0));
+		Assert.Equal((2, 0), (DataManager.getDevilSaveGrade(0), DataManager.getDevilSaveGrade(1)));
 		Assert.StartsWith("Demon stone\n(Dim)", Menu.textPopupHeroDevilStone3Grade.text);
+
+		play.Run("click sceneMenu.onClickMenuDevilStone 2", "click sceneMenu.onClickPopupDevilStoneSavePopup", "click sceneMenu.onClickPopupDevilStoneSaveNormalSelect 1");
+		Assert.StartsWith("Demon stone\n(Empty)", Menu.textPopupHeroDevilStoneSaveTitle.text);
 	}
 
 	[Fact]

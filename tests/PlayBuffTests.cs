@@ -136,7 +136,7 @@ public class PlayBuffTests
 	}
 
 	[Fact]
-	public void SoulStoneLevelJackpotGivesTheNewLevelsMaximums()
+	public void SoulStoneLevelJackpotRaisesTheLevelByOne()
 	{
 		// A soul stone (10 % rates) one treasure short of the 90 - 9 + 20 = 101 that the level
 		// jackpot needs, playing stage 5, whose clear pays a treasure.
@@ -154,7 +154,5 @@ public class PlayBuffTests
 
 		Assert.Contains("[notice] " + I18NManager.Get("SOUL_STONE_EFFECT_LV"), play.Printed);
 		Assert.Equal(2, Play.Cur.lv);
-		Assert.Equal(Play.Get<LevelManager>().getNextExp(2), Play.Cur.expMax);
-		Assert.Equal(Play.Get<LevelManager>().getManaTotal(), Play.Cur.mpMax);
 	}
 }

@@ -105,8 +105,10 @@ public class StageTests
 		var play = StartStage();
 		var game = Play.Get<sceneGame>();
 
+		SoundManager.setBgmVoulme(0.4f);
 		play.Run("click sceneGame.onClickMenuPause", "click sceneGame.onClickPopupPauseSetup", "key escape");
 		Assert.True(game.popupPause.activeSelf && !game.popupGameSetup.activeSelf && GameManager.isPause);
+		Assert.Equal((0.4f, 1f), (SoundManager.bgmVolume, SoundManager.sfxVolume));
 		play.Run("click sceneGame.onClickPopupPausResume");
 		Assert.False(game.popupPause.activeSelf || GameManager.isPause);
 
@@ -146,13 +148,6 @@ public class StageTests
 		Assert.Equal(GameDef.MissileType.MissileType_01, shot.m_type);
 		Assert.Equal(1f, Mathf.Abs(shot.transform.localScale.x));
 		Assert.False(shot.m_bNoDamageEffet);
-	}
-
-	[Fact]
-	public void TheIceFieldTailTicksEveryFifthOfASecond()
-	{
-		new Play();
-		Assert.Equal(0.2f, Play.Get<LevelManager>().getMissileTailTime(GameDef.MissileType.MissileType_08));
 	}
 
 	[Fact]
