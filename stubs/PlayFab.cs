@@ -61,170 +61,123 @@ namespace PlayFab
         }
 
         public static void LoginWithCustomID(LoginWithCustomIDRequest request, Action<LoginResult> resultCallback,
-            Action<PlayFabError> errorCallback, object customData = null, Dictionary<string, string> extraHeaders = null)
+            Action<PlayFabError> errorCallback)
         {
-            LoginResult result = null;
-            PlayFabError error = null;
-            lock (s_lock)
+            Call<LoginResult>(false, resultCallback, errorCallback, (store, me) =>
             {
-                Store store = Store.Load();
                 if (request == null || string.IsNullOrEmpty(request.CustomId))
+                    return (null, InvalidParams("CustomId", "The CustomId field is required."));
+                StorePlayer player = store.Players.FirstOrDefault(p => p.CustomId == request.CustomId);
+                bool created = false;
+                if (player == null && request.CreateAccount == true)
                 {
-                    error = InvalidParams("CustomId", "The CustomId field is required.");
+                    player = new StorePlayer { PlayFabId = store.NewPlayFabId(), CustomId = request.CustomId };
+                    store.Players.Add(player);
+                    store.Save();
+                    created = true;
                 }
-                else
-                {
-                    StorePlayer player = store.Players.FirstOrDefault(p => p.CustomId == request.CustomId);
-                    bool created = false;
-                    if (player == null && request.CreateAccount == true)
-                    {
-                        player = new StorePlayer { PlayFabId = store.NewPlayFabId(), CustomId = request.CustomId };
-                        store.Players.Add(player);
-                        store.Save();
-                        created = true;
-                    }
-                    if (player == null)
-                    {
-                        error = Fail(400, PlayFabErrorCode.AccountNotFound, "User not found");
-                    }
-                    else
-                    {
-                        s_playFabId = player.PlayFabId;
-                        result = new LoginResult { PlayFabId = player.PlayFabId, NewlyCreated = created };
-                    }
-                }
-            }
-            Answer(result, error, resultCallback, errorCallback);
+                if (player == null)
+                    return (null, Fail(400, PlayFabErrorCode.AccountNotFound, "User not found"));
+                s_playFabId = player.PlayFabId;
+                return (new LoginResult { PlayFabId = player.PlayFabId, NewlyCreated = created }, null);
+            });
         }
 
         public static void UpdateUserTitleDisplayName(UpdateUserTitleDisplayNameRequest request,
-            Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback,
-            object customData = null, Dictionary<string, string> extraHeaders = null)
+            Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback)
         {
-            UpdateUserTitleDisplayNameResult result = null;
-            PlayFabError error = null;
-            lock (s_lock)
+            Call<UpdateUserTitleDisplayNameResult>(true, resultCallback, errorCallback, (store, me) =>
             {
-                Store store = Store.Load();
-                StorePlayer me = CurrentPlayer(store);
-                if (me == null)
-                    error = NotLoggedIn();
-                else if (request == null || string.IsNullOrEmpty(request.DisplayName))
-                    error = InvalidParams("DisplayName", "The DisplayName field is required.");
-                else if (store.Players.Any(p => p != me && p.DisplayName == request.DisplayName))
-                    error = Fail(400, PlayFabErrorCode.NameNotAvailable, "Name not available");
-                else
-                {
-                    me.DisplayName = request.DisplayName;
-                    store.Save();
-                    result = new UpdateUserTitleDisplayNameResult { DisplayName = me.DisplayName };
-                }
-            }
-            Answer(result, error, resultCallback, errorCallback);
+                if (request == null || string.IsNullOrEmpty(request.DisplayName))
+                    return (null, InvalidParams("DisplayName", "The DisplayName field is required."));
+                if (store.Players.Any(p => p != me && p.DisplayName == request.DisplayName))
+                    return (null, Fail(400, PlayFabErrorCode.NameNotAvailable, "Name not available"));
+                me.DisplayName = request.DisplayName;
+                store.Save();
+                return (new UpdateUserTitleDisplayNameResult { DisplayName = me.DisplayName }, null);
+            });
         }
 
         public static void GetTitleData(GetTitleDataRequest request, Action<GetTitleDataResult> resultCallback,
-            Action<PlayFabError> errorCallback, object customData = null, Dictionary<string, string> extraHeaders = null)
+            Action<PlayFabError> errorCallback)
         {
-            GetTitleDataResult result = null;
-            PlayFabError error = null;
-            lock (s_lock)
+            Call<GetTitleDataResult>(true, resultCallback, errorCallback, (store, me) =>
             {
-                Store store = Store.Load();
-                if (CurrentPlayer(store) == null)
-                    error = NotLoggedIn();
-                else
-                {
-                    var data = new Dictionary<string, string>();
-                    foreach (KeyValuePair<string, JsonElement> pair in store.TitleData)
-                        data[pair.Key] = pair.Value.ValueKind == JsonValueKind.String ? pair.Value.GetString() : pair.Value.GetRawText();
-                    result = new GetTitleDataResult { Data = data };
-                }
-            }
-            Answer(result, error, resultCallback, errorCallback);
+                var data = new Dictionary<string, string>();
+                foreach (KeyValuePair<string, JsonElement> pair in store.TitleData)
+                    data[pair.Key] = pair.Value.ValueKind == JsonValueKind.String ? pair.Value.GetString() : pair.Value.GetRawText();
+                return (new GetTitleDataResult { Data = data }, null);
+            });
         }
 
         /// <summary>Stores each value as sent (not the maximum), per player and statistic name.</summary>
         public static void UpdatePlayerStatistics(UpdatePlayerStatisticsRequest request,
-            Action<UpdatePlayerStatisticsResult> resultCallback, Action<PlayFabError> errorCallback,
-            object customData = null, Dictionary<string, string> extraHeaders = null)
+            Action<UpdatePlayerStatisticsResult> resultCallback, Action<PlayFabError> errorCallback)
         {
-            UpdatePlayerStatisticsResult result = null;
-            PlayFabError error = null;
-            lock (s_lock)
+            Call<UpdatePlayerStatisticsResult>(true, resultCallback, errorCallback, (store, me) =>
             {
-                Store store = Store.Load();
-                StorePlayer me = CurrentPlayer(store);
-                if (me == null)
-                    error = NotLoggedIn();
-                else if (request == null || request.Statistics == null || request.Statistics.Any(s => s == null || string.IsNullOrEmpty(s.StatisticName)))
-                    error = InvalidParams("Statistics", "Each statistic needs a StatisticName.");
-                else
-                {
-                    foreach (StatisticUpdate update in request.Statistics)
-                        me.Statistics[update.StatisticName] = update.Value;
-                    store.Save();
-                    result = new UpdatePlayerStatisticsResult();
-                }
-            }
-            Answer(result, error, resultCallback, errorCallback);
+                if (request == null || request.Statistics == null || request.Statistics.Any(s => s == null || string.IsNullOrEmpty(s.StatisticName)))
+                    return (null, InvalidParams("Statistics", "Each statistic needs a StatisticName."));
+                foreach (StatisticUpdate update in request.Statistics)
+                    me.Statistics[update.StatisticName] = update.Value;
+                store.Save();
+                return (new UpdatePlayerStatisticsResult(), null);
+            });
         }
 
         /// <summary>Players holding the statistic, highest value first (ties: earlier player in the store first).</summary>
         public static void GetLeaderboard(GetLeaderboardRequest request, Action<GetLeaderboardResult> resultCallback,
-            Action<PlayFabError> errorCallback, object customData = null, Dictionary<string, string> extraHeaders = null)
+            Action<PlayFabError> errorCallback)
         {
-            GetLeaderboardResult result = null;
-            PlayFabError error = null;
-            lock (s_lock)
+            Call<GetLeaderboardResult>(true, resultCallback, errorCallback, (store, me) =>
             {
-                Store store = Store.Load();
-                if (CurrentPlayer(store) == null)
-                    error = NotLoggedIn();
-                else if (request == null || string.IsNullOrEmpty(request.StatisticName))
-                    error = InvalidParams("StatisticName", "The StatisticName field is required.");
-                else
-                {
-                    List<PlayerLeaderboardEntry> board = Ranking(store, request.StatisticName, null);
-                    int start = Math.Max(0, request.StartPosition);
-                    int count = Math.Max(0, request.MaxResultsCount ?? DefaultMaxResults);
-                    result = new GetLeaderboardResult { Leaderboard = board.Skip(start).Take(count).ToList() };
-                }
-            }
-            Answer(result, error, resultCallback, errorCallback);
+                if (request == null || string.IsNullOrEmpty(request.StatisticName))
+                    return (null, InvalidParams("StatisticName", "The StatisticName field is required."));
+                List<PlayerLeaderboardEntry> board = Ranking(store, request.StatisticName, null);
+                int start = Math.Max(0, request.StartPosition);
+                int count = Math.Max(0, request.MaxResultsCount ?? DefaultMaxResults);
+                return (new GetLeaderboardResult { Leaderboard = board.Skip(start).Take(count).ToList() }, null);
+            });
         }
 
         /// <summary>A window of the ranking around the player (the logged-in one when PlayFabId is empty).
         /// A player without the statistic is ranked after all who have it, with value 0.</summary>
         public static void GetLeaderboardAroundPlayer(GetLeaderboardAroundPlayerRequest request,
-            Action<GetLeaderboardAroundPlayerResult> resultCallback, Action<PlayFabError> errorCallback,
-            object customData = null, Dictionary<string, string> extraHeaders = null)
+            Action<GetLeaderboardAroundPlayerResult> resultCallback, Action<PlayFabError> errorCallback)
         {
-            GetLeaderboardAroundPlayerResult result = null;
+            Call<GetLeaderboardAroundPlayerResult>(true, resultCallback, errorCallback, (store, me) =>
+            {
+                if (request == null || string.IsNullOrEmpty(request.StatisticName))
+                    return (null, InvalidParams("StatisticName", "The StatisticName field is required."));
+                StorePlayer target = string.IsNullOrEmpty(request.PlayFabId) ? me : store.Players.FirstOrDefault(p => p.PlayFabId == request.PlayFabId);
+                if (target == null)
+                    return (null, Fail(400, PlayFabErrorCode.AccountNotFound, "User not found"));
+                List<PlayerLeaderboardEntry> board = Ranking(store, request.StatisticName, target);
+                int index = board.FindIndex(e => e.PlayFabId == target.PlayFabId);
+                int count = Math.Max(0, Math.Min(request.MaxResultsCount ?? DefaultMaxResults, board.Count));
+                int start = Math.Max(0, Math.Min(index - (count - 1) / 2, board.Count - count));
+                return (new GetLeaderboardAroundPlayerResult { Leaderboard = board.Skip(start).Take(count).ToList() }, null);
+            });
+        }
+
+        // One call on the store, under the lock: with needsLogin and no player logged in it answers NotLoggedIn,
+        // else what the body gives. The callback is called outside the lock, so it may call the API again.
+        static void Call<T>(bool needsLogin, Action<T> resultCallback, Action<PlayFabError> errorCallback,
+            Func<Store, StorePlayer, (T, PlayFabError)> body) where T : class
+        {
+            T result = null;
             PlayFabError error = null;
             lock (s_lock)
             {
                 Store store = Store.Load();
                 StorePlayer me = CurrentPlayer(store);
-                StorePlayer target = null;
-                if (me != null && request != null)
-                    target = string.IsNullOrEmpty(request.PlayFabId) ? me : store.Players.FirstOrDefault(p => p.PlayFabId == request.PlayFabId);
-                if (me == null)
+                if (needsLogin && me == null)
                     error = NotLoggedIn();
-                else if (request == null || string.IsNullOrEmpty(request.StatisticName))
-                    error = InvalidParams("StatisticName", "The StatisticName field is required.");
-                else if (target == null)
-                    error = Fail(400, PlayFabErrorCode.AccountNotFound, "User not found");
                 else
-                {
-                    List<PlayerLeaderboardEntry> board = Ranking(store, request.StatisticName, target);
-                    int index = board.FindIndex(e => e.PlayFabId == target.PlayFabId);
-                    int count = Math.Max(0, Math.Min(request.MaxResultsCount ?? DefaultMaxResults, board.Count));
-                    int start = Math.Max(0, Math.Min(index - (count - 1) / 2, board.Count - count));
-                    result = new GetLeaderboardAroundPlayerResult { Leaderboard = board.Skip(start).Take(count).ToList() };
-                }
+                    (result, error) = body(store, me);
             }
-            Answer(result, error, resultCallback, errorCallback);
+            if (error != null) errorCallback?.Invoke(error);
+            else resultCallback?.Invoke(result);
         }
 
         const int DefaultMaxResults = 10;
@@ -271,13 +224,6 @@ namespace PlayFab
             PlayFabError error = Fail(400, PlayFabErrorCode.InvalidParams, "Invalid input parameters");
             error.ErrorDetails = new Dictionary<string, List<string>> { { field, new List<string> { detail } } };
             return error;
-        }
-
-        // Called outside the lock, so a callback may call the API again.
-        static void Answer<T>(T result, PlayFabError error, Action<T> resultCallback, Action<PlayFabError> errorCallback) where T : class
-        {
-            if (error != null) errorCallback?.Invoke(error);
-            else resultCallback?.Invoke(result);
         }
     }
 

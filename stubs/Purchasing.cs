@@ -2,7 +2,7 @@
 // UnityPurchasing.Initialize answers OnInitialized synchronously with every added product available; a purchase
 // answers unpaid (OnPurchaseFailed with PaymentDeclined) unless a test sets the stand-in-only
 // UnityPurchasing.TestPays; Apple's RestoreTransactions answers true with nothing restored.
-// Stand-in-only: UnityPurchasing.TestPays, UnityPurchasing.Reset().
+// Stand-in-only: UnityPurchasing.TestPays.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,19 +20,16 @@ namespace UnityEngine.Purchasing
     public enum ProductType
     {
         Consumable,
-        NonConsumable,
         Subscription,
     }
 
     public enum PurchaseProcessingResult
     {
         Complete,
-        Pending,
     }
 
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable,
         ProductUnavailable,
         PaymentDeclined,
     }
@@ -100,13 +97,11 @@ namespace UnityEngine.Purchasing
     {
         public string id { get; }
         public string storeSpecificId { get; }
-        public ProductType type { get; }
 
-        internal ProductDefinition(string id, string storeSpecificId, ProductType type)
+        internal ProductDefinition(string id, string storeSpecificId)
         {
             this.id = id;
             this.storeSpecificId = storeSpecificId;
-            this.type = type;
         }
     }
 
@@ -157,7 +152,7 @@ namespace UnityEngine.Purchasing
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
             definitions.RemoveAll(d => d.id == id);
-            definitions.Add(new ProductDefinition(id, storeIDs?.For(StoreName) ?? id, type));
+            definitions.Add(new ProductDefinition(id, storeIDs?.For(StoreName) ?? id));
             return this;
         }
     }
@@ -167,16 +162,6 @@ namespace UnityEngine.Purchasing
         /// <summary>Stand-in only: when true, InitiatePurchase pays (ProcessPurchase); default false = unpaid.
         /// Nothing in the game or host sets it.</summary>
         public static bool TestPays;
-
-        static StoreController s_current;
-
-        /// <summary>Stand-in only: forgets the listener and products (and sets TestPays back to false).
-        /// A controller handed out before Reset throws InvalidOperationException on InitiatePurchase.</summary>
-        public static void Reset()
-        {
-            s_current = null;
-            TestPays = false;
-        }
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
@@ -188,12 +173,8 @@ namespace UnityEngine.Purchasing
             }
             var products = new List<Product>();
             foreach (ProductDefinition d in builder.definitions) products.Add(new Product(d, true));
-            var controller = new StoreController(listener, new ProductCollection(products));
-            s_current = controller;
-            listener.OnInitialized(controller, new ExtensionProvider());
+            listener.OnInitialized(new StoreController(listener, new ProductCollection(products)), new ExtensionProvider());
         }
-
-        internal static bool IsCurrent(StoreController controller) { return s_current == controller; }
     }
 
     internal sealed class StoreController : IStoreController
@@ -210,8 +191,6 @@ namespace UnityEngine.Purchasing
 
         public void InitiatePurchase(Product product)
         {
-            if (!UnityPurchasing.IsCurrent(this))
-                throw new InvalidOperationException("UnityPurchasing was reset; initialise it again.");
             if (product == null) throw new ArgumentNullException(nameof(product));
             if (!product.availableToPurchase || products.WithID(product.definition.id) != product)
                 m_listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);

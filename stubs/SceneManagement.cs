@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.SceneManagement (SceneManager, Scene) and UnityEngine.AsyncOperation:
 // a scene is a builder the host registered (Engine.RegisterScene); loading destroys the old scene's objects
-// (not DontDestroyOnLoad ones) and runs the builder, Awake/OnEnable following in creation order.
+// and runs the builder, Awake/OnEnable following in creation order.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,7 +36,6 @@ namespace UnityEngine.SceneManagement
         static Entry Find(int index) => s_scenes.FirstOrDefault(e => e.index == index) ?? throw new ArgumentException("Scene with build index " + index + " couldn't be loaded");
 
         // Outside a frame (the host's first load) the scene is built at once; inside a frame, at its end, as Unity does.
-        public static void LoadScene(string sceneName) => LoadSync(Find(sceneName));
         public static void LoadScene(int sceneBuildIndex) => LoadSync(Find(sceneBuildIndex));
         static void LoadSync(Entry e) { if (Loop.InFrame) s_syncPending = e; else Build(e); }
 

@@ -91,8 +91,6 @@ namespace UnityEngine
             m_player.Play(c);
             return true;
         }
-        public bool isPlaying => m_player.m_playing;
-
         bool Loops => wrapMode == WrapMode.Loop || (m_player.m_clip != null && m_player.m_clip.loop);
         internal override void OnActivated() { if (!m_player.m_playing && clips.Count > 0) m_player.Play(clips[0]); }   // plays automatically
         internal override void OnDeactivated() { m_player = new ClipPlayer(); }

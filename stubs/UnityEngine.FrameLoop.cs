@@ -61,7 +61,7 @@ namespace UnityEngine
             try
             {
                 Time.frameCount++;
-                Time.deltaTime = Engine.FrameTime * Time.timeScale;
+                Time.deltaTime = Engine.FrameTime;
                 Time.time += Time.deltaTime;
                 Time.realtimeSinceStartup += Engine.FrameTime;
                 Input.BeginFrame();
@@ -197,7 +197,7 @@ namespace UnityEngine
             World.Clear();
             Physics2D.Reset();
             s_coroutines.Clear();
-            Time.time = 0f; Time.deltaTime = 0f; Time.realtimeSinceStartup = 0f; Time.frameCount = 0; Time.timeScale = 1f;
+            Time.time = 0f; Time.deltaTime = 0f; Time.realtimeSinceStartup = 0f; Time.frameCount = 0;
             Input.ResetAll();
             Random.InitState(Random.DefaultSeed);
             Resources.ClearCache();

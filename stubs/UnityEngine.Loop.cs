@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float timeScale { get; set; } = 1f;
         public static float realtimeSinceStartup { get; internal set; }   // unscaled simulated time
         public static int frameCount { get; internal set; }
     }
@@ -76,8 +75,6 @@ namespace UnityEngine
             float end = Time.realtimeSinceStartup + seconds - FrameTime * 0.01f;
             while (Time.realtimeSinceStartup < end) Loop.Frame();
         }
-        /// <summary>Stand-in only: calls OnApplicationFocus(bool) on every behaviour of the scene.</summary>
-        public static void SendFocus(bool focus) => Loop.SendFocus(focus);
         /// <summary>Stand-in only: the app is in the background for that many seconds: focus is lost, real time
         /// (realtimeSinceStartup) passes with no frame run, as the player is paused, and focus comes back.</summary>
         public static void Away(float seconds)

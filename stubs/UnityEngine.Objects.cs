@@ -31,8 +31,6 @@ namespace UnityEngine
             }
         }
 
-        public int GetInstanceID() => m_instanceId;
-
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_destroyed;
         public static bool operator ==(Object a, Object b)
         {
@@ -41,26 +39,15 @@ namespace UnityEngine
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public static implicit operator bool(Object o) => !IsNull(o);
         public override bool Equals(object o) => o is Object ob ? this == ob : (o == null && IsNull(this));
         public override int GetHashCode() => m_instanceId;
         public override string ToString() => (m_destroyed ? "null" : name) + " (" + GetType().Name + ")";
 
-        public static Object Instantiate(Object original) => World.Instantiate(original, null);
-        public static Object Instantiate(Object original, Transform parent) => World.Instantiate(original, parent);
         public static T Instantiate<T>(T original) where T : Object => (T)World.Instantiate(original, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)World.Instantiate(original, parent);
 
         /// <summary>Takes effect at the end of the frame (the next frame's end when called between frames).</summary>
         public static void Destroy(Object obj) => World.Destroy(obj);
-        public static void DontDestroyOnLoad(Object target)
-        {
-            var go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go == null) return;
-            var t = go.m_transform;
-            while (t.m_parent != null) t = t.m_parent;
-            t.m_gameObject.m_dontDestroy = true;
-        }
 
         /// <summary>The first component of that type on an active object of the scene, in creation order.</summary>
         public static Object FindObjectOfType(Type type) => World.FindObjectsOfType(type).FirstOrDefault();
@@ -73,7 +60,6 @@ namespace UnityEngine
         internal string m_tag = "Untagged";
         internal bool m_activeSelf = true;
         internal bool m_inScene;          // false for prefab templates (scene-less)
-        internal bool m_dontDestroy;
         internal readonly List<Component> m_components = new List<Component>();
         internal Transform m_transform;
 
@@ -94,7 +80,6 @@ namespace UnityEngine
         }
 
         public Transform transform => m_transform;
-        public GameObject gameObject => this;
         public string tag { get => m_tag; set => m_tag = value ?? "Untagged"; }
         public bool CompareTag(string t) => m_tag == t;
         public bool activeSelf => m_activeSelf;
@@ -126,12 +111,6 @@ namespace UnityEngine
         }
         public T[] GetComponents<T>() => m_components.Where(c => !c.m_destroyed && c is T).Cast<T>().ToArray();
 
-        public T GetComponentInChildren<T>()
-        {
-            foreach (var go in World.Tree(this))
-                if (go.activeInHierarchy && go.GetComponent(typeof(T)) is Component c) return (T)(object)c;
-            return default;
-        }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
             => World.Tree(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
@@ -149,11 +128,6 @@ namespace UnityEngine
                 if (go.m_goName == name && go.activeInHierarchy) return go;
             return null;
         }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (var go in World.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
     }
 
     public class Component : Object
@@ -161,16 +135,11 @@ namespace UnityEngine
         internal GameObject m_gameObject;
         public GameObject gameObject => m_gameObject;
         public Transform transform => m_gameObject?.m_transform;
-        public string tag { get => m_gameObject.tag; set => m_gameObject.tag = value; }
         public bool CompareTag(string t) => m_gameObject.CompareTag(t);
 
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => m_gameObject.GetComponent(type);
-        public T[] GetComponents<T>() => m_gameObject.GetComponents<T>();
-        public T GetComponentInChildren<T>() => m_gameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => m_gameObject.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => m_gameObject.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => m_gameObject.GetComponentInParent<T>();
 
         // stand-in hooks (engine-internal)
         internal bool m_awoken;
@@ -215,8 +184,6 @@ namespace UnityEngine
         internal Vector3 m_localScale = new Vector3(1f, 1f, 1f);
 
         public Transform parent { get => m_parent; set => SetParent(value, true); }
-        public int childCount => m_children.Count;
-        public Transform GetChild(int index) => m_children[index];
         /// <summary>A child by name, or a path of names separated by '/'.</summary>
         public Transform Find(string n)
         {
@@ -230,7 +197,6 @@ namespace UnityEngine
         }
 
         public Vector3 localPosition { get => m_localPosition; set => m_localPosition = value; }
-        public Quaternion localRotation { get => m_localRotation; set => m_localRotation = value; }
         public Vector3 localScale { get => m_localScale; set => m_localScale = value; }
         public Vector3 localEulerAngles { get => m_localRotation.eulerAngles; set => m_localRotation = Quaternion.Euler(value); }
 
@@ -290,6 +256,5 @@ namespace UnityEngine
         public TextAsset(string text) { m_text = text ?? ""; }
         internal TextAsset(string text, string name) : this(text) { this.name = name; }
         public string text => m_text;
-        public override string ToString() => m_text;
     }
 }

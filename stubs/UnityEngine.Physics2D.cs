@@ -1,4 +1,4 @@
-// Stand-in for Unity's 2D physics (Collider2D, CircleCollider2D, BoxCollider2D, Rigidbody2D): each frame,
+// Stand-in for Unity's 2D physics (Collider2D, CircleCollider2D, BoxCollider2D): each frame,
 // enabled colliders on active objects that begin to overlap (circle/box test on transform.position x,y, sizes in
 // world units, scale ignored) send OnTriggerEnter2D(Collider2D other) to the MonoBehaviours of both objects. No forces.
 using System;
@@ -22,9 +22,6 @@ namespace UnityEngine
     {
         public Vector2 size = new Vector2(1f, 1f);
     }
-
-    /// <summary>Objects move by their transform; the body only lets a description name it (kinematic, no forces).</summary>
-    public sealed class Rigidbody2D : Component { }
 
     internal static class Physics2D
     {

@@ -23,7 +23,6 @@ namespace UnityEngine
         public static Vector3 mousePosition => s_mouse;
         public static bool GetMouseButtonDown(int button) => button == 0 && s_down;
         public static bool GetMouseButtonUp(int button) => button == 0 && s_up;
-        public static bool GetMouseButton(int button) => button == 0 && s_pressedPrev;   // (contract)
         public static bool GetKeyDown(KeyCode key) => s_keysThisFrame.Contains(key);
 
         /// <summary>Stand-in only: the pointer's screen position and whether it is pressed.</summary>
@@ -143,19 +142,13 @@ namespace UnityEngine
         }
         static void Set(string key, char kind, string v) { Ensure(); s_values[key] = kind + ":" + v; Write(); }
 
-        public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => Get(key, 'i', out var v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out var r) ? r : defaultValue;
-        public static float GetFloat(string key) => GetFloat(key, 0f);
         public static float GetFloat(string key, float defaultValue) => Get(key, 'f', out var v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out var r) ? r : defaultValue;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => Get(key, 's', out var v) ? v : defaultValue;
         public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
         public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, 's', value ?? "");
-        public static bool HasKey(string key) { Ensure(); return s_values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Ensure(); if (s_values.Remove(key)) Write(); }
-        public static void DeleteAll() { Ensure(); s_values.Clear(); Write(); }
-        public static void Save() { Ensure(); Write(); }
     }
 
     public sealed class Camera : Behaviour
@@ -182,6 +175,6 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)] public sealed class ContextMenu : Attribute { public readonly string menuItem; public ContextMenu(string itemName) { menuItem = itemName; } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 }

@@ -56,12 +56,11 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>A slider: holds its value, kept within its range (0..1 unless the scene sets another) as uGUI does.</summary>
+    /// <summary>A slider: holds its value, kept within 0..maxValue (1 unless the scene sets another) as uGUI does.</summary>
     public class Slider : MonoBehaviour
     {
         private float m_value;
 
-        public float minValue { get; set; } = 0f;
         public float maxValue { get; set; } = 1f;
 
         public float value
@@ -69,7 +68,7 @@ namespace UnityEngine.UI
             get { return m_value; }
             set
             {
-                m_value = value < minValue ? minValue : (value > maxValue ? maxValue : value);
+                m_value = value < 0f ? 0f : (value > maxValue ? maxValue : value);
             }
         }
     }

@@ -191,7 +191,7 @@ namespace UnityEngine
         internal static void DestroyScene()
         {
             foreach (var go in s_objects.ToArray())
-                if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroy) DestroyNow(go);
+                if (!go.m_destroyed && go.m_transform.m_parent == null) DestroyNow(go);
         }
 
         // Engine.Reset: every object is gone (compares == null), without calling the game's code.

@@ -1,8 +1,7 @@
 // Stand-in for Unity's legacy UnityEngine.WWW: a real HTTP GET (HttpClient) started in the constructor on a
 // background task; `yield return www` waits until it has finished. Hosts that are not on this machine can be
 // sent to a local address with env GAME_HOST_MAP="hostname=127.0.0.1:port,other=127.0.0.1:port2" (path and
-// query are kept). On failure `error` holds the message and `text`
-// is "".
+// query are kept). On failure `text` is "".
 //
 // Determinism: simulated frames take no wall-clock time, so the first check of keepWaiting (on the frame
 // after the request) waits for the reply, bounded by the request timeout. The coroutine therefore always
@@ -23,21 +22,12 @@ namespace UnityEngine
         private static readonly HttpClient LocalClient =
             new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = Timeout };
 
-        private readonly Task<Result> m_task;
-
-        private sealed class Result
-        {
-            public string text = "";
-            public string error;
-        }
+        private readonly Task<string> m_task;
 
         public WWW(string url)
         {
-            this.url = url;
             m_task = Task.Run(() => Get(url));
         }
-
-        public string url { get; }
 
         /// <summary>True once the reply (or the failure) has arrived.</summary>
         public bool isDone
@@ -48,13 +38,7 @@ namespace UnityEngine
         /// <summary>The body of the reply as UTF-8 text; "" until done or on failure.</summary>
         public string text
         {
-            get { return isDone ? m_task.Result.text : ""; }
-        }
-
-        /// <summary>The failure message, or null when the request succeeded (or is still running).</summary>
-        public string error
-        {
-            get { return isDone ? m_task.Result.error : null; }
+            get { return isDone ? m_task.Result : ""; }
         }
 
         public override bool keepWaiting
@@ -70,9 +54,8 @@ namespace UnityEngine
             }
         }
 
-        private static async Task<Result> Get(string url)
+        private static async Task<string> Get(string url)
         {
-            var result = new Result();
             try
             {
                 var uri = new Uri(url);
@@ -82,19 +65,16 @@ namespace UnityEngine
                 {
                     if (!response.IsSuccessStatusCode)
                     {
-                        result.error = (int)response.StatusCode + " " + response.ReasonPhrase;
-                        return result;
+                        return "";
                     }
                     byte[] body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                    result.text = System.Text.Encoding.UTF8.GetString(body);
+                    return System.Text.Encoding.UTF8.GetString(body);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                result.text = "";
-                result.error = e is TaskCanceledException ? "Request timeout" : e.Message;
+                return "";
             }
-            return result;
         }
 
         /// <summary>Applies GAME_HOST_MAP: returns the URI to send to (same scheme, path and query).</summary>

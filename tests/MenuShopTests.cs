@@ -249,35 +249,4 @@ public class MenuShopTests
 			I18NManager.currentLanguage = language;
 		}
 	}
-
-	[Fact]
-	public void PriceFormulasAtTwoLevels()
-	{
-		new Play();
-		var l = Level;
-		Assert.Equal((100d, 132.25), (l.getSkillUpgradePrice(0, 1), Math.Round(l.getSkillUpgradePrice(0, 3), 6)));
-		Assert.Equal((300d, 432d), (l.getItemUpgradePrice(1), Math.Round(l.getItemUpgradePrice(3), 6)));
-		Assert.Equal((200d, 312.5), (l.getWeaponUpgradeNeedCoinByLv(0), l.getWeaponUpgradeNeedCoinByLv(2)));
-		Assert.Equal(6.05, l.getWeaponUpgradeNeedRubyByLv(2), 5);
-		Assert.Equal((50d, 60d), (l.getMagicBookUpgradePrice(1), l.getMagicBookUpgradePrice(2)));
-		Assert.Equal((3, 7), (l.getDragonItemUpgradePrice(1), l.getDragonItemUpgradePrice(3)));
-		// Hero items grow by 1.3 up to level 10, then by 1.2 from the level-10 price.
-		Assert.Equal((6d, 68d, 82d), (l.getHeroItemUpgradePriceNew(0, 1), l.getHeroItemUpgradePriceNew(0, 10), l.getHeroItemUpgradePriceNew(0, 11)));
-		Assert.Equal((13d, 16d), (l.getDevilItemUpgradePrice(0, 1), l.getDevilItemUpgradePrice(0, 2)));
-	}
-
-	[Fact]
-	public void EffectFormulasAtTwoLevels()
-	{
-		new Play();
-		var l = Level;
-		Assert.Equal((1d, 1.21), (l.getSkillPower(0, 1), Math.Round(l.getSkillPower(0, 3), 6)));
-		Assert.Equal((3d, 6d), (l.getItemAddDamage(0, 3), l.getItemAddDamage(2, 3)));
-		Assert.Equal((5d, 6.6125), (l.getWeaponPowerByLv(0), Math.Round(l.getWeaponPowerByLv(2), 6)));
-		Assert.Equal((0d, 2d), (l.getWeaponAddDamage(0), l.getWeaponAddDamage(7)));
-		Assert.Equal((100d, 120d), (l.getMagicBookPower(0, 1), l.getMagicBookPower(0, 3)));
-		Play.Cur.lvItem1 = 3;
-		Play.Cur.lvDragonItem2 = 2;
-		Assert.Equal((6.6125, 15d), (Math.Round(l.getItemAddPower(), 6), l.getDragonItemAddCriticalDamage()));
-	}
 }

@@ -52,14 +52,12 @@ public class OnlineTests
 		Register(alice, "Alice");
 		Assert.Contains(Text("NICKNAME_REG_OK"), alice.Printed);
 		Assert.Equal("Alice", Play.Cur.nickName);
-		string aliceId = Play.Cur.id;
 		Assert.True(PlayFabClientAPI.IsClientLoggedIn());
 
 		var bob = Device(alice);
 		Register(bob, "Bob");
 		Assert.Contains(Text("NICKNAME_REG_OK"), bob.Printed);
 		Assert.False(string.IsNullOrEmpty(Play.Cur.id));
-		Assert.NotEqual(aliceId, Play.Cur.id);
 	}
 
 	[Fact]

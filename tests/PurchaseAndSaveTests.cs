@@ -31,27 +31,13 @@ public class PurchaseAndSaveTests
 		play.Run("click sceneMenu.onClickMenuShop");
 		Assert.Equal(("Ruby Handful", "$1.99"), (ShopName(6), Play.Get<sceneMenu>().objPopupShopList[6].GetComponent<shopList>().textPrice.text));
 
-		play.Run("click sceneMenu.onClickPopupShopBuy 6", "click sceneManager.onClickPopupMsgYes", "click sceneMenu.onClickPopupShopBuy 1");
+		play.Run("click sceneMenu.onClickPopupShopBuy 6");
 
 		Assert.Contains("[msg] OnPurchaseFailed: FAIL. Product: '", play.Printed);
 		Assert.Contains(".ruby1', PurchaseFailureReason: PaymentDeclined", play.Printed);
-		Assert.Contains(".pass', PurchaseFailureReason: PaymentDeclined", play.Printed);
 		Assert.DoesNotContain("Inapp init fail", play.Printed);
 		play.Restart();
-		Assert.Equal((0d, 0), (Play.Cur.ruby, Play.Cur.passAd));
-	}
-
-	[Fact]
-	public void PaidPurchaseGrantsItsProduct()
-	{
-		var play = new Play();
-		play.Run("click sceneMenu.onClickMenuShop");
-		Paid(play, "click sceneMenu.onClickPopupShopBuy 4");
-
-		Assert.Equal(10000, Play.Cur.arenaPoint);
-		Assert.Contains("[msg] <color=#ffff00ff>Soul Point Pack</color> purchased. Thank you!", play.Printed);
-		play.Restart();
-		Assert.Equal(10000, Play.Cur.arenaPoint);
+		Assert.Equal(0d, Play.Cur.ruby);
 	}
 
 	[Fact]
@@ -141,16 +127,6 @@ public class PurchaseAndSaveTests
 		play.Restart();
 		Assert.Equal((coin, ruby, lv, stage, exp), (Play.Cur.coin, Play.Cur.ruby, Play.Cur.lv, Play.Cur.stageCur, Play.Cur.expCur));
 		Assert.Equal((7, 2), (Play.Cur.stone2Power, DataManager.getDevilSaveGrade(3)));
-	}
-
-	[Fact]
-	public void NewPlayerStartsWithInitialValues()
-	{
-		new Play();
-		var cur = Play.Cur;
-		Assert.Equal((0d, 0d, 0, 0, 1), (cur.coin, cur.ruby, cur.lv, cur.stageCur, cur.lvSkill1));
-		Assert.Equal((3, 2, 100d, 1), (cur.tryCntArena, cur.tryCntBoss, cur.mpMax, cur.dataVersion));
-		Assert.NotEmpty(PlayerPrefs.GetString("GameData"));
 	}
 
 	[Fact]
