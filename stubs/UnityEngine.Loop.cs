@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float realtimeSinceStartup { get; internal set; }   // unscaled simulated time
+        public static float realtimeSinceStartup { get; internal set; }   // simulated time, with the time away (Engine.Away)
         public static int frameCount { get; internal set; }
     }
 

@@ -47,7 +47,7 @@ namespace UnityEngine
             {
                 if (!m_task.IsCompleted)
                 {
-                    // A little longer than the client's own timeout, which ends the task with an error.
+                    // A little longer than the client's own timeout, which ends the task with "".
                     m_task.Wait(Timeout + TimeSpan.FromSeconds(1));
                 }
                 return !m_task.IsCompleted;
