@@ -35,7 +35,7 @@ public class FadeManager : Singleton<FadeManager>
     public void setDark()
     {
         Color color = img.color;
-        color = new Color( color.r, color.g, color.b, 100.0f );
+        img.color = new Color( color.r, color.g, color.b, 100.0f );
     }   //end fun setDark
 
     private Coroutine m_updateCoroutine = null;

@@ -97,7 +97,7 @@ public class FadeUI: ObjectBase {
     protected void setAlpha(float alpha) {
 
         if (m_isUguiFadeUI) {
-            cachedCanvasGroup.alpha = alpha;
+            targetCanvasGroup.alpha = alpha;
         }
         else {
             for (int i = 0; i < targetSpriteRenderer.Length; i++) {

@@ -85,9 +85,10 @@ public class TutorialManager : SceneSingleton<TutorialManager>
 			Image imgdra = objDragon.GetComponent<Image>();
 			Image imgback = objDragonBack.GetComponent<Image>();
 			imgdra.color = new Color(imgdra.color.r, imgdra.color.g, imgdra.color.b, 1f);
-			imgback.color = new Color(imgback.color.r, imgback.color.g, imgback.color.b, 1f);
+			// A step saved past 7 resumes as step 7 left them: the dragon gone, its backdrop faded out.
+			imgback.color = new Color(imgback.color.r, imgback.color.g, imgback.color.b, m_step > 7 ? 0f : 1f);
 			
-			objDragon.SetActive(true);
+			objDragon.SetActive(m_step <= 7);
 			objDragonBack.SetActive(true);
 			
 			// The dragon hit effect and fade run only after the screen fade finishes, and only on

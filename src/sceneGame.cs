@@ -639,12 +639,11 @@ public class sceneGame : SceneSingleton<sceneGame> {
 		seq.Append (popupTreasure.transform.DOScale (new Vector3 (1.0f, 1.0f, 0), popTime2));
 
 		seq.AppendInterval (popTime3);
-		// Runs at each completed step, so the treasure-to-reward swap happens after the first
-		// scale-up and again after every later step.
-		seq.onStepComplete = () => {
+		// After the pause the treasure gives way to the reward, which then pops.
+		seq.AppendCallback (() => {
 			popupTreasure.SetActive (false);
 			popupGameReward.SetActive (true);
-		};
+		});
 
 		seq.Append (popupGameReward.transform.DOScale (new Vector3 (popScaleTime, popScaleTime, 0), popTime1));
 		seq.Append (popupGameReward.transform.DOScale (new Vector3 (1.0f, 1.0f, 0), popTime2));

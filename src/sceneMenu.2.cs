@@ -833,6 +833,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			}
 			catch
 			{
+				SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, I18NManager.Get("CLOUD_SAVE_F"), null);
 			}
 		});
 	}
@@ -869,6 +870,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			}
 			catch
 			{
+				SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, I18NManager.Get("CLOUD_LOAD_F"), null);
 			}
 		});
 	}
@@ -945,6 +947,11 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 				DataManager.saveData(true);
 				this.refreshCoin();
 			}
+		}
+		else
+		{
+			// No answer (a network failure gives empty text) or one the game does not know.
+			SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, I18NManager.Get("COUPON_FAIL"), null);
 		}
 		yield break;
 	}

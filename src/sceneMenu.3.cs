@@ -8,9 +8,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupDugeonRight () {
 		SoundManager.playSFX("click");
 		
-		// The step is taken only while the result stays strictly below stageMax. With a max of 40,
-		// stage 35 does not move.
-		if (DataManager.cur.stageCur + 5 < DataManager.cur.stageMax) {
+		// The step is taken while the result stays within stageMax. With a max of 40, stage 35
+		// moves to 40.
+		if (DataManager.cur.stageCur + 5 <= DataManager.cur.stageMax) {
 			DataManager.cur.stageCur+=5;
 		}
 
@@ -250,6 +250,13 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		// purchase path of the next grade: 1 goes to mid, 2 to high, 3 to legend. Any other grade
 		// cannot fuse.
 		if (gradeCnt >= GameDef.DEF_DEVILSTONE_FUSION_CNT) {
+			// The paid fusions are refused before any stone is removed when the rubies fall short.
+			if ((grade == 1 && DataManager.cur.ruby < LevelManager.devilStonePriceMid)
+				|| (grade == 2 && DataManager.cur.ruby < LevelManager.devilStonePriceHigh)) {
+				string str = I18NManager.GetLocalI18N("NOT_ENOUGHT_RUBY");
+				sceneManager.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, str, null);
+				return;
+			}
 			if (grade == 1) {
 				closePopup(menuDevilStoneSave);
 				// The stones are removed before the purchase handler runs, so its free-slot check

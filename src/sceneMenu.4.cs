@@ -62,7 +62,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
     }
 
     /// <summary>
-    /// Raises the weapon one level. The player needs gold and rubies strictly above the cost, and
+    /// Raises the weapon one level. The player needs gold and rubies of at least the cost, and
     /// both are spent together.
     /// </summary>
     public void onClickPopupWeaponUpgrade()
@@ -86,16 +86,16 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         double needCoin = Singleton<LevelManager>.instance.getWeaponUpgradeNeedCoinByLv(nowLv);
         double needRuby = Singleton<LevelManager>.instance.getWeaponUpgradeNeedRubyByLv(nowLv);
 
-        // A balance equal to the cost is refused. For example, 100 gold against a cost of 100 is
-        // rejected.
-        if (nowCoin <= needCoin)
+        // A balance equal to the cost is enough. For example, 100 gold against a cost of 100 is
+        // accepted.
+        if (nowCoin < needCoin)
         {
             string str = I18NManager.GetLocalI18N("NOT_ENOUGHT_COIN");
             SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, str);
             return;
         }
 
-        if (nowRuby <= needRuby)
+        if (nowRuby < needRuby)
         {
             string str = I18NManager.GetLocalI18N("NOT_ENOUGHT_RUBY");
             SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, str);

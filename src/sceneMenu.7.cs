@@ -828,10 +828,13 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         string nickName = popupNickNameInputField.text;
         if (!m_bPopupNickNameReg)
         {
-            UpdateDisplayName();
-            closePopup(menuNickName);
-            string sucessStr = I18NManager.Get("NICKNAME_REG_OK");
-            SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, sucessStr, null);
+            // The change is reported when the server answers: a refused name keeps the popup open.
+            UpdateDisplayName((updated) =>
+            {
+                if (updated) closePopup(menuNickName);
+                string sucessStr = I18NManager.Get(updated ? "NICKNAME_REG_OK" : "NICKNAME_REG_FAIL");
+                SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, sucessStr, null);
+            });
             return;
         }
         var request = new LoginWithCustomIDRequest { TitleId = GameDef.PLAYFAB_TITLE, CreateAccount = true, CustomId = nickName };
@@ -849,6 +852,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
             }
             else
             {
+                // The name belongs to another player: log out of that player's account.
+                PlayFabClientAPI.ForgetAllCredentials();
                 DataManager.cur.nickName = string.Empty;
                 DataManager.cur.id = string.Empty;
                 DebugManager.Log("(existing account)");
@@ -882,7 +887,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         DebugManager.Log(string.Format("{0}\n {1}\n {2}\n", httpResult, errResult, apiErrDetail));
     }
 
-    void UpdateDisplayName()
+    void UpdateDisplayName(Action<bool> onDone = null)
     {
         string convertName = Convert.ToBase64String(Encoding.UTF8.GetBytes(popupNickNameInputField.text));
         DebugManager.Log("convertName : " + convertName);
@@ -891,8 +896,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         PlayFabClientAPI.UpdateUserTitleDisplayName(newDisplayName, (result) =>
         {
             Debug.Log("The player's display name is now: " + result.DisplayName);
+            if (onDone != null) onDone(true);
         }, (error) => {
             DebugManager.Log(error.GenerateErrorReport());
+            if (onDone != null) onDone(false);
         });
     }
 

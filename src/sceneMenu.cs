@@ -455,6 +455,22 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
             {
                 this.closePopup(this.menuBossInfo);
             }
+            else if (this.menuInfo.activeSelf)
+            {
+                this.onClickPopupInfoClose();
+            }
+            else if (this.menuDragonShop.activeSelf)
+            {
+                this.onClickPopupDragonShopClose();
+            }
+            else if (this.menuMagicBook.activeSelf)
+            {
+                this.onClickPopupMagicBookClose();
+            }
+            else if (this.menuDevilShop.activeSelf)
+            {
+                this.onClickPopupDevilShopClose();
+            }
             else if(this.menuBoss.activeSelf)
             {
                 this.closePopup(this.menuBoss);

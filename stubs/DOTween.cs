@@ -170,7 +170,7 @@ namespace DG.Tweening
     }
 
     /// <summary>A timeline of tweens: Append puts a tween after the others, Join alongside the last one,
-    /// AppendInterval adds a pause.</summary>
+    /// AppendInterval adds a pause, AppendCallback a call at that point.</summary>
     public sealed class Sequence : Tween
     {
         private sealed class Part
@@ -202,6 +202,12 @@ namespace DG.Tweening
         {
             if (interval > 0f) m_duration += interval;
             return this;
+        }
+
+        public Sequence AppendCallback(TweenCallback callback)
+        {
+            // An empty sequence ends as soon as it is reached and calls its onComplete.
+            return Append(new Sequence { onComplete = callback });
         }
 
         private void Add(Tween t, float start)

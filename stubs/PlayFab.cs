@@ -4,7 +4,6 @@
 //   { "titleData": { "ver": "1", "ban": "id1&id2", ... },
 //     "players": [ { "playFabId": "...", "customId": "...", "displayName": "...", "statistics": { "NewMaxStage": 12 } } ] }
 // Callbacks are called synchronously; null callbacks are skipped. The logged-in player is kept in memory per process.
-// Stand-in-only: PlayFabClientAPI.ForgetLogin().
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,8 +47,8 @@ namespace PlayFab
         static readonly object s_lock = new object();
         static string s_playFabId;   // the logged-in player, null when logged out
 
-        /// <summary>Stand-in only: logs the client out (the next IsClientLoggedIn answers false).</summary>
-        public static void ForgetLogin()
+        /// <summary>Logs the client out (the next IsClientLoggedIn answers false).</summary>
+        public static void ForgetAllCredentials()
         {
             lock (s_lock) s_playFabId = null;
         }

@@ -51,13 +51,19 @@ public class DevilStoneAndSettingsTests
 	[Fact]
 	public void FiveLowStonesFuseIntoAMidOneForTheMidPrice()
 	{
-		var play = AtStoneShop(1000);
+		var play = AtStoneShop(999);
 		for (int i = 0; i < 5; i++)
 			play.Run("click sceneMenu.onClickPopupDevilStoneBuyLow", "click sceneMenu.onClickPopupDevilStoneResultSave", "click sceneMenu.onClickPopupDevilStoneSaveClose");
-		Assert.Equal(500, Play.Cur.ruby);
+		Assert.Equal(499, Play.Cur.ruby);
 		Assert.Equal(5, Play.Cur.devilStoneSaveCnt);
 
+		// One ruby short of the mid price: refused, and the five stones stay.
 		play.Run("click sceneMenu.onClickPopupDevilStoneSavePopup", "click sceneMenu.onClickPopupDevilStoneSaveFusion");
+		Assert.Contains("[msg] " + I18NManager.GetLocalI18N("NOT_ENOUGHT_RUBY"), play.Printed);
+		Assert.Equal(5, Play.Cur.devilStoneSaveCnt);
+
+		Play.Cur.ruby = 500;
+		play.Run("click sceneManager.onClickPopupMsgYes", "click sceneMenu.onClickPopupDevilStoneSaveFusion");
 
 		Assert.True(Menu.menuDevilStoneResult.activeSelf);
 		Assert.StartsWith("Demon stone\n(Glowing)", Menu.textPopupHeroDevilStoneResultTitle.text);

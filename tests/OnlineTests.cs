@@ -9,7 +9,7 @@ public class OnlineTests
 	// A fresh start of the app on a device: the process's log-in and ban list are gone.
 	static Play Device(Play sharesServerWith = null)
 	{
-		PlayFabClientAPI.ForgetLogin();
+		PlayFabClientAPI.ForgetAllCredentials();
 		GameManager.banList.Clear();
 		if (sharesServerWith == null)
 			return new Play();
@@ -20,7 +20,7 @@ public class OnlineTests
 
 	static Play Reopen(Play play)
 	{
-		PlayFabClientAPI.ForgetLogin();
+		PlayFabClientAPI.ForgetAllCredentials();
 		GameManager.banList.Clear();
 		return play.Restart();
 	}
@@ -76,7 +76,7 @@ public class OnlineTests
 		Assert.Contains(Text("NICKNAME_REG_OK"), play.Printed);
 
 		// A lost session: the change button logs the saved player back in first.
-		PlayFabClientAPI.ForgetLogin();
+		PlayFabClientAPI.ForgetAllCredentials();
 		play.Run("click sceneMenu.onClickMenuPopupChangeNickName");
 		Assert.True(PlayFabClientAPI.IsClientLoggedIn());
 		Assert.False(Play.Get<sceneMenu>().menuNickName.activeSelf);
@@ -259,6 +259,7 @@ public class OnlineTests
 		Register(other, "Alice");
 		Assert.Contains(Text("NICKNAME_REG_EXIST"), other.Printed);
 		Assert.Equal("", Play.Cur.id);
+		Assert.False(PlayFabClientAPI.IsClientLoggedIn());
 
 		other.Run("type sceneMenu.popupNickNameInputField  ", "click sceneMenu.onClickMenuPopupNickName");
 		Assert.Contains(Text("NICKNAME_REG_FAIL"), other.Printed);

@@ -71,6 +71,20 @@ public class PlayBuffTests
 	}
 
 	[Fact]
+	public void ATutorialResumedPastTheDragonKeepsItGone()
+	{
+		var play = new Play(tutorialDone: false);
+		for (int step = 0; step < 10; step++)
+			play.Run("tap 360 640");
+		play.Restart();
+
+		var tutorial = Play.Get<TutorialManager>();
+		Assert.Equal(I18NManager.Get("TUTORIAL_10"), tutorial.textMsg.text);
+		Assert.False(tutorial.objDragon.activeSelf);
+		Assert.Equal(0f, tutorial.objDragonBack.GetComponent<UnityEngine.UI.Image>().color.a);
+	}
+
+	[Fact]
 	public void TutorialReplaysFromTheSetupMenu()
 	{
 		var play = new Play();
