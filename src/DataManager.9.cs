@@ -364,7 +364,10 @@ public partial class DataManager : Singleton<DataManager>
             }
             catch
             {
-
+                // A save that does not decode starts a new game, as when there is no save.
+                cur = new GameData();
+                initGameData();
+                saveData(true);
             }
 
             if (cur.dataVersion < dataVersion)

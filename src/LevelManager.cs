@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class LevelManager : Singleton<LevelManager> {
@@ -405,8 +406,10 @@ public class LevelManager : Singleton<LevelManager> {
         }
 
 
-        // The fields are parsed with the current culture. On a device whose locale uses a comma
-        // decimal separator, values like 1.5 parse wrongly or throw.
+        // The sheet writes decimals with a point, so the fields are parsed with the invariant
+        // culture whatever the device's locale; the locale's culture is put back afterwards.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         POWER_START = double.Parse(m_data["POWER_START"]);
         POWER_ADD = double.Parse(m_data["POWER_ADD"]);
         POWER_ADD_S = double.Parse(m_data["POWER_ADD_S"]);
@@ -567,6 +570,7 @@ public class LevelManager : Singleton<LevelManager> {
 
         RANDOM_RUBY_START = int.Parse(m_data["RANDOM_RUBY_START"]);
         RANDOM_RUBY_ADD = int.Parse(m_data["RANDOM_RUBY_ADD"]);
+        CultureInfo.CurrentCulture = culture;
 
 
 

@@ -63,6 +63,12 @@ public class ManagerSingleton<T> : ObjectBase where T : UnityEngine.Object {
         ManagerSingleton.totalEndGameAction += endGame;
     }
 
+    protected virtual void OnDestroy()
+    {
+        ManagerSingleton.totalStartGameAction -= startGame;
+        ManagerSingleton.totalEndGameAction -= endGame;
+    }
+
     protected virtual void startGame() {
 	}
 

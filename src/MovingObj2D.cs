@@ -180,7 +180,7 @@ public class MovingObj2D : LayeredObject{
 
 
                     this.cachedTransform.position += new Vector3(m_dir.x * speed, m_dir.y * speed, 0.0f);
-                    if (m_distance < 0.1f)
+                    if (m_distance < 0.1f || m_distance <= speed)
                     {
                         stopMove();
                         m_bEndLife = true;

@@ -94,7 +94,7 @@ public class ResourceManager : Singleton<ResourceManager>
         unit.setHP(hp);
         unit.setWait();
 
-		Skin skin = prefab.GetComponent<Skin>();
+		Skin skin = unit.GetComponent<Skin>();
 		if (skin != null)
 		{
 			skin.SetDefaultSkin();

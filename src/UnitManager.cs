@@ -696,15 +696,15 @@ public class UnitManager : Singleton<UnitManager>
             UnitObject pUnit = m_arrUnitList[i];
             Vector3 p = pUnit.cachedTransform.position;
             float dis = Util.get2dDistance((Vector2)pos, (Vector2)p);
-            float angle = Vector3.Angle(pos, p);
+            float angle = Mathf.Atan2(p.y - pos.y, p.x - pos.x) * Mathf.Rad2Deg;
 
             float rot1 = rot;
             float rot2 = rot + 180f;
             if (rot2 >= 360)
                 rot2 = rot2 - 360;
 
-            float disAngle1 = angle - rot1;
-            float disAngle2 = angle - rot2;
+            float disAngle1 = Mathf.Abs(Mathf.DeltaAngle(angle, rot1));
+            float disAngle2 = Mathf.Abs(Mathf.DeltaAngle(angle, rot2));
             
             float disJu = 30f;
             if (disAngle1 < disJu || disAngle2 < disJu)
@@ -914,9 +914,9 @@ public class UnitManager : Singleton<UnitManager>
                 // A spawned minion gets 10% of the hero's HP.
                 double hp = LevelManager.instance.getHeroHP(type) * 0.1;
                 pUnit.setHP(hp);
-            }
 
-            makeEffect(GameDef.EffectType.EffectType_EnermyBossBabyShowEffect, pUnit.cachedTransform.position);
+                makeEffect(GameDef.EffectType.EffectType_EnermyBossBabyShowEffect, pUnit.cachedTransform.position);
+            }
         }
         else
         {
@@ -989,9 +989,9 @@ public class UnitManager : Singleton<UnitManager>
                 // A spawned minion gets 10% of the dragon's HP.
                 double hp = LevelManager.instance.getDragonHP(DataManager.cur.bossCur) * 0.1;
                 pUnit.setHP(hp);
-            }
 
-            makeEffect(GameDef.EffectType.EffectType_EnermyBossBabyShowEffect, pUnit.cachedTransform.position);
+                makeEffect(GameDef.EffectType.EffectType_EnermyBossBabyShowEffect, pUnit.cachedTransform.position);
+            }
         }
         else
         {
@@ -1596,11 +1596,11 @@ public class UnitManager : Singleton<UnitManager>
             GameDef.DEF_TEST_NORMAL_BOSS)
         {
             UnitObject pUnit = ResourceManager.instance.getNormalBoss(stage);
-            // Bosses appear on the same stages that pay treasure, and get their max HP scaled by
-            // ENRMY_BOSS_HP_RATE.
-            pUnit.setHP(pUnit.m_maxHP * LevelManager.ENRMY_BOSS_HP_RATE);
             if (pUnit != null)
             {
+                // Bosses appear on the same stages that pay treasure, and get their max HP scaled by
+                // ENRMY_BOSS_HP_RATE.
+                pUnit.setHP(pUnit.m_maxHP * LevelManager.ENRMY_BOSS_HP_RATE);
                 m_arrUnitList.Add(pUnit);
                 pUnit.m_limitX = GameDef.DEF_LIMIT_BOSS_X;
             }

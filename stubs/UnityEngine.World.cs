@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine internals: the list of scene objects, component lifecycle by reflection
-// (Awake, OnEnable, OnDisable, Start, Update, like Unity's message calls), Instantiate/Destroy, and the frame
+// (Awake, OnEnable, OnDisable, Start, Update, OnDestroy, like Unity's message calls), Instantiate/Destroy, and the frame
 // order the stand-in Engine runs. Engine-internal; the game never sees these types.
 using System;
 using System.Collections;
@@ -179,6 +179,7 @@ namespace UnityEngine
                 c.OnDeactivated();
             }
             if (c is MonoBehaviour m) m.StopAllCoroutines();
+            if (c.m_awoken && c is MonoBehaviour d) Loop.Call(d, "OnDestroy");
         }
 
         static void Forget(Component c)

@@ -92,6 +92,18 @@ public class ChallengeTests
 	}
 
 	[Fact]
+	public void ArenaUnitsGetARandomSkinAndThePrefabsKeepTheirs()
+	{
+		var play = new Play();
+		play.Run("click sceneMenu.onClickMenuArena", "click sceneMenu.onClickPopupArenaStart");
+		Assert.True(Until(play, () => Play.Get<UnitManager>().m_arrUnitList.Count > 0));
+
+		Assert.All(Play.Get<UnitManager>().m_arrUnitList, u => Assert.InRange(u.GetComponent<Skin>().m_skin, 1, 5));
+		for (int i = 0; i < 4; i++)
+			Assert.Equal(0, ((UnityEngine.GameObject)UnityEngine.Resources.Load("Prefabs/UnitArena/Unit" + i)).GetComponent<Skin>().m_skin);
+	}
+
+	[Fact]
 	public void HeroWinMovesToTheNextHero()
 	{
 		var play = new Play();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -46,6 +47,37 @@ public class DataTests
 
 		Assert.True(level.BOSS_TIME_LIMIT >= 1 && level.ARENA_TIME_LIMIT >= 1);
 		Assert.All(level.ACHIEVEMENT_DATA, d => Assert.True(d > 0));
+	}
+
+	[Fact]
+	public void LevelTableDecimalsReadTheSameUnderACommaLocale()
+	{
+		Engine.Reset();
+		var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		(comma.NumberFormat.NumberDecimalSeparator, comma.NumberFormat.NumberGroupSeparator) = (",", ".");
+		var before = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			var go = new GameObject("LevelManager");
+			go.SetActive(false);
+			var level = go.AddComponent<LevelManager>();
+			typeof(LevelManager).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(level, null);
+			Assert.Equal(1.08f, level.BOSS_LEVEL_ADD);
+			Assert.Same(comma, CultureInfo.CurrentCulture);
+		}
+		finally { CultureInfo.CurrentCulture = before; }
+	}
+
+	[Fact]
+	public void ManagersOfTheUnloadedLoadingSceneLeaveTheGameActions()
+	{
+		ManagerSingleton.totalStartGameAction = ManagerSingleton.totalEndGameAction = null;
+
+		new Play();
+
+		var handlers = ManagerSingleton.totalStartGameAction.GetInvocationList().Concat(ManagerSingleton.totalEndGameAction.GetInvocationList());
+		Assert.All(handlers, h => Assert.True((UnityEngine.Object)h.Target != null, h.Target.GetType().Name));
 	}
 
 	[Fact]

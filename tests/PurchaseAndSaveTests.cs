@@ -192,6 +192,18 @@ public class PurchaseAndSaveTests
 	}
 
 	[Fact]
+	public void AnUnreadableSaveStartsANewGame()
+	{
+		var play = new Play();
+		PlayerPrefs.SetString("GameData", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("not a save")));
+
+		play.Restart();
+
+		Assert.Equal((DataManager.dataVersion, 0), (Play.Cur.dataVersion, Play.Cur.stageCur));
+		Assert.InRange(Play.Cur.magicBookTime, -60f, 0f);   // no time away is counted from a blank save time
+	}
+
+	[Fact]
 	public void HeroPointRefundIsPaidOnce()
 	{
 		var play = new Play();

@@ -151,6 +151,33 @@ public class StageTests
 	}
 
 	[Fact]
+	public void TheIceLineHitsOnlyTheUnitsAlongIt()
+	{
+		StartStage();
+		var (on, off) = (Units.m_arrUnitList[0], Units.m_arrUnitList[1]);
+		on.transform.position = new Vector3(1.5f, 1f, 0);
+		off.transform.position = new Vector3(0.5f, 2f, 0);
+
+		typeof(UnitManager).GetMethod("setLineDamage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+			.Invoke(Units, new object[] { new Vector3(0.5f, 1f, 0), 0f, 1d, 3f });   // a line along x through (0.5, 1)
+
+		Assert.True(on.m_curHP < on.m_maxHP);
+		Assert.Equal(off.m_maxHP, off.m_curHP);
+	}
+
+	[Fact]
+	public void AFastMoveStopsAtItsTargetInsteadOfPassingIt()
+	{
+		var play = StartStage();
+		var coin = new GameObject("coin").AddComponent<CoinObject>();
+
+		coin.moveTo(new Vector2(0f, 2.5f), 30f, false, 0f);   // a step of 1 a frame
+		play.Run("frames 10");
+
+		Assert.True(coin.m_bEndLife && !coin.m_isMoving);
+	}
+
+	[Fact]
 	public void TheTeacherStillFiresWithMoreThanFortyUnits()
 	{
 		var play = StartStage();
