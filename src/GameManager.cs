@@ -43,8 +43,9 @@ public class GameManager : Singleton<GameManager>
 
     void Update()
     {
-        // Total play time in seconds, fed into the hourly leaderboard value in setStageClear.
-        DataManager.cur.achievementPlayTime		+= deltaTime;
+        // Total play time in real seconds, unscaled by devil mode, fed into the hourly leaderboard
+        // value in setStageClear.
+        DataManager.cur.achievementPlayTime		+= Time.deltaTime;
 
         // The devil timer counts down with scaled time, so it runs out faster in real seconds
         // while the boost is active.

@@ -16,7 +16,7 @@ public class InputManager : MonoBehaviour
     void Update()
     {
         float dif = resumedTime - pausedTime;
-        if (dif > 0f)
+        if (dif > 0f && pausedTime > 0f)
         {
             GameManager.setTimePassBoss(dif);
             GameManager.setTimePassHero(dif);

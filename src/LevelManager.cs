@@ -811,17 +811,16 @@ public class LevelManager : Singleton<LevelManager> {
 
     // 꼬리 최대 시간
     public float getMissileTailMax(GameDef.MissileType type) {
-        // MissileType_10 is tested twice and the first test wins, so its maximum is 0.4.
         if (type == GameDef.MissileType.MissileType_10) return 0.4f;
-        else if (type == GameDef.MissileType.MissileType_10) return 0.2f;
+        else if (type == GameDef.MissileType.MissileType_08) return 0.2f;
 
         return 0.12f;
     }
 
     // 꼬리 생성 간격
     public float getMissileTailTime(GameDef.MissileType type) {
-        // Type 10 gives a tail interval drawn from 0.1 to 0.4, type 08 from 0.2 to 0.12 (minimum
-        // above maximum), and every other type from 0.07 to 0.12.
+        // Type 10 gives a tail interval drawn from 0.1 to 0.4, type 08 a fixed 0.2, and every
+        // other type from 0.07 to 0.12.
         float min = getMissileTailMin(type);
         float max = getMissileTailMax(type);
 

@@ -127,9 +127,9 @@ public class MissileObject : MovingObj2D
             }
             Singleton<CarmeraShake>.instance.setShake(m_dir, 2);
         }
-        else if (collision.CompareTag("WallTop") && m_bounceCnt > 0)
+        else if (collision.CompareTag("WallTop"))
         {
-            if (m_bTurnWall == true)
+            if (m_bTurnWall == true && m_bounceCnt > 0)
             {
                 if (m_dir.y > 0)
                 {

@@ -62,7 +62,10 @@ public class staff : ObjectBase
                 timeFireCur = 0;
                 m_state = StaffState.StaffState_Wait;
 
-                m_pParticle.Stop();
+                if (m_pParticle != null)
+                {
+                    m_pParticle.Stop();
+                }
                 m_pEffect.SetActive(false);
             }
         }
