@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class LevelManager : Singleton<LevelManager> {
@@ -405,8 +406,10 @@ public class LevelManager : Singleton<LevelManager> {
         }
 
 
-        // The fields are parsed with the current culture. On a device whose locale uses a comma
-        // decimal separator, values like 1.5 parse wrongly or throw.
+        // The sheet writes decimals with a point, so the fields are parsed with the invariant
+        // culture whatever the device's locale; the locale's culture is put back afterwards.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         POWER_START = double.Parse(m_data["POWER_START"]);
         POWER_ADD = double.Parse(m_data["POWER_ADD"]);
         POWER_ADD_S = double.Parse(m_data["POWER_ADD_S"]);
@@ -567,6 +570,7 @@ public class LevelManager : Singleton<LevelManager> {
 
         RANDOM_RUBY_START = int.Parse(m_data["RANDOM_RUBY_START"]);
         RANDOM_RUBY_ADD = int.Parse(m_data["RANDOM_RUBY_ADD"]);
+        CultureInfo.CurrentCulture = culture;
 
 
 
@@ -807,17 +811,16 @@ public class LevelManager : Singleton<LevelManager> {
 
     // 꼬리 최대 시간
     public float getMissileTailMax(GameDef.MissileType type) {
-        // MissileType_10 is tested twice and the first test wins, so its maximum is 0.4.
         if (type == GameDef.MissileType.MissileType_10) return 0.4f;
-        else if (type == GameDef.MissileType.MissileType_10) return 0.2f;
+        else if (type == GameDef.MissileType.MissileType_08) return 0.2f;
 
         return 0.12f;
     }
 
     // 꼬리 생성 간격
     public float getMissileTailTime(GameDef.MissileType type) {
-        // Type 10 gives a tail interval drawn from 0.1 to 0.4, type 08 from 0.2 to 0.12 (minimum
-        // above maximum), and every other type from 0.07 to 0.12.
+        // Type 10 gives a tail interval drawn from 0.1 to 0.4, type 08 a fixed 0.2, and every
+        // other type from 0.07 to 0.12.
         float min = getMissileTailMin(type);
         float max = getMissileTailMax(type);
 
