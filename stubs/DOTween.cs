@@ -1,10 +1,10 @@
 // Stand-in for the DOTween tweening library (namespace DG.Tweening): sequences and the few shortcut tweens the
 // game uses (Transform.DOScale/DOMoveY/DORotate, Image/Text.DOFade). Tweens auto-play, advance once per
 // engine frame by Time.deltaTime (subscribed to UnityEngine.Engine.OnFrame), interpolate linearly and call
-// OnStart on their first step, onStepComplete at the end of each loop and onComplete at the end
-// (SetLoops(-1) repeats forever and never completes). A tween whose target has been destroyed is killed
-// silently. Each tween takes its start value when it first runs (a sequence's parts when they are reached)
-// and a new loop rewinds to those start values. Tweens placed in a sequence play once, as its parts.
+// OnStart on their first step and onComplete at the end (SetLoops(-1) repeats forever and never completes).
+// A tween whose target has been destroyed is killed silently. Each tween takes its start value when it first
+// runs (a sequence's parts when they are reached) and a new loop rewinds to those start values. Tweens placed
+// in a sequence play once, as its parts.
 
 using System.Collections.Generic;
 using UnityEngine;
@@ -19,9 +19,6 @@ namespace DG.Tweening
     {
         /// <summary>Called when the last loop ends (never with infinite loops).</summary>
         public TweenCallback onComplete;
-
-        /// <summary>Called at the end of every loop.</summary>
-        public TweenCallback onStepComplete;
 
         internal TweenCallback onStart;
         internal int loops = 1;
@@ -73,7 +70,6 @@ namespace DG.Tweening
                 }
                 Goto(duration);
                 m_completedLoops++;
-                if (onStepComplete != null) onStepComplete();
                 if (!active) return;
                 if (loops >= 0 && m_completedLoops >= (loops == 0 ? 1 : loops))
                 {
@@ -242,7 +238,6 @@ namespace DG.Tweening
                 {
                     p.tween.Goto(duration);
                     p.done = true;
-                    if (p.tween.onStepComplete != null) p.tween.onStepComplete();
                     if (p.tween.onComplete != null) p.tween.onComplete();
                 }
                 else

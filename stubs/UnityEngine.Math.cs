@@ -126,6 +126,10 @@ namespace UnityEngine
         public const float Rad2Deg = (float)(180.0 / Math.PI);
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
         /// <summary>The shortest difference from current to target, in degrees from -180 to 180.</summary>
-        public static float DeltaAngle(float current, float target) { float d = ((target - current) % 360f + 360f) % 360f; return d > 180f ? d - 360f : d; }
+        public static float DeltaAngle(float current, float target)
+        {
+            float d = ((target - current) % 360f + 360f) % 360f;
+            return d > 180f ? d - 360f : d;
+        }
     }
 }

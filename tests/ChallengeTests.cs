@@ -83,24 +83,16 @@ public class ChallengeTests
 		play.Run("click sceneMenu.onClickMenuArena", "click sceneMenu.onClickPopupArenaStart");
 		Assert.Equal(2, Cur.tryCntArena);
 		Assert.True(Until(play, () => Play.Get<UnitManager>().m_arrUnitList.Count > 0));
+		// The arena units get a random skin; the prefabs keep theirs.
+		Assert.All(Play.Get<UnitManager>().m_arrUnitList, u => Assert.InRange(u.GetComponent<Skin>().m_skin, 1, 5));
+		for (int i = 0; i < 4; i++)
+			Assert.Equal(0, ((UnityEngine.GameObject)UnityEngine.Resources.Load("Prefabs/UnitArena/Unit" + i)).GetComponent<Skin>().m_skin);
 
 		WinAndCollect(play);
 
 		Assert.Equal((1, 1, 1, 1), (Cur.arenaPoint, Cur.winCntArena, Cur.arenaCur, Cur.arenaMax));
 		play.Run("click sceneMenu.onClickMenuArena");
 		Assert.Equal("Stage : 2", Play.Get<sceneMenu>().textPopupArenaStage.text);
-	}
-
-	[Fact]
-	public void ArenaUnitsGetARandomSkinAndThePrefabsKeepTheirs()
-	{
-		var play = new Play();
-		play.Run("click sceneMenu.onClickMenuArena", "click sceneMenu.onClickPopupArenaStart");
-		Assert.True(Until(play, () => Play.Get<UnitManager>().m_arrUnitList.Count > 0));
-
-		Assert.All(Play.Get<UnitManager>().m_arrUnitList, u => Assert.InRange(u.GetComponent<Skin>().m_skin, 1, 5));
-		for (int i = 0; i < 4; i++)
-			Assert.Equal(0, ((UnityEngine.GameObject)UnityEngine.Resources.Load("Prefabs/UnitArena/Unit" + i)).GetComponent<Skin>().m_skin);
 	}
 
 	[Fact]
