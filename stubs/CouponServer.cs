@@ -1,5 +1,5 @@
-// Stand-in for the game's coupon server (the page src/sceneMenu.2.cs loadCoupon asks with WWW): a small
-// HTTP server on 127.0.0.1 answering GET ...?id=CODE with `status,type,coin,ruby` from a coupon file.
+// Stand-in for the game's coupon server (the page src/sceneMenu.MenuAndShopClicks.cs loadCoupon asks
+// with WWW): a small HTTP server on 127.0.0.1 answering GET ...?id=CODE with `status,type,coin,ruby` from a coupon file.
 // status: 0 unknown code, 2 code already used, 1 good code (which is then marked used in the file).
 // The coupon file is plain text, one coupon a line, `code,type,coin,ruby` with `,used` appended once
 // redeemed; empty lines and lines starting with # are skipped. The type is the game's coupon type: the

@@ -123,8 +123,8 @@ namespace UnityEngine
 
 namespace UnityEngine.Networking
 {
-    // The game imports this namespace (src/DataManager.2.cs) but uses nothing from it; a namespace exists
-    // only through a type, so this empty marker keeps the `using` valid.
+    // The game imports this namespace (src/DataManager.DevilSaveEffectTypeAndBoxReads.cs) but uses
+    // nothing from it; a namespace exists only through a type, so this empty marker keeps the `using` valid.
     internal static class NetworkingNamespace
     {
     }
