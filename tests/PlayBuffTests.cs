@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Tests;
 
-/// <summary>Issue 6, items 4-6: devil mode, the magic book, the teacher, the soul stone, the tutorial and tips.</summary>
+/// <summary>Devil mode, the magic book, the teacher, the soul stone, the tutorial and tips.</summary>
 public class PlayBuffTests
 {
 	const string StartStage = "click sceneMenu.onClickPopupDugeonStart";
