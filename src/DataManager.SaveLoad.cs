@@ -315,14 +315,13 @@ public partial class DataManager : Singleton<DataManager>
 
     public void loadData()
     {
-        string json = PlayerPrefs.GetString("GameData", string.Empty);
-        if (!string.IsNullOrEmpty(json) && json.Length > 0)
+        string base64 = PlayerPrefs.GetString("GameData", string.Empty);
+        if (!string.IsNullOrEmpty(base64) && base64.Length > 0)
         {
             try
             {
-                var data = System.Convert.FromBase64String(json);
-                object obj = Util.DeserializeFromStream(new MemoryStream(data));
-                cur = (GameData)obj;
+                var data = System.Convert.FromBase64String(base64);
+                cur = (GameData)Util.DeserializeFromStream(new MemoryStream(data));
 
                 DebugManager.Log("cur.bossPointFlag : "+cur.bossPointFlag);
 
@@ -402,8 +401,7 @@ public partial class DataManager : Singleton<DataManager>
         try
         {
             var data = System.Convert.FromBase64String(dataString);
-            object obj = Util.DeserializeFromStream(new MemoryStream(data));
-            cur = (GameData)obj;
+            cur = (GameData)Util.DeserializeFromStream(new MemoryStream(data));
         }
         catch
         {
@@ -419,9 +417,7 @@ public partial class DataManager : Singleton<DataManager>
             cur.lastSaveTime = DateTime.UtcNow.Ticks;
 
             var data = Util.SerializeToStream(cur).ToArray();
-            string json = System.Convert.ToBase64String(data);
-
-            PlayerPrefs.SetString("GameData", json);
+            PlayerPrefs.SetString("GameData", System.Convert.ToBase64String(data));
         }
     }
 }
