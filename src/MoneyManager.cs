@@ -54,24 +54,24 @@ public class MoneyManager : Singleton<MoneyManager>
 	public string getMoney(double money, GameType type = GameType.MoneyType_One)
     {
 		//큰 단위의 화폐 포멧팅
-			string format1 = "0.#";
+			string numberFormat = "0.#";
 			if (type == GameType.MoneyType_Zero)
 			{
-				format1 = "##0";
+				numberFormat = "##0";
 
 			}
 			else if (type == GameType.MoneyType_Two)
 			{
-				format1 = "0.0#";
+				numberFormat = "0.0#";
 
 			}
 			else if (type == GameType.MoneyType_Three)
 			{
-				format1 = "0.00#";
+				numberFormat = "0.00#";
 
 			}
 		//큰 단위
-        string format = string.Empty;
+        string moneyText = string.Empty;
 		//나머지
         double remainValue = money;
         //큰 단위
@@ -104,13 +104,13 @@ public class MoneyManager : Singleton<MoneyManager>
 		}
 		if (unitOrigin != null)
 		{
-			format = remainValue.ToString(format1) + unitOrigin.unitName;
+			moneyText = remainValue.ToString(numberFormat) + unitOrigin.unitName;
 		}
 		else
 		{
-			format = remainValue.ToString(format1);
+			moneyText = remainValue.ToString(numberFormat);
 		}
 
-		return format;
+		return moneyText;
 	}
 }
