@@ -546,8 +546,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         // forces a hero popup refresh; the other slots just count down.
         for (var i = 0; i < DataManager.cur.heroMax; ++i)
         {
-            var flag = GameManager.setTimePassHeroCleared(i, timePass);
-            if (i == DataManager.cur.heroCur && flag == true)
+            var passHeroCleared = GameManager.setTimePassHeroCleared(i, timePass);
+            if (i == DataManager.cur.heroCur && passHeroCleared == true)
             {
                 passHero = true;
             }
@@ -712,9 +712,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
     {
         if(DataManager.cur.flagHeroPointReturn == 0)
         {
-            var getPointVal = 0;
-            var totalHallPoint = 0.0;
-            var total3DPoint = 0.0;
+            var refundPoint = 0;
+            var oldTotalPrice = 0.0;
+            var newTotalPrice = 0.0;
 
             for (int i = 0; i < GameDef.DEF_ARENA_SHOP_MAX; ++i)
             {
@@ -724,19 +724,19 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
                 // either total.
                 if (level > 10)
                 {
-                    totalHallPoint += Singleton<LevelManager>.instance.getHeroItemUpgradePrice(i, level);//유저 데이터
-                    total3DPoint += Singleton<LevelManager>.instance.getHeroItemUpgradePriceNew(i, level);
+                    oldTotalPrice += Singleton<LevelManager>.instance.getHeroItemUpgradePrice(i, level);//유저 데이터
+                    newTotalPrice += Singleton<LevelManager>.instance.getHeroItemUpgradePriceNew(i, level);
                 }
             }
 
             // A refund is paid only when the old total is higher. If the new prices cost more, the
             // player keeps their items and loses nothing.
-            if (totalHallPoint > 0 && totalHallPoint > total3DPoint)
+            if (oldTotalPrice > 0 && oldTotalPrice > newTotalPrice)
             {
                 // The double total is cast to int, so any fraction is cut off. Example: 1250.7 old
                 // against 1000.2 new gives 250 points, not 250.5.
-                getPointVal = (int)(totalHallPoint - total3DPoint);
-                DataManager.cur.arenaPoint += getPointVal;
+                refundPoint = (int)(oldTotalPrice - newTotalPrice);
+                DataManager.cur.arenaPoint += refundPoint;
             }
 
             // The flag is set and saved even when nothing was refunded, so the check never runs
@@ -747,9 +747,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 
             // The popup shows only when points were actually added, so a player with no refund
             // sees nothing.
-            if (getPointVal > 0)
+            if (refundPoint > 0)
             {
-                string strReTurnMsg = string.Format(I18NManager.GetLocalI18N("REBALANCE_SOUL"), getPointVal);
+                string strReTurnMsg = string.Format(I18NManager.GetLocalI18N("REBALANCE_SOUL"), refundPoint);
                 SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, strReTurnMsg, null);
             }
         }
@@ -830,7 +830,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 
         // The dragon shop opens only when bossMax is at least 20. Below that a warning is shown
         // and nothing opens.
-        if (DataManager.cur.bossMax < 20)
+        if (DataManager.cur.bossMax < GameDef.DEF_BOSS_SIZE)
         {
             var strMsg = I18NManager.Get("WARN_WIN_ALL_DRAGON");
 
