@@ -16,7 +16,6 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			return;
 		}
 		SoundManager.playSFX("click");
-		double arenaPoint = DataManager.cur.arenaPoint;
 		if (DataManager.cur.winCntArena <= LevelManager.ARENA_SHOP_START_MIN)
 		{
 			string color = Util.GetColorText(LevelManager.ARENA_SHOP_START_MIN.ToString(), GameDef.DEF_COIN_COLOR);
@@ -70,53 +69,53 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		{
 			return;
 		}
-		bool flag = true;
+		bool canOpen = true;
 		for (int i = 0; i < this.textPopupOpenPowerInfoArange.Length; i++)
 		{
-			double value = 0.0;
-			double value2 = 0.0;
+			double current = 0.0;
+			double required = 0.0;
 			if (i == 0)
 			{
 				if (DataManager.cur.heroState == 0)
 				{
-					value = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower1);
+					current = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower1);
 				}
 				else if (DataManager.cur.heroState == 1)
 				{
-					value = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower2);
+					current = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower2);
 				}
 			}
 			else if (i == 1)
 			{
-				value = DataManager.cur.devilPowerOpenCnt;
+				current = DataManager.cur.devilPowerOpenCnt;
 			}
 			else if (i == 2)
 			{
-				value = DataManager.cur.winCntArena;
+				current = DataManager.cur.winCntArena;
 			}
 			else if (i == 3)
 			{
-				value = DataManager.cur.bossMax;
+				current = DataManager.cur.bossMax;
 			}
 			else if (i == 4)
 			{
-				value = Singleton<DataManager>.instance.getAchievemnetData(5);
+				current = Singleton<DataManager>.instance.getAchievemnetData(5);
 			}
 			if (DataManager.cur.heroState == 0)
 			{
-				value2 = LevelManager.getOpenPowerSkill1Data(i);
+				required = LevelManager.getOpenPowerSkill1Data(i);
 			}
 			else if (DataManager.cur.heroState == 1)
 			{
-				value2 = LevelManager.getOpenPowerSkill2Data(i);
+				required = LevelManager.getOpenPowerSkill2Data(i);
 			}
-			if (value < value2)
+			if (current < required)
 			{
-				flag = false;
+				canOpen = false;
 				break;
 			}
 		}
-		if (flag)
+		if (canOpen)
 		{
 			Singleton<FadeManager>.instance.setFadeIn(FadeManager.timeFade, new Action(delegate
 			{
@@ -294,15 +293,11 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		SoundManager.playSFX("click");
 		this.m_bShowPopup = false;
 		this.popoupDevilStoneIndex = num;
-		string text = " " + I18NManager.Get("RUBY");
-		string text2 = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceLow, MoneyManager.GameType.MoneyType_One) + text, GameDef.DEF_RUBY_COLOR);
-		string text3 = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceMid, MoneyManager.GameType.MoneyType_One) + text, GameDef.DEF_RUBY_COLOR);
-		string text4 = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceHigh, MoneyManager.GameType.MoneyType_One) + text, GameDef.DEF_RUBY_COLOR);
-		string text5 = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceHigh5, MoneyManager.GameType.MoneyType_One) + text, GameDef.DEF_RUBY_COLOR);
-		this.textPopupHeroDevilStoneType1.text = text2;
-		this.textPopupHeroDevilStoneType2.text = text3;
-		this.textPopupHeroDevilStoneType3.text = text4;
-		this.textPopupHeroDevilStoneType4.text = text5;
+		string rubyUnit = " " + I18NManager.Get("RUBY");
+		this.textPopupHeroDevilStoneType1.text = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceLow, MoneyManager.GameType.MoneyType_One) + rubyUnit, GameDef.DEF_RUBY_COLOR);
+		this.textPopupHeroDevilStoneType2.text = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceMid, MoneyManager.GameType.MoneyType_One) + rubyUnit, GameDef.DEF_RUBY_COLOR);
+		this.textPopupHeroDevilStoneType3.text = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceHigh, MoneyManager.GameType.MoneyType_One) + rubyUnit, GameDef.DEF_RUBY_COLOR);
+		this.textPopupHeroDevilStoneType4.text = Util.GetColorText(Singleton<MoneyManager>.instance.getMoney(LevelManager.devilStonePriceHigh5, MoneyManager.GameType.MoneyType_One) + rubyUnit, GameDef.DEF_RUBY_COLOR);
 		this.closePopup(this.menuHero);
 		this.showPopup(this.menuDevilStoneType, SceneSingleton<sceneMenu>.ShowType.ShowType_normal);
 	}
@@ -535,8 +530,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupItemUpgrade()
 	{
 		int itemLv = Singleton<DataManager>.instance.getItemLv(this.popoupItemIndex);
-		int num = Singleton<LevelManager>.instance.ITEM_LEVEL_MAX[this.popoupItemIndex];
-		if (itemLv >= num && num != 0)
+		int levelMax = Singleton<LevelManager>.instance.ITEM_LEVEL_MAX[this.popoupItemIndex];
+		if (itemLv >= levelMax && levelMax != 0)
 		{
 			return;
 		}
@@ -544,24 +539,24 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		double ruby = DataManager.cur.ruby;
 		if (itemLv > 0)
 		{
-			double num2 = 0.0;
-			double num3 = 0.0;
+			double coinPrice = 0.0;
+			double rubyPrice = 0.0;
 			if (this.popoupItemIndex == 2 || this.popoupItemIndex == 6)
 			{
-				double num4 = 0.0;
+				double basePrice = 0.0;
 				if (this.popoupItemIndex == 2)
 				{
-					num4 = Singleton<LevelManager>.instance.ITEM_EFFECT_START[this.popoupItemIndex];
-					num3 = num4 * Math.Pow(Singleton<LevelManager>.instance.ITEM_UPGRADE_ADD, (double)(itemLv - 1));
+					basePrice = Singleton<LevelManager>.instance.ITEM_EFFECT_START[this.popoupItemIndex];
+					rubyPrice = basePrice * Math.Pow(Singleton<LevelManager>.instance.ITEM_UPGRADE_ADD, itemLv - 1);
 				}
 				else if (this.popoupItemIndex == 6)
 				{
-					num4 = Singleton<LevelManager>.instance.ITEM_OPEN_PRICE[this.popoupItemIndex];
-					num3 = num4 * Math.Pow(Singleton<LevelManager>.instance.ITEM_UPGRADE_ADD, (double)itemLv);
+					basePrice = Singleton<LevelManager>.instance.ITEM_OPEN_PRICE[this.popoupItemIndex];
+					rubyPrice = basePrice * Math.Pow(Singleton<LevelManager>.instance.ITEM_UPGRADE_ADD, itemLv);
 				}
-				if (ruby >= num3)
+				if (ruby >= rubyPrice)
 				{
-					DataManager.cur.ruby -= num3;
+					DataManager.cur.ruby -= rubyPrice;
 					Singleton<DataManager>.instance.setItemLv(this.popoupItemIndex, itemLv + 1);
 				}
 				else
@@ -572,10 +567,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			}
 			else
 			{
-				num2 = Singleton<LevelManager>.instance.getItemUpgradePrice(itemLv);
-				if (coin >= num2)
+				coinPrice = Singleton<LevelManager>.instance.getItemUpgradePrice(itemLv);
+				if (coin >= coinPrice)
 				{
-					DataManager.cur.coin -= num2;
+					DataManager.cur.coin -= coinPrice;
 					Singleton<DataManager>.instance.setItemLv(this.popoupItemIndex, itemLv + 1);
 				}
 				else
@@ -587,10 +582,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		}
 		else
 		{
-			double num5 = Singleton<LevelManager>.instance.getItemOpenPrice(this.popoupItemIndex);
-			if (ruby >= num5)
+			double openPrice = Singleton<LevelManager>.instance.getItemOpenPrice(this.popoupItemIndex);
+			if (ruby >= openPrice)
 			{
-				DataManager.cur.ruby -= num5;
+				DataManager.cur.ruby -= openPrice;
 				Singleton<DataManager>.instance.setItemLv(this.popoupItemIndex, itemLv + 1);
 			}
 			else
@@ -607,19 +602,18 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupDragonItemUpgrade()
 	{
 		int dragonItemLv = Singleton<DataManager>.instance.getDragonItemLv(this.popoupDragonShopIndex);
-		int num = Singleton<LevelManager>.instance.DRAGON_ITEM_LEVEL_MAX[this.popoupDragonShopIndex];
-		if (dragonItemLv >= num && num != 0)
+		int levelMax = Singleton<LevelManager>.instance.DRAGON_ITEM_LEVEL_MAX[this.popoupDragonShopIndex];
+		if (dragonItemLv >= levelMax && levelMax != 0)
 		{
 			return;
 		}
 		double bossPoint = DataManager.cur.bossPoint;
 		if (dragonItemLv > 0)
 		{
-			int num2 = 0;
-			num2 = Singleton<LevelManager>.instance.getDragonItemUpgradePrice(dragonItemLv);
-			if (bossPoint >= (double)num2)
+			int upgradePrice = Singleton<LevelManager>.instance.getDragonItemUpgradePrice(dragonItemLv);
+			if (bossPoint >= upgradePrice)
 			{
-				DataManager.cur.bossPoint -= num2;
+				DataManager.cur.bossPoint -= upgradePrice;
 				Singleton<DataManager>.instance.setDragonItemLv(this.popoupDragonShopIndex, dragonItemLv + 1);
 			}
 			else
@@ -630,10 +624,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		}
 		else
 		{
-			int num3 = Singleton<LevelManager>.instance.getDragonItemOpenPrice(this.popoupDragonShopIndex);
-			if (bossPoint >= (double)num3)
+			int openPrice = Singleton<LevelManager>.instance.getDragonItemOpenPrice(this.popoupDragonShopIndex);
+			if (bossPoint >= openPrice)
 			{
-				DataManager.cur.bossPoint -= num3;
+				DataManager.cur.bossPoint -= openPrice;
 				Singleton<DataManager>.instance.setDragonItemLv(this.popoupDragonShopIndex, dragonItemLv + 1);
 			}
 			else
@@ -649,19 +643,18 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupHeroItemUpgrade()
 	{
 		int heroItemLv = Singleton<DataManager>.instance.getHeroItemLv(this.popoupHeroShopIndex);
-		int num = Singleton<LevelManager>.instance.HERO_ITEM_LEVEL_MAX[this.popoupHeroShopIndex];
-		if (heroItemLv >= num && num != 0)
+		int levelMax = Singleton<LevelManager>.instance.HERO_ITEM_LEVEL_MAX[this.popoupHeroShopIndex];
+		if (heroItemLv >= levelMax && levelMax != 0)
 		{
 			return;
 		}
 		double arenaPoint = DataManager.cur.arenaPoint;
 		if (heroItemLv > 0)
 		{
-			int num2 = 0;
-			num2 = (int)Singleton<LevelManager>.instance.getHeroItemUpgradePriceNew(this.popoupHeroShopIndex, heroItemLv);
-			if (arenaPoint >= (double)num2)
+			int upgradePrice = (int)Singleton<LevelManager>.instance.getHeroItemUpgradePriceNew(this.popoupHeroShopIndex, heroItemLv);
+			if (arenaPoint >= upgradePrice)
 			{
-				DataManager.cur.arenaPoint -= num2;
+				DataManager.cur.arenaPoint -= upgradePrice;
 				Singleton<DataManager>.instance.setHeroItemLv(this.popoupHeroShopIndex, heroItemLv + 1);
 			}
 			else
@@ -672,10 +665,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		}
 		else
 		{
-			int num3 = Singleton<LevelManager>.instance.getHeroItemOpenPrice(this.popoupHeroShopIndex);
-			if (arenaPoint >= (double)num3)
+			int openPrice = Singleton<LevelManager>.instance.getHeroItemOpenPrice(this.popoupHeroShopIndex);
+			if (arenaPoint >= openPrice)
 			{
-				DataManager.cur.arenaPoint -= num3;
+				DataManager.cur.arenaPoint -= openPrice;
 				Singleton<DataManager>.instance.setHeroItemLv(this.popoupHeroShopIndex, heroItemLv + 1);
 			}
 			else
@@ -691,19 +684,18 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupDevilItemUpgrade()
 	{
 		int devilItemLv = Singleton<DataManager>.instance.getDevilItemLv(this.popoupDevilShopIndex);
-		int num = Singleton<LevelManager>.instance.DEVIL_ITEM_LEVEL_MAX[this.popoupDevilShopIndex];
-		if (devilItemLv >= num && num != 0)
+		int levelMax = Singleton<LevelManager>.instance.DEVIL_ITEM_LEVEL_MAX[this.popoupDevilShopIndex];
+		if (devilItemLv >= levelMax && levelMax != 0)
 		{
 			return;
 		}
 		double arenaPoint = DataManager.cur.arenaPoint;
 		if (devilItemLv > 0)
 		{
-			int num2 = 0;
-			num2 = (int)Singleton<LevelManager>.instance.getDevilItemUpgradePrice(this.popoupDevilShopIndex, devilItemLv);
-			if (arenaPoint >= (double)num2)
+			int upgradePrice = (int)Singleton<LevelManager>.instance.getDevilItemUpgradePrice(this.popoupDevilShopIndex, devilItemLv);
+			if (arenaPoint >= upgradePrice)
 			{
-				DataManager.cur.arenaPoint -= num2;
+				DataManager.cur.arenaPoint -= upgradePrice;
 				Singleton<DataManager>.instance.setDevilItemLv(this.popoupDevilShopIndex, devilItemLv + 1);
 			}
 			else
@@ -714,10 +706,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		}
 		else
 		{
-			int num3 = Singleton<LevelManager>.instance.getDevilItemOpenPrice(this.popoupDevilShopIndex);
-			if (arenaPoint >= (double)num3)
+			int openPrice = Singleton<LevelManager>.instance.getDevilItemOpenPrice(this.popoupDevilShopIndex);
+			if (arenaPoint >= openPrice)
 			{
-				DataManager.cur.arenaPoint -= num3;
+				DataManager.cur.arenaPoint -= openPrice;
 				Singleton<DataManager>.instance.setDevilItemLv(this.popoupDevilShopIndex, devilItemLv + 1);
 			}
 			else
@@ -752,9 +744,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		{
 			return;
 		}
-		double num2 = Singleton<LevelManager>.instance.ACHIEVEMENT_REWARD_RUBY + achievemnetLv;
+		double rewardRuby = Singleton<LevelManager>.instance.ACHIEVEMENT_REWARD_RUBY + achievemnetLv;
 		Singleton<DataManager>.instance.setAchievemnetLv(num, achievemnetLv + 1);
-		DataManager.cur.ruby += num2;
+		DataManager.cur.ruby += rewardRuby;
 		this.refreshCoin();
 		this.refreshPopupAchievement();
 		DataManager.saveData(true);
@@ -794,10 +786,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupSetupClose()
 	{
 		SoundManager.playSFX("click");
-		Slider component = this.popupSetupMusic.GetComponent<Slider>();
-		Slider component2 = this.popupSetupSound.GetComponent<Slider>();
-		SoundManager.setBgmVoulme(component.value / 100f);
-		SoundManager.sfxVolume = component2.value / 100f;
+		Slider musicSlider = this.popupSetupMusic.GetComponent<Slider>();
+		Slider soundSlider = this.popupSetupSound.GetComponent<Slider>();
+		SoundManager.setBgmVoulme(musicSlider.value / 100f);
+		SoundManager.sfxVolume = soundSlider.value / 100f;
 		DataManager.saveData(true);
 		this.closePopup(this.menuSetup);
 	}
@@ -805,16 +797,16 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupGameOptionClose()
 	{
 		SoundManager.playSFX("click");
-		Slider component = this.popupSetupShakeScreen.GetComponent<Slider>();
-		Slider component2 = this.popupSetupDamageEffect.GetComponent<Slider>();
-		Slider component3 = this.popupSetupRestart.GetComponent<Slider>();
-		Slider component4 = this.popupSetupArenAutoRestart.GetComponent<Slider>();
-		Slider component5 = this.popupSetupReduceEffect.GetComponent<Slider>();
-		DataManager.cur.shakeScreen = (int)component.value;
-		DataManager.cur.damageEffect = (int)component2.value;
-		DataManager.cur.restart = (int)component3.value;
-		DataManager.cur.arenaAutoRestart = (int)component4.value;
-		DataManager.cur.reduceEffect = (int)component5.value;
+		Slider shakeScreenSlider = this.popupSetupShakeScreen.GetComponent<Slider>();
+		Slider damageEffectSlider = this.popupSetupDamageEffect.GetComponent<Slider>();
+		Slider restartSlider = this.popupSetupRestart.GetComponent<Slider>();
+		Slider arenaAutoRestartSlider = this.popupSetupArenAutoRestart.GetComponent<Slider>();
+		Slider reduceEffectSlider = this.popupSetupReduceEffect.GetComponent<Slider>();
+		DataManager.cur.shakeScreen = (int)shakeScreenSlider.value;
+		DataManager.cur.damageEffect = (int)damageEffectSlider.value;
+		DataManager.cur.restart = (int)restartSlider.value;
+		DataManager.cur.arenaAutoRestart = (int)arenaAutoRestartSlider.value;
+		DataManager.cur.reduceEffect = (int)reduceEffectSlider.value;
 		DataManager.saveData(true);
 		this.closePopup(this.menuGameOption);
 	}
@@ -823,8 +815,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	{
 		SoundManager.playSFX("click");
 		string msg = I18NManager.Get("CLOUD_SAVE");
-		byte[] array = Util.SerializeToStream<DataManager.GameData>(DataManager.cur).ToArray();
-		string data = Convert.ToBase64String(array);
+		string data = Convert.ToBase64String(Util.SerializeToStream<DataManager.GameData>(DataManager.cur).ToArray());
 		SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_YesNo, msg, delegate()
 		{
 			try
@@ -877,8 +868,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 
 	public void onClickPopupSetupChangeMusic()
 	{
-		Slider component = this.popupSetupMusic.GetComponent<Slider>();
-		SoundManager.setBgmVoulme(component.value / 100f);
+		Slider musicSlider = this.popupSetupMusic.GetComponent<Slider>();
+		SoundManager.setBgmVoulme(musicSlider.value / 100f);
 	}
 
 	public void onClickPopupPowerOpenClose()
@@ -903,7 +894,6 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupCouponInput()
 	{
 		SoundManager.playSFX("click");
-		string text = this.popupCouponInputField.text;
 		base.StartCoroutine(this.loadCoupon());
 	}
 
@@ -938,12 +928,12 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			}
 			else
 			{
-				double num = double.Parse(splitData[2]);
-				double num2 = double.Parse(splitData[3]);
+				double couponCoin = double.Parse(splitData[2]);
+				double couponRuby = double.Parse(splitData[3]);
 				SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok, I18NManager.Get("COUPON_OK"), null);
 				this.popupCouponInputField.text = string.Empty;
-				DataManager.cur.coin += num;
-				DataManager.cur.ruby += num2;
+				DataManager.cur.coin += couponCoin;
+				DataManager.cur.ruby += couponRuby;
 				DataManager.saveData(true);
 				this.refreshCoin();
 			}
@@ -958,8 +948,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 
 	public bool popupCouponCheckType(string str)
 	{
-		int @int = PlayerPrefs.GetInt(str, 0);
-		if (@int == 0)
+		int usedFlag = PlayerPrefs.GetInt(str, 0);
+		if (usedFlag == 0)
 		{
 			PlayerPrefs.SetInt(str, 1);
 			return true;
@@ -980,7 +970,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 				SceneSingleton<TutorialManager>.instance.showCharacterTipMsg(message);
 			}
 		};
-		Action action = delegate()
+		Action startGame = delegate()
 		{
 			GameManager.gameMode = GameDef.GameMode.GameMode_Normal;
 			GameManager.gameType = GameDef.GameType.GameType_Normal;
@@ -988,7 +978,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			this.closePopup(this.menuDugeon);
 			SceneSingleton<sceneManager>.instance.gotoGame();
 		};
-		Singleton<FadeManager>.instance.setFadeIn(FadeManager.timeFade, action, complete);
+		Singleton<FadeManager>.instance.setFadeIn(FadeManager.timeFade, startGame, complete);
 	}
 
 	public void onClickPopupDugeonLeft()
