@@ -298,13 +298,13 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		// Deleting slot i pulls every later stone down one place, so i and the bound both step
 		// back to check the same slot again. Without this the stone moved into i would be skipped
 		// and the loop would read past the live count.
-		for (int index = DataManager.cur.devilStoneSaveCnt, i = 0; i < index; i ++) {
+		for (int saveCount = DataManager.cur.devilStoneSaveCnt, i = 0; i < saveCount; i ++) {
 			int savegrade = DataManager.getDevilSaveGrade(i);
 			if (grade == savegrade) {
 				onClickPopupDevilStoneSaveDeleteProcessRemoveByIndex(i);
 				gradeCnt++;
 				i--;
-				index--;
+				saveCount--;
 			}
 
 			// Stops once exactly DEF_DEVILSTONE_FUSION_CNT stones of this grade are gone, so any
@@ -391,8 +391,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	//	악마석 박스 삭제 
 	public void onClickPopupDevilStoneBoxDeleteProcess () {
 		// Guards against an empty box, so the count is never lowered below zero.
-		int enemyNowCount = DataManager.cur.devilStoneBoxCnt;
-		if (enemyNowCount > 0) {
+		int boxCount = DataManager.cur.devilStoneBoxCnt;
+		if (boxCount > 0) {
 			onClickPopupDevilStoneBoxDeleteProcessRemoveByIndex(popupDevilStoneBoxSelectIndex);
 		}	
 		
@@ -407,10 +407,10 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	/// shift, so only the count drops.
 	/// </summary>
 	public void onClickPopupDevilStoneBoxDeleteProcessRemoveByIndex (int removeIndex) {
-		int enemyNowCount = DataManager.cur.devilStoneBoxCnt;
+		int boxCount = DataManager.cur.devilStoneBoxCnt;
 		
-		if (enemyNowCount > 1) {
-			for (int i = removeIndex; i < enemyNowCount - 1; i ++ ) {
+		if (boxCount > 1) {
+			for (int i = removeIndex; i < boxCount - 1; i ++ ) {
 				//	다음 index 악마석을 앞으로 당긴다 
 				int boxType = DataManager.getDevilBoxType(i+1);
 				int boxGrade = DataManager.getDevilBoxGrade(i+1);
@@ -440,8 +440,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 	public void onClickPopupDevilStoneSaveDeleteProcess () {
 		
 		// Guards against empty storage for the same reason as the box delete.
-		int enemyNowCount = DataManager.cur.devilStoneSaveCnt;
-		if (enemyNowCount > 0) {
+		int saveCount = DataManager.cur.devilStoneSaveCnt;
+		if (saveCount > 0) {
 			onClickPopupDevilStoneSaveDeleteProcessRemoveByIndex(popupDevilStoneSaveSelectIndex);
 		}	
 		
@@ -460,25 +460,25 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		if (nowCount > 1) {
 			for (int i = removeIndex; i < nowCount - 1; i ++ ) {
 				//	다음 index 악마석을 앞으로 당긴다 
-				int boxType = DataManager.getDevilSaveType(i+1);
-				int boxGrade = DataManager.getDevilSaveGrade(i+1);
+				int saveType = DataManager.getDevilSaveType(i+1);
+				int saveGrade = DataManager.getDevilSaveGrade(i+1);
 				
-				int boxEffect1_Type = DataManager.getDevilSaveEffectType(i+1, 0);
-				int boxEffect2_Type = DataManager.getDevilSaveEffectType(i+1, 1);
-				int boxEffect3_Type = DataManager.getDevilSaveEffectType(i+1, 2);
+				int saveEffect1_Type = DataManager.getDevilSaveEffectType(i+1, 0);
+				int saveEffect2_Type = DataManager.getDevilSaveEffectType(i+1, 1);
+				int saveEffect3_Type = DataManager.getDevilSaveEffectType(i+1, 2);
 				
-				int boxEffect1_Data = DataManager.getDevilSaveEffectData(i+1, 0);
-				int boxEffect2_Data = DataManager.getDevilSaveEffectData(i+1, 1);
-				int boxEffect3_Data = DataManager.getDevilSaveEffectData(i+1, 2);
+				int saveEffect1_Data = DataManager.getDevilSaveEffectData(i+1, 0);
+				int saveEffect2_Data = DataManager.getDevilSaveEffectData(i+1, 1);
+				int saveEffect3_Data = DataManager.getDevilSaveEffectData(i+1, 2);
 
-				DataManager.setDevilSaveType(i, boxType);
-				DataManager.setDevilSaveGrade(i, boxGrade);
-				DataManager.setDevilSaveEffectType(i, 0, boxEffect1_Type);
-				DataManager.setDevilSaveEffectType(i, 1, boxEffect2_Type);
-				DataManager.setDevilSaveEffectType(i, 2, boxEffect3_Type);
-				DataManager.setDevilSaveEffectData(i, 0, boxEffect1_Data);
-				DataManager.setDevilSaveEffectData(i, 1, boxEffect2_Data);
-				DataManager.setDevilSaveEffectData(i, 2, boxEffect3_Data);
+				DataManager.setDevilSaveType(i, saveType);
+				DataManager.setDevilSaveGrade(i, saveGrade);
+				DataManager.setDevilSaveEffectType(i, 0, saveEffect1_Type);
+				DataManager.setDevilSaveEffectType(i, 1, saveEffect2_Type);
+				DataManager.setDevilSaveEffectType(i, 2, saveEffect3_Type);
+				DataManager.setDevilSaveEffectData(i, 0, saveEffect1_Data);
+				DataManager.setDevilSaveEffectData(i, 1, saveEffect2_Data);
+				DataManager.setDevilSaveEffectData(i, 2, saveEffect3_Data);
 			}
 		}
 		DataManager.cur.devilStoneSaveCnt --;
