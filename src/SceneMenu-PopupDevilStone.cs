@@ -642,14 +642,12 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 		// The win count must be strictly above the minimum, so reaching exactly the minimum is
 		// still refused.
 		if(DataManager.cur.winCntArena  <= LevelManager.SOUL_STONE_START_MIN){
-			string colFStr = LevelManager.SOUL_STONE_START_MIN.ToString ();
-			string colorStr = Util.GetColorText (colFStr, GameDef.DEF_COIN_COLOR);
+			string colorStr = Util.GetColorText (LevelManager.SOUL_STONE_START_MIN.ToString (), GameDef.DEF_COIN_COLOR);
 			string t_soulMinNotEnough = string.Format(I18NManager.GetLocalI18N ("SOUL_STONE_START_MIN"),colorStr);
 			SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok,t_soulMinNotEnough,null);
 			return;
 		}else if(arenaPoint < LevelManager.SOUL_GET_PRICE){
-			string colStr = LevelManager.SOUL_GET_PRICE.ToString ();
-			string colorStr = Util.GetColorText (colStr, GameDef.DEF_COIN_COLOR);
+			string colorStr = Util.GetColorText (LevelManager.SOUL_GET_PRICE.ToString (), GameDef.DEF_COIN_COLOR);
 			string t_notEnoughSoul = string.Format(I18NManager.GetLocalI18N ("SOUL_STONE_NEED"),colorStr);						
 			SceneSingleton<sceneManager>.instance.showPopupMsg(GameDef.PopupMsgType.PopupMsgType_Ok,t_notEnoughSoul,null);
 			return;
@@ -738,8 +736,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 		// Level 0 means the book is not yet open, and opening uses a separate price. Saving still
 		// happens when points are short.
 		if(lv > 0){
-			double cost = 0;						
-			cost = LevelManager.instance.getMagicBookUpgradePrice(lv);
+			double cost = LevelManager.instance.getMagicBookUpgradePrice(lv);
 						
 			if(curPoint >= cost){
 				DataManager.cur.magicBookPoint -= cost;
@@ -793,7 +790,6 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 	}
 
 	public void onClickPopupWeaponManaStone(int i){
-		double curLv = DataManager.cur.lv;
 		SoundManager.playSFX("click");
 
 		int minLv = LevelManager.MANA_STONE_LIMIT_LEVEL;
@@ -819,7 +815,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 	public void setBuyStone(int i){		
 		// The grade range runs from the boss nickname level up to the highest boss beaten, raised
-		// to the minimum if lower and capped at the boss count. getNickLevel - 1 indexes STONE_MIN
+		// to the minimum if lower and capped at the boss count. stoneGrade - 1 indexes STONE_MIN
 		// and STONE_MAX, so the grade must be at least 1.
 		int nameLv = LevelManager.instance.getBossNickName();
 		int curBossMax = DataManager.cur.bossMax;						
@@ -835,30 +831,30 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 		DebugManager.Log("==== MIN : " + minLv + "_ MAX : " + maxLv);
 
-		int getNickLevel = LevelManager.getStoneTypeByAddRate(minLv,maxLv,1.3f);
+		int stoneGrade = LevelManager.getStoneTypeByAddRate(minLv,maxLv,1.3f);
 
 		int sel_type = 0;
 		// Each band of grades maps to its own range of sprite types; grades 18 and up fall into
 		// the last band.
-		if(getNickLevel >= 1 && getNickLevel < 3){
+		if(stoneGrade >= 1 && stoneGrade < 3){
 			sel_type = GameManager.range(1,6);
-		}else if(getNickLevel >= 3 && getNickLevel < 10){
+		}else if(stoneGrade >= 3 && stoneGrade < 10){
 			sel_type = GameManager.range(7,12);
-		}else if(getNickLevel >= 10 && getNickLevel < 15){
+		}else if(stoneGrade >= 10 && stoneGrade < 15){
 			sel_type = GameManager.range(13,30);
-		}else if(getNickLevel >= 15 && getNickLevel < 18){
+		}else if(stoneGrade >= 15 && stoneGrade < 18){
 			sel_type = GameManager.range(31,36);
 		}else{
 			sel_type = GameManager.range(37,38);
 		}
 
 		DataManager.setStoneType(i,sel_type);
-		DataManager.setStoneGrade(i,getNickLevel);
+		DataManager.setStoneGrade(i,stoneGrade);
 		DataManager.cur.ruby -= LevelManager.STONE_GET_PRICE;
 
-		float powerValue = GameManager.range((int)LevelManager.instance.STONE_MIN[getNickLevel-1],(int)LevelManager.instance.STONE_MAX[getNickLevel-1]);
-		float magicValue = GameManager.range((int)LevelManager.instance.STONE_MIN[getNickLevel-1],(int)LevelManager.instance.STONE_MAX[getNickLevel-1]);
-		float critiValue = GameManager.range((int)LevelManager.instance.STONE_MIN[getNickLevel-1],(int)LevelManager.instance.STONE_MAX[getNickLevel-1]);
+		float powerValue = GameManager.range((int)LevelManager.instance.STONE_MIN[stoneGrade-1],(int)LevelManager.instance.STONE_MAX[stoneGrade-1]);
+		float magicValue = GameManager.range((int)LevelManager.instance.STONE_MIN[stoneGrade-1],(int)LevelManager.instance.STONE_MAX[stoneGrade-1]);
+		float critiValue = GameManager.range((int)LevelManager.instance.STONE_MIN[stoneGrade-1],(int)LevelManager.instance.STONE_MAX[stoneGrade-1]);
 
 		DataManager.setStonePower(i,powerValue);
 		DataManager.setStoneMana(i,magicValue);
@@ -880,25 +876,25 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 			maxLv = minLv;
 		}
 
-		int getLv = LevelManager.getStoneTypeByAddRate(minLv,maxLv,1.3f);
+		int manaGrade = LevelManager.getStoneTypeByAddRate(minLv,maxLv,1.3f);
 
 		int sel_type = 0;
-		if(getLv >= 1 && getLv < 3){
+		if(manaGrade >= 1 && manaGrade < 3){
 			sel_type = GameManager.range(1,6);
-		}else if(getLv >= 3 && getLv < 10){
+		}else if(manaGrade >= 3 && manaGrade < 10){
 			sel_type = GameManager.range(7,12);
-		}else if(getLv >= 10 && getLv < 15){
+		}else if(manaGrade >= 10 && manaGrade < 15){
 			sel_type = GameManager.range(13,30);
-		}else if(getLv >= 15 && getLv < 18){
+		}else if(manaGrade >= 15 && manaGrade < 18){
 			sel_type = GameManager.range(31,36);
 		}else{
 			sel_type = GameManager.range(37,38);
 		}
 
 		DataManager.setManaType(i,sel_type);
-		DataManager.setManaGrade(i, getLv);
+		DataManager.setManaGrade(i, manaGrade);
 
-		float manaValue = GameManager.range((int)LevelManager.instance.MANA_MIN[getLv-1],(int)LevelManager.instance.MANA_MAX[getLv-1]);
+		float manaValue = GameManager.range((int)LevelManager.instance.MANA_MIN[manaGrade-1],(int)LevelManager.instance.MANA_MAX[manaGrade-1]);
 		
 		DataManager.setManaMana(i,manaValue);					
 
