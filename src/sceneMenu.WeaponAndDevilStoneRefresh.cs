@@ -7,12 +7,12 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 
     public void setBuySoul(int index)
     {
-        int nickName = Singleton<LevelManager>.instance.getSoulNickName();
+        int soulNickLv = Singleton<LevelManager>.instance.getSoulNickName();
         int soulMax = GameDef.DEF_ARENA_SOUL_MAX;
         // The grade comes from the soul nickname level, with a 1.450 add rate. It picks which band
         // of soul types can be rolled. Grades 1–2, 3–9, 10–14 and 15–17 each map to their own type
         // range, and any other grade falls to the last range.
-        int grade = LevelManager.getStoneTypeByAddRate(nickName, soulMax, 1.450f);
+        int grade = LevelManager.getStoneTypeByAddRate(soulNickLv, soulMax, 1.450f);
         int type = 0;
         if (grade >= 1 && grade < 3)
         {
@@ -189,57 +189,57 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         // boss max, total power (achievement data 5).
         for (int i = 0; i < textPopupOpenPowerInfoArange.Length; i++)
         {
-            double nowCoin = 0;
-            double reqCoin = 0;
+            double nowValue = 0;
+            double needValue = 0;
             if (i == 0)
             {
                 // Row 0 counts devil stones of the type tied to the power being unlocked, which
                 // depends on hero state.
                 if (DataManager.cur.heroState == 0)
                 {
-                    nowCoin = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower1);
+                    nowValue = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower1);
                 }
                 else if (DataManager.cur.heroState == 1)
                 {
-                    nowCoin = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower2);
+                    nowValue = LevelManager.getDevilStoneTypeCnt(GameDef.DevilStoneType.DevilStoneType_OpenPower2);
                 }
             }
             else if (i == 1)
             {
-                nowCoin = DataManager.cur.devilPowerOpenCnt;
+                nowValue = DataManager.cur.devilPowerOpenCnt;
             }
             else if (i == 2)
             {
-                nowCoin = DataManager.cur.winCntArena;
+                nowValue = DataManager.cur.winCntArena;
             }
             else if (i == 3)
             {
-                nowCoin = DataManager.cur.bossMax;
+                nowValue = DataManager.cur.bossMax;
             }
             else if (i == 4)
             {
-                nowCoin = Singleton<DataManager>.instance.getAchievemnetData(5);
+                nowValue = Singleton<DataManager>.instance.getAchievemnetData(5);
             }
 
             if (DataManager.cur.heroState == 0)
             {
-                reqCoin = LevelManager.getOpenPowerSkill1Data(i);
+                needValue = LevelManager.getOpenPowerSkill1Data(i);
             }
             else if (DataManager.cur.heroState == 1)
             {
-                reqCoin = LevelManager.getOpenPowerSkill2Data(i);
+                needValue = LevelManager.getOpenPowerSkill2Data(i);
             }
 
             // Rows 1 and 2 show raw counts. The other rows go through money formatting, which can
             // shorten large values.
             if (i == 1 || i == 2)
             {
-                textPopupOpenPowerInfoName[i].text = nowCoin + " / " + reqCoin;
+                textPopupOpenPowerInfoName[i].text = nowValue + " / " + needValue;
             }
             else
             {
-                textPopupOpenPowerInfoName[i].text = Singleton<MoneyManager>.instance.getMoney(nowCoin, MoneyManager.GameType.MoneyType_One) +
-                    " / " + Singleton<MoneyManager>.instance.getMoney(reqCoin, MoneyManager.GameType.MoneyType_One);
+                textPopupOpenPowerInfoName[i].text = Singleton<MoneyManager>.instance.getMoney(nowValue, MoneyManager.GameType.MoneyType_One) +
+                    " / " + Singleton<MoneyManager>.instance.getMoney(needValue, MoneyManager.GameType.MoneyType_One);
             }
         }
     }
@@ -340,33 +340,33 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         imgPopupWeaponStone3.sprite = Singleton<ResourceManager>.instance.getStone(2);
 
         // A boss max of 0 or less is raised to 1, so the range never starts below grade 1.
-        int bossMAx = DataManager.cur.bossMax;
-        if (bossMAx <= 0)
+        int bossMax = DataManager.cur.bossMax;
+        if (bossMax <= 0)
         {
-            bossMAx = 1;
+            bossMax = 1;
         }
         // The boss nickname level can push the upper bound above the recorded boss max.
         int bossLvMax = Singleton<LevelManager>.instance.getBossNickName();
-        if (bossLvMax > bossMAx)
+        if (bossLvMax > bossMax)
         {
-            bossMAx = bossLvMax;
+            bossMax = bossLvMax;
         }
         string strGrade = I18NManager.GetLocalI18N("GRADE");
         // A single grade is shown when both bounds match or when the nickname level is 0.
         // Otherwise a "low~high" range is shown.
-        if (bossLvMax == bossMAx || bossLvMax == 0)
+        if (bossLvMax == bossMax || bossLvMax == 0)
         {
-            textPopupWeaponStoneMax.text = bossMAx.ToString() + strGrade;
+            textPopupWeaponStoneMax.text = bossMax.ToString() + strGrade;
         }
         else
         {
             // Only the upper bound in the range text is capped at DEF_BOSS_SIZE. The single-grade
             // text above is not capped.
-            if (bossMAx > GameDef.DEF_BOSS_SIZE)
+            if (bossMax > GameDef.DEF_BOSS_SIZE)
             {
-                bossMAx = GameDef.DEF_BOSS_SIZE;
+                bossMax = GameDef.DEF_BOSS_SIZE;
             }
-            textPopupWeaponStoneMax.text = bossLvMax.ToString() + strGrade + "~" + bossMAx.ToString() + strGrade;
+            textPopupWeaponStoneMax.text = bossLvMax.ToString() + strGrade + "~" + bossMax.ToString() + strGrade;
         }
     }
 
@@ -432,8 +432,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
                 // The remaining levels are scaled onto a 1..DEVIL_MODE_LEVEL_MAX range. For
                 // example, with a real max of 100, a max of 10 and lv 35: 65 * 10 / 100 = 6.5,
                 // which truncates to Lv.6.
-                float count = ((float)LevelManager.DEVIL_MODE_LEVEL_MAX * (float)devilLvNow) / (float)LevelManager.DEVIL_MODE_LEVEL_REAL_MAX;
-                int lvNow = (int)count;
+                float scaledLv = (float)LevelManager.DEVIL_MODE_LEVEL_MAX * devilLvNow / LevelManager.DEVIL_MODE_LEVEL_REAL_MAX;
+                int lvNow = (int)scaledLv;
                 if (lvNow <= 0)
                 {
                     lvNow = 1;
@@ -443,7 +443,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
                 string effectStr = I18NManager.Get("DEVIL_POWER_NAME");
                 data.textData.text = I18NManager.Get("DEVIL_POWER_TITLE_DESC");
 
-                float rate = (float)lvNow / (float)LevelManager.DEVIL_MODE_LEVEL_MAX;
+                float rate = (float)lvNow / LevelManager.DEVIL_MODE_LEVEL_MAX;
                 // The rate is interpolated between START_MIN and START_MAX by level / max. For
                 // example, Lv.6 of 10 with 10–50 gives 10 + 40 * 0.6 = 34%.
                 int rateAll = (int)(LevelManager.DEVIL_MODE_START_MIN + (LevelManager.DEVIL_MODE_START_MAX - LevelManager.DEVIL_MODE_START_MIN) * rate);
@@ -684,7 +684,6 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 
         for (int i = 0; i < popupDevilStoneSaveCollectionSelect.Length; i++)
         {
-            GameObject obj = popupDevilStoneSaveCollectionSelect[i];
             if (i == popupDevilStoneSaveCollectionIndex)
             {
                 popupDevilStoneSaveCollectionSelect[i].SetActive(true);
@@ -698,9 +697,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
         if (popupDevilStoneSaveCollectionGetSetItem(popupDevilStoneSaveCollectionIndex))
         {
             GameDef.DevilStoneEffectType type = Singleton<LevelManager>.instance.getDevilStoneSetEffectType(popupDevilStoneSaveCollectionIndex);
-            double count = Singleton<LevelManager>.instance.getDevilStoneSetEffectData(popupDevilStoneSaveCollectionIndex);
+            double effectData = Singleton<LevelManager>.instance.getDevilStoneSetEffectData(popupDevilStoneSaveCollectionIndex);
 
-            textPopupHeroDevilStoneSaveCollectionDesc.text = I18NManager.Get("DEVILSTONE_EFFECT") + " : " + getDevilStoneEffectString((int)type, count);
+            textPopupHeroDevilStoneSaveCollectionDesc.text = I18NManager.Get("DEVILSTONE_EFFECT") + " : " + getDevilStoneEffectString((int)type, effectData);
         }
         else
         {
