@@ -25,7 +25,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 			int grade = DataManager.getDevilSaveGrade( i );
 			int type = DataManager.getDevilSaveType(i);
 
-			if(grade == 5) {
+			if(grade == (int)GameDef.DevilStoneGrade.DevilStoneGrade_Legend) {
 				// 저장소 소울스톤이 레전드인경우
 				//type - 정령, 영혼,    Base
 				//		1  2  3 ( 1, 2,  3 )
@@ -57,7 +57,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 		int devil_02_Grade = DataManager.getDevilGrade(1);
 		int devil_03_Grade = DataManager.getDevilGrade(2);
 
-		if(devil_01_Grade == 5) {
+		if(devil_01_Grade == (int)GameDef.DevilStoneGrade.DevilStoneGrade_Legend) {
 			if(devil_01 == (lineNum * 3) + 1) {
 				nCollectionCheckArray1 = 1;
 			}
@@ -68,7 +68,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 				nCollectionCheckArray3 = 1;
 			}
 		}
-		if(devil_02_Grade == 5) {
+		if(devil_02_Grade == (int)GameDef.DevilStoneGrade.DevilStoneGrade_Legend) {
 			if(devil_02 == (lineNum * 3) + 1) {
 				nCollectionCheckArray1 = 1;
 			}
@@ -79,7 +79,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 				nCollectionCheckArray3 = 1;
 			}
 		}
-		if(devil_03_Grade == 5) {
+		if(devil_03_Grade == (int)GameDef.DevilStoneGrade.DevilStoneGrade_Legend) {
 			if(devil_03 == (lineNum * 3) + 1) {
 				nCollectionCheckArray1 = 1;
 			}
@@ -97,7 +97,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 			int grade = DataManager.getDevilBoxGrade( i );
 			int type = DataManager.getDevilBoxType(i);
 
-			if(grade == 5) {
+			if(grade == (int)GameDef.DevilStoneGrade.DevilStoneGrade_Legend) {
 				// 저장소 소울스톤이 레전드인경우
 				//type - 정령, 영혼,    Base
 				//		1  2  3 ( 1, 2,  3 )
@@ -370,20 +370,19 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 	public void refreshPopupSoulStone() {
 		// 필요 포인트 표시
 		string strPoint = LevelManager.SOUL_GET_PRICE.ToString();
-		string strText = Util.GetColorText(strPoint + "Point", GameDef.DEF_RUBY_COLOR);
-		textPopupArenaSoulStonePrice.text = strText;
+		textPopupArenaSoulStonePrice.text = Util.GetColorText(strPoint + "Point", GameDef.DEF_RUBY_COLOR);
 
 		// 보유포인트 표시
 		textPopupArenaSoulStonePoint.text = "("+I18NManager.Get("SOUL_POINT") + ":" + DataManager.cur.arenaPoint+")";
 
 		// 슬롯별 데이터
-		int devil_01 = DataManager.getSoulType(0);
-		int devil_02 = DataManager.getSoulType(1);
-		int devil_03 = DataManager.getSoulType(2);
+		int soulType1 = DataManager.getSoulType(0);
+		int soulType2 = DataManager.getSoulType(1);
+		int soulType3 = DataManager.getSoulType(2);
 
-		int devil_01_Grade = DataManager.getSoulGrade(0);
-		int devil_02_Grade = DataManager.getSoulGrade(1);
-		int devil_03_Grade = DataManager.getSoulGrade(2);
+		int soulGrade1 = DataManager.getSoulGrade(0);
+		int soulGrade2 = DataManager.getSoulGrade(1);
+		int soulGrade3 = DataManager.getSoulGrade(2);
 
 
 		float coinPer1 = DataManager.getSoulCoin(0);
@@ -412,7 +411,7 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 		// A slot whose type is 0 or below is treated as empty and its text stays blank. A grade of
 		// 0 or below is shown as "?".
-		if (devil_01 > 0) {
+		if (soulType1 > 0) {
 			textPopupArenaSoulStone1.text += I18NManager.Get("GET_GOLD_SPECIAL")+" : "+ coinPer1 + "%";
 			textPopupArenaSoulStone1.text += "\n";
 
@@ -421,14 +420,14 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 			textPopupArenaSoulStone1.text += I18NManager.Get("LEVEL_UP_CHANCE")+" : "+ LvPer1 + "%";
 
-			if (devil_01_Grade <= 0) {
+			if (soulGrade1 <= 0) {
 				textPopupArenaSoulStone1Grade.text = "?" + I18NManager.Get ("GRADE");
 			} 
 			else {
-				textPopupArenaSoulStone1Grade.text = devil_01_Grade + I18NManager.Get ("GRADE");
+				textPopupArenaSoulStone1Grade.text = soulGrade1 + I18NManager.Get ("GRADE");
 			}
 		}
-		if (devil_02 > 0) {
+		if (soulType2 > 0) {
 			textPopupArenaSoulStone2.text += I18NManager.Get("GET_GOLD_SPECIAL")+" : "+ coinPer2 + "%";
 			textPopupArenaSoulStone2.text += "\n";
 
@@ -437,14 +436,14 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 			textPopupArenaSoulStone2.text += I18NManager.Get("LEVEL_UP_CHANCE")+" : "+ LvPer2 + "%";
 
-			if (devil_02_Grade <= 0) {
+			if (soulGrade2 <= 0) {
 				textPopupArenaSoulStone2Grade.text = "?" + I18NManager.Get ("GRADE");
 			} 
 			else {
-				textPopupArenaSoulStone2Grade.text = devil_02_Grade + I18NManager.Get ("GRADE");
+				textPopupArenaSoulStone2Grade.text = soulGrade2 + I18NManager.Get ("GRADE");
 			}
 		}
-		if (devil_03 > 0) {
+		if (soulType3 > 0) {
 			textPopupArenaSoulStone3.text += I18NManager.Get("GET_GOLD_SPECIAL")+" : "+ coinPer3 + "%";
 			textPopupArenaSoulStone3.text += "\n";
 
@@ -453,11 +452,11 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 			textPopupArenaSoulStone3.text += I18NManager.Get("LEVEL_UP_CHANCE")+" : "+ LvPer3 + "%";
 
-			if (devil_03_Grade <= 0) {
+			if (soulGrade3 <= 0) {
 				textPopupArenaSoulStone3Grade.text = "?" + I18NManager.Get ("GRADE");
 			} 
 			else {
-				textPopupArenaSoulStone3Grade.text = devil_03_Grade + I18NManager.Get ("GRADE");
+				textPopupArenaSoulStone3Grade.text = soulGrade3 + I18NManager.Get ("GRADE");
 			}
 		}
 
@@ -468,12 +467,12 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 		imgPopupArenaSoulStone2.sprite= Singleton<ResourceManager>.instance.getSoul(1);
 		imgPopupArenaSoulStone3.sprite= Singleton<ResourceManager>.instance.getSoul(2);
 
-		int nage = Singleton<LevelManager>.instance.getSoulNickName();
+		int nickGrade = Singleton<LevelManager>.instance.getSoulNickName();
 		int grade = GameDef.DEF_ARENA_SOUL_MAX;
 		string text = I18NManager.GetLocalI18N("GRADE");
 		// The max label shows a range from the player's current soul nickname grade up to
 		// DEF_ARENA_SOUL_MAX.
-		textPopupArenaSoulStoneMax.text = nage.ToString () + "~" + grade.ToString () + text;
+		textPopupArenaSoulStoneMax.text = nickGrade.ToString () + "~" + grade.ToString () + text;
 
 	}
 
@@ -485,8 +484,8 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 //			17 : return_empire_total , 18 : return_grave_total , 19 : return_arena_total , 20 : return_boss_total , 21 : play_hour
 
 
-			objAchievemnetItem obj = objPopupAchievementItem[i].GetComponent<objAchievemnetItem>();
-			Image imgProgress = obj.imgProgress;
+			objAchievemnetItem achievementItem = objPopupAchievementItem[i].GetComponent<objAchievemnetItem>();
+			Image imgProgress = achievementItem.imgProgress;
 
 			// 데이터 갱신.
 			int nLevel = DataManager.instance.getAchievemnetLv(i);
@@ -498,15 +497,15 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 			string text = Util.GetColorText ("Lv."+(nLevel+1) +" "+I18NManager.GetLocalI18N("ACHIEVEMENT_"+(i+1).ToString()), GameDef.DEF_COIN_COLOR);
 
-			obj.textTitle.text = text;
+			achievementItem.textTitle.text = text;
 
-			obj.textData.text = Singleton<MoneyManager>.instance.getMoney(nData, MoneyManager.GameType.MoneyType_One) + " / " + Singleton<MoneyManager>.instance.getMoney(achievementMax, MoneyManager.GameType.MoneyType_One) ;
+			achievementItem.textData.text = Singleton<MoneyManager>.instance.getMoney(nData, MoneyManager.GameType.MoneyType_One) + " / " + Singleton<MoneyManager>.instance.getMoney(achievementMax, MoneyManager.GameType.MoneyType_One) ;
 			imgProgress.fillAmount = (float)fillAmount;
 
 			// 도달할 경우 보상받기 버튼을 활생화 시킨다.
 
 			if( fillAmount >= 1f ) {
-				obj.textButton.text =  I18NManager.GetLocalI18N("RECEIVE");
+				achievementItem.textButton.text =  I18NManager.GetLocalI18N("RECEIVE");
 
 				objPopupAchievementButtonReceive[i].SetActive( true );
 			}
@@ -516,17 +515,17 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 
 			// 보상하는 부분의 텍스트 버튼
-			if( obj.textRuby != null ) {
+			if( achievementItem.textRuby != null ) {
 				if( fillAmount >= 1f ) {
-					obj.textRuby.text = string.Empty;
+					achievementItem.textRuby.text = string.Empty;
 				}
 				else {
-					string I18N = " "+ I18NManager.Get ("RUBY");
+					string strRuby = " "+ I18NManager.Get ("RUBY");
 					// The ruby reward grows by one for each achievement level.
-					double _ruby = LevelManager.instance.ACHIEVEMENT_REWARD_RUBY + nLevel;
-					string rubyText = Util.GetColorText(_ruby.ToString("##0") + I18N, GameDef.DEF_RUBY_COLOR);
+					double rewardRuby = LevelManager.instance.ACHIEVEMENT_REWARD_RUBY + nLevel;
+					string rubyText = Util.GetColorText(rewardRuby.ToString("##0") + strRuby, GameDef.DEF_RUBY_COLOR);
 
-					obj.textRuby.text = rubyText;
+					achievementItem.textRuby.text = rubyText;
 				}
 			}
 		}
@@ -865,9 +864,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 		textPopupBossWinScore.text = I18NManager.Get("WIN_SCORE") + " : "+DataManager.cur.winCntBoss;
 
-		int nage = Singleton<LevelManager>.instance.getBossNickName();
+		int nickGrade = Singleton<LevelManager>.instance.getBossNickName();
 
-		textPopupBossNickName.text = "( "+ I18NManager.Get("NICKNAME")+" : "+I18NManager.Get("BOSS_NICK"+nage.ToString()) + " )";
+		textPopupBossNickName.text = "( "+ I18NManager.Get("NICKNAME")+" : "+I18NManager.Get("BOSS_NICK"+nickGrade.ToString()) + " )";
 
 		refreshPopupWeaponStone();
 	}
@@ -907,19 +906,17 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 		for(int i=0;i<textPopupBossInfoArange.Length;i++) {
 			int index = i+1;
-			string arange_0 = index.ToString() + I18NManager.Get("GRADE");
-			textPopupBossInfoArange[i].text = arange_0;
+			textPopupBossInfoArange[i].text = index.ToString() + I18NManager.Get("GRADE");
 		}
 
 		for(int i=0;i<textPopupBossInfoName.Length;i++) {
-			int _value = i+1;
-			textPopupBossInfoName [i].text = "Lv." + LevelManager.instance.MANA_NICK_MIN [_value] + " ~ ";
+			int index = i+1;
+			textPopupBossInfoName [i].text = "Lv." + LevelManager.instance.MANA_NICK_MIN [index] + " ~ ";
 
 			// The loop over the name labels checks the length of the range labels, so the two
 			// arrays need the same length.
 			if(i<textPopupBossInfoArange.Length-1) {
-				int _value2 = LevelManager.instance.MANA_NICK_MAX [_value];
-				textPopupBossInfoName[i].text += "Lv." + _value2;
+				textPopupBossInfoName[i].text += "Lv." + LevelManager.instance.MANA_NICK_MAX [index];
 			}
 		}
 	}
@@ -933,18 +930,16 @@ public partial class sceneMenu : SceneSingleton<sceneMenu> {
 
 		for(int i=0;i<textPopupBossInfoArange.Length;i++) {
 			int index = i+1;
-			string arange_0 = index.ToString() + I18NManager.Get("GRADE");
-			textPopupBossInfoArange[i].text = arange_0;
+			textPopupBossInfoArange[i].text = index.ToString() + I18NManager.Get("GRADE");
 		}
 
 		for(int i=0;i<textPopupBossInfoName.Length;i++)
 		{
-			int _value = i+1;
-			textPopupBossInfoName [i].text = I18NManager.Get("WIN_SCORE") +" "+ LevelManager.instance.SOUL_NICK_MIN [_value] + " ~ ";
+			int index = i+1;
+			textPopupBossInfoName [i].text = I18NManager.Get("WIN_SCORE") +" "+ LevelManager.instance.SOUL_NICK_MIN [index] + " ~ ";
 
 			if(i<textPopupBossInfoArange.Length-1) {
-				int _value2 = LevelManager.instance.SOUL_NICK_MAX [_value];
-				textPopupBossInfoName[i].text += I18NManager.Get("WIN_SCORE") + " "+_value2;
+				textPopupBossInfoName[i].text += I18NManager.Get("WIN_SCORE") + " "+LevelManager.instance.SOUL_NICK_MAX [index];
 			}
 		}
 	}
