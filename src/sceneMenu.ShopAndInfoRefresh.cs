@@ -234,14 +234,14 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		// 부활 광고 
 		Slider restart = popupSetupRestart.GetComponent< Slider >();
 
-		Slider tryDouble = popupSetupArenAutoRestart.GetComponent< Slider >();
+		Slider arenaAutoRestart = popupSetupArenAutoRestart.GetComponent< Slider >();
 
 		Slider reduceEffect = popupSetupReduceEffect.GetComponent< Slider >();
 		
 		shakeScreen.value = DataManager.cur.shakeScreen;
 		damageEffect.value = DataManager.cur.damageEffect;
 		restart.value = DataManager.cur.restart;
-		tryDouble.value = DataManager.cur.arenaAutoRestart;
+		arenaAutoRestart.value = DataManager.cur.arenaAutoRestart;
 		reduceEffect.value = DataManager.cur.reduceEffect;
 		
 		
@@ -693,11 +693,11 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		
 		// Critical rate percentages are added directly rather than multiplied, so each source is
 		// shown and summed in percent points.
-		double mixMana =  levelValue + itemValue + dragonItemAddValue + heroItemAddValue + virusItemAddValue;
+		double totalRate =  levelValue + itemValue + dragonItemAddValue + heroItemAddValue + virusItemAddValue;
 		
 		
 		textPopupInfoCriticalRateDataBasic.text = basicTextStr + " : " + levelValue.ToString("##0") + "%";
-		textPopupInfoCriticalRateDataTotal.text = totalTextStr + " : " + Singleton<MoneyManager>.instance.getMoney( mixMana, MoneyManager.GameType.MoneyType_One) + "%";
+		textPopupInfoCriticalRateDataTotal.text = totalTextStr + " : " + Singleton<MoneyManager>.instance.getMoney( totalRate, MoneyManager.GameType.MoneyType_One) + "%";
 		textPopupInfoCriticalRateDataItem.text = itemTextStr + " : " + Singleton<MoneyManager>.instance.getMoney(itemValue, MoneyManager.GameType.MoneyType_One) + "%";
 		
 		textPopupInfoCriticalRateDataDragonShop.text = dragonTextStr + " : " + Singleton<MoneyManager>.instance.getMoney(dragonItemAddValue, MoneyManager.GameType.MoneyType_One) + "%";
@@ -827,16 +827,16 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		textRuby.text = ruby;
 		
 		
-		int idx = DataManager.cur.bossMax;
+		int bossCnt = DataManager.cur.bossMax;
 		
 		// The boss counter is capped at the boss count so it never shows more than all bosses
 		// defeated.
-		if( idx > GameDef.DEF_BOSS_SIZE )
+		if( bossCnt > GameDef.DEF_BOSS_SIZE )
 		{
-			idx = GameDef.DEF_BOSS_SIZE;
+			bossCnt = GameDef.DEF_BOSS_SIZE;
 		}
 		
-		textDragon.text = idx + "/" 	+ GameDef.DEF_BOSS_SIZE;
+		textDragon.text = bossCnt + "/" 	+ GameDef.DEF_BOSS_SIZE;
 	}
 	
 	
@@ -884,13 +884,12 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		}
 
 		
-		double devilStoneLevelUp = Singleton<LevelManager>.instance.getHeroItemAddSkillLevelUp();
+		double heroItemLevelUp = Singleton<LevelManager>.instance.getHeroItemAddSkillLevelUp();
 		
 		// 저주  
 		double virusLevelUp = Singleton<LevelManager>.instance.getDevilStoneAddSkill();
 		
-		// The logged value is the devil stone skill bonus, even though the label names the other
-		// one.
+		// The logged value is the devil stone skill bonus.
 		DebugManager.Log(" devilStoneLevelUp : " + virusLevelUp);
 		
 		// 레벨 
@@ -937,13 +936,13 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 		textPopupSkillName.text = " Lv." + level.ToString() + " "  + I18NManager.GetLocalI18N("SKILL_NAME_" + (popoupSkillIndex +1 ));
 		// Both branches show the same sum; the suffix appears when either bonus is positive and
 		// the skill is learned.
-		if(  devilStoneLevelUp > 0 && level > 0)
+		if(  heroItemLevelUp > 0 && level > 0)
 		{
-			textPopupSkillName.text += " (+" + (devilStoneLevelUp + virusLevelUp) + ")";
+			textPopupSkillName.text += " (+" + (heroItemLevelUp + virusLevelUp) + ")";
 		}
 		else if(  virusLevelUp > 0 && level > 0)
 		{
-			textPopupSkillName.text += " (+" + (devilStoneLevelUp + virusLevelUp) + ")";
+			textPopupSkillName.text += " (+" + (heroItemLevelUp + virusLevelUp) + ")";
 		}
 		textPopupSkillDesc.text = desc;
 
@@ -978,13 +977,13 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			
 			textPopupSkillNextLv.text = "Lv." + (level + 1).ToString();
 
-			if(  devilStoneLevelUp > 0 && level > 0)
+			if(  heroItemLevelUp > 0 && level > 0)
 			{
-				textPopupSkillNextLv.text += " (+" + (devilStoneLevelUp + virusLevelUp) + ")";
+				textPopupSkillNextLv.text += " (+" + (heroItemLevelUp + virusLevelUp) + ")";
 			}
 			else if(  virusLevelUp > 0 && level > 0)
 			{
-				textPopupSkillNextLv.text += " (+" + (devilStoneLevelUp + virusLevelUp) + ")";
+				textPopupSkillNextLv.text += " (+" + (heroItemLevelUp + virusLevelUp) + ")";
 			}
 
 			textPopupSkillNextDamage.text = I18NManager.GetLocalI18N("DAMAGE") + Singleton<MoneyManager>.instance.getMoney(nextPower * 100, MoneyManager.GameType.MoneyType_One ) + "%";
@@ -1010,9 +1009,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
 			popupSkillGroupUpgrade.SetActive(false);
 			
 			// Opening a skill costs gems, unlike upgrades, which cost gold.
-			string openGoldStr = Util.GetColorText(Singleton<LevelManager>.instance.getSkillOpenPrice(popoupSkillIndex) + ruby,GameDef.DEF_RUBY_COLOR );
+			string openPriceStr = Util.GetColorText(Singleton<LevelManager>.instance.getSkillOpenPrice(popoupSkillIndex) + ruby,GameDef.DEF_RUBY_COLOR );
 			
-			textPopupSkillOPenPrice.text = I18NManager.GetLocalI18N("PRICE" ) + openGoldStr;
+			textPopupSkillOPenPrice.text = I18NManager.GetLocalI18N("PRICE" ) + openPriceStr;
 		}
 		
 	}
