@@ -891,9 +891,9 @@ public partial class sceneMenu : SceneSingleton<sceneMenu>
     {
         string convertName = Convert.ToBase64String(Encoding.UTF8.GetBytes(popupNickNameInputField.text));
         DebugManager.Log("convertName : " + convertName);
-        var newDisplayName = new UpdateUserTitleDisplayNameRequest();
-        newDisplayName.DisplayName = convertName;
-        PlayFabClientAPI.UpdateUserTitleDisplayName(newDisplayName, (result) =>
+        var request = new UpdateUserTitleDisplayNameRequest();
+        request.DisplayName = convertName;
+        PlayFabClientAPI.UpdateUserTitleDisplayName(request, (result) =>
         {
             Debug.Log("The player's display name is now: " + result.DisplayName);
             if (onDone != null) onDone(true);
