@@ -152,8 +152,7 @@ public class UnitManager : Singleton<UnitManager>
         if (sceneGame.instance.popupGameReward.activeSelf)
         {
             m_timeRewardWait -= GameManager.deltaTime;
-            string msg1 = string.Format(I18NManager.GetLocalI18N("TRASURE_AUTO_GET"), m_timeRewardWait.ToString("##0"));
-            sceneGame.instance.textPopupRewardCount.text = msg1;
+            sceneGame.instance.textPopupRewardCount.text = string.Format(I18NManager.GetLocalI18N("TRASURE_AUTO_GET"), m_timeRewardWait.ToString("##0"));
 
             // When the countdown ends, the treasure is collected automatically, the same as
             // closing the popup by hand.
@@ -240,8 +239,8 @@ public class UnitManager : Singleton<UnitManager>
             return;
 
         int type = DataManager.cur.magicBookType;
-        int cnt = DataManager.instance.getMagicBookLv(type);
-        if (cnt <= 0)
+        int bookLv = DataManager.instance.getMagicBookLv(type);
+        if (bookLv <= 0)
         {
             return;
         }
@@ -409,24 +408,24 @@ public class UnitManager : Singleton<UnitManager>
         else if (obj.m_type == GameDef.MissileType.MissileType_08)
         {
             float distance = LevelManager.instance.getMissileAttackRange(obj.m_type);
-            Vector3 pos1 = getRandomEnemryPos(pos, distance);
+            Vector3 posEnermy = getRandomEnemryPos(pos, distance);
             // A zero position means no enemy was found in range, so no ice hit is made.
-            if (m_arrUnitList.Count > 0 && pos1 != Vector3.zero)
-                makeDamagedEffect(obj.m_type, pos1, obj.m_damage);
+            if (m_arrUnitList.Count > 0 && posEnermy != Vector3.zero)
+                makeDamagedEffect(obj.m_type, posEnermy, obj.m_damage);
         }
         else if (obj.m_type == GameDef.MissileType.MissileType_10)
         {
             // The meteor shower makes one or two strikes per tail tick, and each strike picks its
             // own random enemy within range.
-            int cnt = GameManager.range(1, 2);
-            for (int i = 0; i < cnt; i++)
+            int strikeCnt = GameManager.range(1, 2);
+            for (int i = 0; i < strikeCnt; i++)
             {
                 float distance = LevelManager.instance.getMissileAttackRange(obj.m_type);
                 int enermyCnt = getLiveEnermyCnt(pos, distance);
                 if (enermyCnt > 0)
                 {
-                    Vector3 pos1 = getRandomEnemryPos(pos, distance);
-                    makeDamagedEffect(GameDef.MissileType.MissileType_10, pos1, obj.m_damage);
+                    Vector3 posEnermy = getRandomEnemryPos(pos, distance);
+                    makeDamagedEffect(GameDef.MissileType.MissileType_10, posEnermy, obj.m_damage);
                 }
             }
         }
@@ -469,7 +468,7 @@ public class UnitManager : Singleton<UnitManager>
             if (posEnermy != Vector3.zero)
             {
                 // Auto fire aims at the most recently added live enemy.
-                makeMissileBySkill((Vector2)posEnermy);
+                makeMissileBySkill(posEnermy);
             }
 
             m_timeAutoCur = 0f;
@@ -482,7 +481,7 @@ public class UnitManager : Singleton<UnitManager>
         {
             UnitObject pUnit = m_arrUnitList[i];
             Vector3 p = pUnit.cachedTransform.position;
-            float dis = Util.get2dDistance((Vector2)pos, (Vector2)p);
+            float dis = Util.get2dDistance(pos, p);
             if (pUnit.isDead() == false)
             {
                 // The list is scanned from the end, so this returns the most recently added live
@@ -499,20 +498,20 @@ public class UnitManager : Singleton<UnitManager>
     Vector3 getRandomEnemryPos(Vector3 pos, float distance = 0f)
     {
         int cnt = 0;
-        int[] arrCnt = new int[m_arrUnitList.Count];
+        int[] arrIndex = new int[m_arrUnitList.Count];
         for (int i = 0; i < m_arrUnitList.Count; i++)
         {
             UnitObject pUnit = m_arrUnitList[i];
             Vector3 p = pUnit.cachedTransform.position;
 
-            float dis = Util.get2dDistance((Vector2)pos, (Vector2)p);
+            float dis = Util.get2dDistance(pos, p);
             if (pUnit.isDead() == false)
             {
                 // When the distance is 0, every live unit is a candidate. Otherwise only units
                 // strictly inside the distance count.
                 if (distance > 0f && dis < distance || (pUnit.isDead() == false && distance == 0))
                 {
-                    arrCnt[cnt] = i;
+                    arrIndex[cnt] = i;
                     cnt++;
                 }
             }   
@@ -526,7 +525,7 @@ public class UnitManager : Singleton<UnitManager>
             if (cnt > 1)
                 index = GameManager.range(0, cnt - 1);
 
-            return m_arrUnitList[arrCnt[index]].cachedTransform.position;
+            return m_arrUnitList[arrIndex[index]].cachedTransform.position;
         }
         return Vector3.zero;
     }
@@ -544,40 +543,40 @@ public class UnitManager : Singleton<UnitManager>
 
     Vector3 getNearestEnemryPos(Vector3 pos, float distance = 0f)
     {
-        float closestDistanceSqr = float.MaxValue;
-        UnitObject pUnit = null;
+        float closestDistance = float.MaxValue;
+        UnitObject pNearest = null;
         for (int i = m_arrUnitList.Count - 1; i >= 0; i--)
         {
-            UnitObject pUnit1 = m_arrUnitList[i];
-            Vector3 p = pUnit1.cachedTransform.position;
-            float dis = Util.get2dDistance((Vector2)pos, (Vector2)p);
-            if (dis < closestDistanceSqr && pUnit1.isDead() == false)
+            UnitObject pUnit = m_arrUnitList[i];
+            Vector3 p = pUnit.cachedTransform.position;
+            float dis = Util.get2dDistance(pos, p);
+            if (dis < closestDistance && pUnit.isDead() == false)
             {
                 if (distance > 0f && dis < distance || distance == 0f)
                 {
-                    closestDistanceSqr = dis;
-                    pUnit = pUnit1;
+                    closestDistance = dis;
+                    pNearest = pUnit;
                 }
             }
         }
 
-        if (pUnit != null)
+        if (pNearest != null)
         {
-            return pUnit.cachedTransform.position;
+            return pNearest.cachedTransform.position;
         }
 
         return Vector3.zero;
     }
 
-    public int getLiveEnermyCnt(Vector3 pos, float dis)
+    public int getLiveEnermyCnt(Vector3 pos, float distance)
     {
         int cnt = 0;
         for (int i = m_arrUnitList.Count - 1; i >= 0; i--)
         {
             UnitObject pUnit = m_arrUnitList[i];
             Vector3 p = pUnit.cachedTransform.position;
-            float dis1 = Util.get2dDistance((Vector2)pos, (Vector2)p);
-            if (pUnit.isDead() == false && dis1 < dis)
+            float dis = Util.get2dDistance(pos, p);
+            if (pUnit.isDead() == false && dis < distance)
             {
                 cnt++;
             }
@@ -614,9 +613,9 @@ public class UnitManager : Singleton<UnitManager>
             else effectType = GameDef.EffectType.EffectType_Damage_03_02;
 
             float lightingValue = 0.05f;
-            float f = UnityEngine.Random.Range(-lightingValue, lightingValue);
-            float f1 = UnityEngine.Random.Range(-lightingValue, lightingValue);
-            pos = pos + new Vector3(f, f1, 0f);
+            float offsetX = UnityEngine.Random.Range(-lightingValue, lightingValue);
+            float offsetY = UnityEngine.Random.Range(-lightingValue, lightingValue);
+            pos = pos + new Vector3(offsetX, offsetY, 0f);
         }
 
         EffectBase pEffectBase = null;
@@ -695,7 +694,7 @@ public class UnitManager : Singleton<UnitManager>
         {
             UnitObject pUnit = m_arrUnitList[i];
             Vector3 p = pUnit.cachedTransform.position;
-            float dis = Util.get2dDistance((Vector2)pos, (Vector2)p);
+            float dis = Util.get2dDistance(pos, p);
             float angle = Mathf.Atan2(p.y - pos.y, p.x - pos.x) * Mathf.Rad2Deg;
 
             float rot1 = rot;
@@ -706,8 +705,8 @@ public class UnitManager : Singleton<UnitManager>
             float disAngle1 = Mathf.Abs(Mathf.DeltaAngle(angle, rot1));
             float disAngle2 = Mathf.Abs(Mathf.DeltaAngle(angle, rot2));
             
-            float disJu = 30f;
-            if (disAngle1 < disJu || disAngle2 < disJu)
+            float maxAngleGap = 30f;
+            if (disAngle1 < maxAngleGap || disAngle2 < maxAngleGap)
             {
                 if (dis < DamageDistance)
                 {
@@ -724,7 +723,7 @@ public class UnitManager : Singleton<UnitManager>
         {
             UnitObject pUnit = m_arrUnitList[i];
             Vector3 p = pUnit.cachedTransform.position;
-            float dis = Util.get2dDistance((Vector2)pos, (Vector2)p);
+            float dis = Util.get2dDistance(pos, p);
             if (dis < DamageDistance)
             {
                 pUnit.setDamage(damage, pos);
@@ -735,8 +734,7 @@ public class UnitManager : Singleton<UnitManager>
                 if (pUnit.isDead() && bGetMana)
                 {
                     CoinObject pCoin = makeCoin(pUnit.cachedTransform.position, m_posMPBarPoint, GameDef.EffectType.EffectType_ManaBallMove, CoinObject.CoinType.CoinType_mana);
-                    double data = DataManager.cur.mpMax * LevelManager.instance.ENRMY_BOSS_KILL_MANA_RATE;
-                    pCoin.m_data = data;
+                    pCoin.m_data = DataManager.cur.mpMax * LevelManager.instance.ENRMY_BOSS_KILL_MANA_RATE;
                 }
                 else if (pUnit.isDead() && bGetRuby)
                 {
@@ -905,9 +903,9 @@ public class UnitManager : Singleton<UnitManager>
             UnitObject pUnit = ResourceManager.instance.getUnitArea(lv);
             if (pUnit != null)
             {
-                float v = UnityEngine.Random.Range(-2, 2);
-                float v1 = UnityEngine.Random.Range(-2.3f, 0.1f);
-                pUnit.cachedTransform.position = new Vector3(v, v1, 0f);
+                float posX = UnityEngine.Random.Range(-2, 2);
+                float posY = UnityEngine.Random.Range(-2.3f, 0.1f);
+                pUnit.cachedTransform.position = new Vector3(posX, posY, 0f);
                 m_arrUnitList.Add(pUnit);
                 pUnit.m_limitX = GameDef.DEF_LIMIT_UNIT_X;
 
@@ -921,9 +919,9 @@ public class UnitManager : Singleton<UnitManager>
         else
         {
             Vector3 pos = obj.cachedTransform.position;
-            float v = 1.5f;
-            float v1 = 1.5f;
-            pos = pos + new Vector3(UnityEngine.Random.Range(-v, v), UnityEngine.Random.Range(-v1, 0f), 0f);
+            float spreadX = 1.5f;
+            float spreadY = 1.5f;
+            pos = pos + new Vector3(UnityEngine.Random.Range(-spreadX, spreadX), UnityEngine.Random.Range(-spreadY, 0f), 0f);
             if (type == (int)GameDef.eBossHeroType.eBossHero_01)
             {
                 makeEffect(GameDef.EffectType.EffectType_Hero01Damage, pos);
@@ -995,23 +993,23 @@ public class UnitManager : Singleton<UnitManager>
         }
         else
         {
-            float v = 1.8f;
-            float v1 = 0.9f;
+            float offsetX = 1.8f;
+            float offsetY = 0.9f;
             // The volley starts 1.8 units ahead of the boss in the direction it faces, and 0.9
             // units up.
             if (obj.m_dir.x < 0f)
-                v = -1f * v;
+                offsetX = -1f * offsetX;
 
-            Vector3 pos1 = new Vector3(pos.x + v, pos.y + v1, 0f);
+            Vector3 posStart = new Vector3(pos.x + offsetX, pos.y + offsetY, 0f);
 
-            makeBossMissileWait(pos1, CoinObject.CoinType.CoinType_coin);
+            makeBossMissileWait(posStart, CoinObject.CoinType.CoinType_coin);
         }
     }
 
     public void checkGetRandomRuby(UnitObject obj)
     {
-        int val = GameManager.range(0, 1000);
-        if (val <= LevelManager.RUBY_GET_RATE)
+        int roll = GameManager.range(0, 1000);
+        if (roll <= LevelManager.RUBY_GET_RATE)
         {
             CoinObject pCoin = makeCoin(obj.cachedTransform.position, m_posRubyPoint, GameDef.EffectType.EffectType_RubyBallMove, CoinObject.CoinType.CoinType_ruby);
             pCoin.m_data = 1;
@@ -1020,8 +1018,8 @@ public class UnitManager : Singleton<UnitManager>
 
     public double getCoinByNorStageUnit()
     {
-        double data1 = LevelManager.instance.getCoinByStage(DataManager.cur.stageCur);
-        data1 += data1 * LevelManager.instance.getItemAddGetGold();
+        double coin = LevelManager.instance.getCoinByStage(DataManager.cur.stageCur);
+        coin += coin * LevelManager.instance.getItemAddGetGold();
 
         double dragonBonus = LevelManager.instance.getDragonItemAddGetGold();
         if (dragonBonus > 0)
@@ -1029,7 +1027,7 @@ public class UnitManager : Singleton<UnitManager>
             // After the fractional item bonus, each percentage bonus compounds on the running
             // total. With a base of 100, item 0.1, dragon 10 and title 20, the steps are 110, then
             // 121, then 145.2.
-            data1 += data1 * dragonBonus / 100.0;
+            coin += coin * dragonBonus / 100.0;
         }
 
         double magicBonus = LevelManager.instance.getMagicBookAddGold();
@@ -1037,38 +1035,35 @@ public class UnitManager : Singleton<UnitManager>
         double devilBonus = LevelManager.instance.getDevilStoneAddGold();
         if (magicBonus > 0)
         {
-            data1 += data1 * magicBonus / 100.0;
+            coin += coin * magicBonus / 100.0;
         }
         if (titleBonus > 0)
         {
-            data1 += data1 * titleBonus / 100.0;
+            coin += coin * titleBonus / 100.0;
         }
         if (devilBonus > 0)
         {
-            data1 += data1 * devilBonus / 100.0;
+            coin += coin * devilBonus / 100.0;
         }
 
-        return data1;
+        return coin;
     }
 
     public void removeUnitOnStage(UnitObject obj)
     {
-        Vector3 pos = obj.cachedTransform.position;
-
-        Vector3 pos1 = pos;
+        Vector3 posEffect = obj.cachedTransform.position;
 
         UnitObject.SkillType type = obj.m_skill;
 
-        pos1 += new Vector3(0, 0.3f, 0);
-        makeEffect(GameDef.EffectType.EffectType_EnermyDie, pos1);
+        posEffect += new Vector3(0, 0.3f, 0);
+        makeEffect(GameDef.EffectType.EffectType_EnermyDie, posEffect);
 
         int stage = GameManager.instance.getStageByGameType();
         // Only Adventure mode drops coins and can drop a ruby for each kill.
         if (GameManager.gameType == GameDef.GameType.GameType_Normal)
         {
             CoinObject pCoin = makeCoin(obj.cachedTransform.position, m_posCoinPoint, GameDef.EffectType.EffectType_CoinBallMove, CoinObject.CoinType.CoinType_coin);
-            double data1 = getCoinByNorStageUnit();
-            pCoin.m_data = data1;
+            pCoin.m_data = getCoinByNorStageUnit();
 
             checkGetRandomRuby(obj);
         }
@@ -1084,9 +1079,8 @@ public class UnitManager : Singleton<UnitManager>
         // mode.
         if (type != UnitObject.SkillType.SkillType_getMana || GameManager.gameType == GameDef.GameType.GameType_Boss)
         {
-            CoinObject pCoin1 = makeCoin(obj.cachedTransform.position, m_posMPBarPoint, GameDef.EffectType.EffectType_ManaBallMove, CoinObject.CoinType.CoinType_mana);
-            double data2 = DataManager.cur.mpMax * LevelManager.instance.ENRMY_BOSS_KILL_MANA_RATE;
-            pCoin1.m_data = data2;
+            CoinObject pMana = makeCoin(obj.cachedTransform.position, m_posMPBarPoint, GameDef.EffectType.EffectType_ManaBallMove, CoinObject.CoinType.CoinType_mana);
+            pMana.m_data = DataManager.cur.mpMax * LevelManager.instance.ENRMY_BOSS_KILL_MANA_RATE;
         }
 
         // maxHP is read before the unit is removed and destroyed, because the object must not be
@@ -1159,22 +1153,22 @@ public class UnitManager : Singleton<UnitManager>
 
     public bool checksoulStoneLvUp()
     {
-        int dec = LevelManager.SOUL_STONE_FIRE_MIN;
-        float val = DataManager.cur.soul1LvUp + DataManager.cur.soul2LvUp + DataManager.cur.soul3LvUp;
+        int hitsNeeded = LevelManager.SOUL_STONE_FIRE_MIN;
+        float soulPercent = DataManager.cur.soul1LvUp + DataManager.cur.soul2LvUp + DataManager.cur.soul3LvUp;
 
-        if (val > 0)
+        if (soulPercent > 0)
         {
             // The soul percentages shorten the number of hits needed, and the int cast truncates.
-            // With MIN 100 and a total of 15%, dec becomes 85. Adding SOUL_STONE_FIRE_START gives
+            // With MIN 100 and a total of 15%, hitsNeeded becomes 85. Adding SOUL_STONE_FIRE_START gives
             // the threshold that bigHitCur must reach.
-            dec = (int)(dec - (dec * val / 100));
+            hitsNeeded = (int)(hitsNeeded - (hitsNeeded * soulPercent / 100));
         }
 
-        dec += LevelManager.SOUL_STONE_FIRE_START;
+        hitsNeeded += LevelManager.SOUL_STONE_FIRE_START;
 
         // Below the threshold nothing happens. The hit counter keeps growing until a later clear
         // reaches it.
-        if (DataManager.cur.bigHitCur < dec)
+        if (DataManager.cur.bigHitCur < hitsNeeded)
             return false;
 
         // Update shows one big-hit effect every 0.1 s until this count runs out.
@@ -1198,17 +1192,17 @@ public class UnitManager : Singleton<UnitManager>
 
     public bool checksoulStoneCoin()
     {
-        int dec = LevelManager.SOUL_STONE_FIRE_MIN;
-        float val = DataManager.cur.soul1Gold + DataManager.cur.soul2Gold + DataManager.cur.soul3Gold;
+        int hitsNeeded = LevelManager.SOUL_STONE_FIRE_MIN;
+        float soulPercent = DataManager.cur.soul1Gold + DataManager.cur.soul2Gold + DataManager.cur.soul3Gold;
 
-        if (val > 0)
+        if (soulPercent > 0)
         {
-            dec = (int)(dec - (dec * val / 100));
+            hitsNeeded = (int)(hitsNeeded - (hitsNeeded * soulPercent / 100));
         }
 
-        dec += LevelManager.SOUL_STONE_FIRE_START;
+        hitsNeeded += LevelManager.SOUL_STONE_FIRE_START;
 
-        if (DataManager.cur.bigHitCur < dec)
+        if (DataManager.cur.bigHitCur < hitsNeeded)
             return false;
 
         Singleton<UnitManager>.instance.m_bigHitEffectCnt = LevelManager.SOUL_STONE_FIRE_EFFECT_CNT;
@@ -1228,17 +1222,17 @@ public class UnitManager : Singleton<UnitManager>
 
     public bool checksoulStoneRuby()
     {
-        int dec = LevelManager.SOUL_STONE_FIRE_MIN;
-        float val = DataManager.cur.soul1Ruby + DataManager.cur.soul2Ruby + DataManager.cur.soul3Ruby;
+        int hitsNeeded = LevelManager.SOUL_STONE_FIRE_MIN;
+        float soulPercent = DataManager.cur.soul1Ruby + DataManager.cur.soul2Ruby + DataManager.cur.soul3Ruby;
 
-        if (val > 0)
+        if (soulPercent > 0)
         {
-            dec = (int)(dec - (dec * val / 100));
+            hitsNeeded = (int)(hitsNeeded - (hitsNeeded * soulPercent / 100));
         }
 
-        dec += LevelManager.SOUL_STONE_FIRE_START;
+        hitsNeeded += LevelManager.SOUL_STONE_FIRE_START;
 
-        if (DataManager.cur.bigHitCur < dec)
+        if (DataManager.cur.bigHitCur < hitsNeeded)
             return false;
 
         Singleton<UnitManager>.instance.m_bigHitEffectCnt = LevelManager.SOUL_STONE_FIRE_EFFECT_CNT;
@@ -1279,11 +1273,11 @@ public class UnitManager : Singleton<UnitManager>
 
     public void setBigHitEffect()
     {
-        float lightingValue1 = 2f;
-        float lightingValue2 = 3f;
-        float f = UnityEngine.Random.Range(-lightingValue1, lightingValue1);
-        float f1 = UnityEngine.Random.Range(-lightingValue2, lightingValue2);
-        Vector3 pos = new Vector3(f, f1, 0f);
+        float rangeX = 2f;
+        float rangeY = 3f;
+        float posX = UnityEngine.Random.Range(-rangeX, rangeX);
+        float posY = UnityEngine.Random.Range(-rangeY, rangeY);
+        Vector3 pos = new Vector3(posX, posY, 0f);
 
         ResourceManager.instance.getEffect(GameDef.EffectType.EffectType_GetBigHit, pos);
     }
@@ -1415,8 +1409,8 @@ public class UnitManager : Singleton<UnitManager>
         else if (GameManager.gameType == GameDef.GameType.GameType_Hero)
             stage = DataManager.cur.heroCur;
 
-        double data1 = m_rewardCoin;
-        double data2 = m_rewardRuby;
+        double coin = m_rewardCoin;
+        double ruby = m_rewardRuby;
 
         double rubyBonus1 = LevelManager.instance.getItemAddGetRuby();
         double rubyBonus2 = LevelManager.instance.getDragonItemAddGetRuby();
@@ -1424,30 +1418,30 @@ public class UnitManager : Singleton<UnitManager>
         double rubyBonus4 = LevelManager.instance.getDevilStoneAddRuby();
         // The ruby bonuses are flat amounts added to the base, not multipliers.
         double totalRuby = rubyBonus1 + rubyBonus2 + rubyBonus3 + rubyBonus4;
-        data2 += totalRuby;
+        ruby += totalRuby;
 
         // The 3x multiplier applies only in Adventure mode. After it, the soul stone rates
         // multiply the result again. With coin 100, 3x and a coin rate of 2, the payout is 600.
         if (GameManager.gameType == GameDef.GameType.GameType_Normal && m_bGet3xTreasure)
         {
-            data1 = data1 * 3;
-            data2 = data2 * 3;
+            coin = coin * 3;
+            ruby = ruby * 3;
         }
 
         if (Singleton<UnitManager>.instance.m_bGetSpecialCoin)
         {
-            data1 = data1 * LevelManager.SOUL_STONE_EFFECT_COIN_RATE;
+            coin = coin * LevelManager.SOUL_STONE_EFFECT_COIN_RATE;
         }
 
         if (Singleton<UnitManager>.instance.m_bGetSpecialRuby)
         {
-            data2 = data2 * LevelManager.SOUL_STONE_EFFECT_RUBY_RATE;
+            ruby = ruby * LevelManager.SOUL_STONE_EFFECT_RUBY_RATE;
         }
 
         CoinObject pCoin = makeCoin(posWin, m_posCoinPoint, GameDef.EffectType.EffectType_CoinBallMove, CoinObject.CoinType.CoinType_coin);
-        CoinObject pCoin1 = makeCoin(posWin, m_posRubyPoint, GameDef.EffectType.EffectType_RubyBallMove, CoinObject.CoinType.CoinType_ruby);
-        pCoin.m_data = data1;
-        pCoin1.m_data = data2;
+        CoinObject pRuby = makeCoin(posWin, m_posRubyPoint, GameDef.EffectType.EffectType_RubyBallMove, CoinObject.CoinType.CoinType_ruby);
+        pCoin.m_data = coin;
+        pRuby.m_data = ruby;
     }
 
     public void setNextStage()
@@ -1483,7 +1477,7 @@ public class UnitManager : Singleton<UnitManager>
     public void refreshMagicBook()
     {
         int type = DataManager.cur.magicBookType;
-        int cnt = DataManager.instance.getMagicBookLv(type);
+        int bookLv = DataManager.instance.getMagicBookLv(type);
 
         int size = sceneGame.instance.objIconMagicBookList.Length;
         for (int i = 0; i < size; i++)
@@ -1495,7 +1489,7 @@ public class UnitManager : Singleton<UnitManager>
         // runCheckMagicBook tests the icon's active state.
         if (DataManager.cur.lv > 0)
         {
-            if (cnt > 0)
+            if (bookLv > 0)
             {
                 sceneGame.instance.objIconMagicBook = sceneGame.instance.objIconMagicBookList[type];
                 sceneGame.instance.objIconMagicBook.SetActive(true);
@@ -1516,8 +1510,8 @@ public class UnitManager : Singleton<UnitManager>
         // the next stage.
         m_rewardCoin = LevelManager.instance.getCoinByTreasure(GameManager.instance.getStageByGameType());
 
-        double addCoin1 = LevelManager.instance.getItemAddGetGold();
-        m_rewardCoin += m_rewardCoin * addCoin1;
+        double itemBonus = LevelManager.instance.getItemAddGetGold();
+        m_rewardCoin += m_rewardCoin * itemBonus;
         double dragonBonus = LevelManager.instance.getDragonItemAddGetGold();
         if (dragonBonus > 0)
         {
@@ -1659,8 +1653,6 @@ public class UnitManager : Singleton<UnitManager>
 
     public bool getIsFireMissile()
     {
-        bool bResult = true;
-
         int skillIndex = DataManager.cur.skillOpenCur;
         double mpLimit = LevelManager.instance.getMPBySkill(skillIndex);
         if (DataManager.cur.mpCur < mpLimit)
@@ -1668,7 +1660,7 @@ public class UnitManager : Singleton<UnitManager>
             return false;
         }
 
-        return bResult;
+        return true;
     }
 
     public void makeMissileBySkill(Vector2 posTarget)
