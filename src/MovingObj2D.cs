@@ -107,15 +107,15 @@ public class MovingObj2D : LayeredObject{
     public virtual void setDirection(Direction targetDirection) {
 
         Vector3 currentScale = this.cachedTransform.localScale;
-         float direction = Mathf.Abs(this.cachedTransform.localScale.x);
+         float scaleX = Mathf.Abs(this.cachedTransform.localScale.x);
 
  
 
         if (targetDirection == Direction.Left) {
-            direction = -direction;
+            scaleX = -scaleX;
         }
-        if (this.cachedTransform.localScale.x != direction) {
-            this.cachedTransform.localScale = new Vector3(direction, currentScale.y, currentScale.z);
+        if (this.cachedTransform.localScale.x != scaleX) {
+            this.cachedTransform.localScale = new Vector3(scaleX, currentScale.y, currentScale.z);
         }
     }
 
@@ -147,12 +147,12 @@ public class MovingObj2D : LayeredObject{
 
                 // Distance is measured before this frame's step. The object therefore moves one
                 // more step before stopping and is not clamped to the target.
-                m_distance = Util.get2dDistance(m_posTarget, (Vector2)this.cachedTransform.position);
+                m_distance = Util.get2dDistance(m_posTarget, this.cachedTransform.position);
                 float speed = m_speedMove * GameManager.deltaTime;
 
                 // This is a very small turn, in degrees: a 0.016 s frame adds 0.000032.
-                float bRotation = 1 / 500.0f;
-                bRotation *= GameManager.deltaTime;
+                float rotationStep = 1 / 500.0f;
+                rotationStep *= GameManager.deltaTime;
 
                 if (m_addSpeed != 0.0f) { 
                     float deltaSpeed = m_addSpeed * GameManager.deltaTime;
@@ -165,7 +165,7 @@ public class MovingObj2D : LayeredObject{
 
                 if (m_bRotation) {
                     Vector3 r = this.cachedTransform.localEulerAngles;
-                    r.z += bRotation;
+                    r.z += rotationStep;
                     this.cachedTransform.localEulerAngles = r;
                 }
 
@@ -176,9 +176,6 @@ public class MovingObj2D : LayeredObject{
 
                 }
                 else {
-                    float dirX = m_dir.x * speed;
-
-
                     this.cachedTransform.position += new Vector3(m_dir.x * speed, m_dir.y * speed, 0.0f);
                     if (m_distance < 0.1f || m_distance <= speed)
                     {

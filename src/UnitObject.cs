@@ -499,8 +499,7 @@ public class UnitObject : MovingObj2D
             }   //end if
             // addValueAll is a multiplier of the base damage that is added on top. For example,
             // 100 damage with addValueAll 1.5 becomes 250.
-            double criticalRate = damage*addValueAll;
-            damage += criticalRate;
+            damage += damage*addValueAll;
             bCritical = true;
 
             ++DataManager.cur.achievementCriticalCnt;
