@@ -18,27 +18,27 @@ public static class ObjectPool
 		m_pools[prefab.name] = pool;
 		for (int i = 0; i < count; i++)
 		{
-			GameObject obj = Object.Instantiate(prefab);
-			obj.SetActive(false);
-			m_spawned[obj] = prefab.name;
-			pool.Push(obj);
+			GameObject instance = Object.Instantiate(prefab);
+			instance.SetActive(false);
+			m_spawned[instance] = prefab.name;
+			pool.Push(instance);
 		}
 	}
 
 	public static T Spawn<T>(string name, Vector3 pos) where T : Component
 	{
 		Stack<GameObject> pool = m_pools[name];
-		GameObject obj = null;
-		while (obj == null && pool.Count > 0)
-			obj = pool.Pop();
-		if (obj == null)
+		GameObject instance = null;
+		while (instance == null && pool.Count > 0)
+			instance = pool.Pop();
+		if (instance == null)
 		{
-			obj = Object.Instantiate(m_prefabs[name]);
-			m_spawned[obj] = name;
+			instance = Object.Instantiate(m_prefabs[name]);
+			m_spawned[instance] = name;
 		}
-		obj.transform.position = pos;
-		obj.SetActive(true);
-		return obj.GetComponent<T>();
+		instance.transform.position = pos;
+		instance.SetActive(true);
+		return instance.GetComponent<T>();
 	}
 
 	/// <summary>

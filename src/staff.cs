@@ -81,21 +81,21 @@ public class staff : ObjectBase
             flag = 1 - flag;
         }
 
-        // scale runs 0 to 1 over 1.8 seconds; at 0.9 seconds with flag 0, x is 0, y is -3.05 and
+        // progress runs 0 to 1 over 1.8 seconds; at 0.9 seconds with flag 0, x is 0, y is -3.05 and
         // the tilt is 254 degrees.
-        float scale = timeCur / timeMax;
+        float progress = timeCur / timeMax;
 
         if (flag == 0)
         {
-            x = startX + (endX - startX) * scale;
-            y = startY + (endY - startY) * scale;
-            rotZ = startRotZ + (endRotZ - startRotZ) * scale;
+            x = startX + (endX - startX) * progress;
+            y = startY + (endY - startY) * progress;
+            rotZ = startRotZ + (endRotZ - startRotZ) * progress;
         }
         else
         {
-            x = endX + (startX - endX) * scale;
-            y = endY + (startY - endY) * scale;
-            rotZ = endRotZ + (startRotZ - endRotZ) * scale;
+            x = endX + (startX - endX) * progress;
+            y = endY + (startY - endY) * progress;
+            rotZ = endRotZ + (startRotZ - endRotZ) * progress;
         }
         Vector3 rotation = cachedTransform.localEulerAngles;
         Vector3 pos = cachedTransform.position;
