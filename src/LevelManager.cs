@@ -1358,15 +1358,15 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         for (int i = 0; i < GameDef.DEF_ITEM_SIZE; i++) {
-            int ii = Singleton<DataManager>.instance.getItemLv(i);
+            int lv = Singleton<DataManager>.instance.getItemLv(i);
             // Item level 0 means the item is not owned, and it adds nothing. Effects start at
             // EFFECT_START for level 1.
-            if (ii > 0) {
+            if (lv > 0) {
                 // import - day 20180214
                 if (i == 0 || i == 2) {
                     double point = ITEM_EFFECT_ADD[i];
                     
-                    retValue += ITEM_EFFECT_START[i] * System.Math.Pow(point, (ii-1));
+                    retValue += ITEM_EFFECT_START[i] * System.Math.Pow(point, (lv-1));
                 }
             }
         }
@@ -1379,11 +1379,11 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         for (int i = 0; i < GameDef.DEF_ITEM_SIZE; i++) {
-            int ii = Singleton<DataManager>.instance.getItemLv(i);
-            if (ii > 0) {
+            int lv = Singleton<DataManager>.instance.getItemLv(i);
+            if (lv > 0) {
                 // import - day 20180214
                 if (i == 0 || i == 2) {
-                    retValue += getItemAddDamage(i, ii);
+                    retValue += getItemAddDamage(i, lv);
 
                 }
             }
@@ -1397,11 +1397,11 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         for (int i = 0; i < GameDef.DEF_ITEM_SIZE; i++) {
-            int ii = Singleton<DataManager>.instance.getItemLv(i);
-            if (ii > 0) {
+            int lv = Singleton<DataManager>.instance.getItemLv(i);
+            if (lv > 0) {
                 // import - day 20180214
                 if (i == 1) {
-                    retValue += getItemAddDamage(i, ii);
+                    retValue += getItemAddDamage(i, lv);
                 }
             }
         }
@@ -1414,11 +1414,11 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         for (int i = 0; i < GameDef.DEF_ITEM_SIZE; i++) {
-            int ii = Singleton<DataManager>.instance.getItemLv(i);
-            if (ii > 0) {
+            int lv = Singleton<DataManager>.instance.getItemLv(i);
+            if (lv > 0) {
                 // import - day 20180214
                 if (i == 0 || i == 1 || i == 2) {
-                    retValue += ITEM_EFFECT_START[i] * System.Math.Pow(ITEM_EFFECT_ADD[i], (ii - 1));
+                    retValue += ITEM_EFFECT_START[i] * System.Math.Pow(ITEM_EFFECT_ADD[i], (lv - 1));
                 }
             }
         }
@@ -1431,12 +1431,12 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         for (int i = 0; i < GameDef.DEF_ITEM_SIZE; i++) {
-            int ii = Singleton<DataManager>.instance.getItemLv(i);
-            if (ii > 0) {
+            int lv = Singleton<DataManager>.instance.getItemLv(i);
+            if (lv > 0) {
                 // import - day 20180214
                 if (i == 5) {
                     // These single-slot item effects grow linearly: START + ADD * (lv - 1).
-                    retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (ii - 1);
+                    retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (lv - 1);
                 }
             }
         }
@@ -1448,9 +1448,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 0;
-        int ii = Singleton<DataManager>.instance.getDragonItemLv(i);
-        if (ii > 0) {
-            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDragonItemLv(i);
+        if (lv > 0) {
+            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1460,9 +1460,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 0;
-        int ii = Singleton<DataManager>.instance.getHeroItemLv(i);
-        if (ii > 0) {
-            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getHeroItemLv(i);
+        if (lv > 0) {
+            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1472,9 +1472,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 0;
-        int ii = Singleton<DataManager>.instance.getHeroItemLv(i);
-        if (ii > 0) {
-            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getHeroItemLv(i);
+        if (lv > 0) {
+            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1484,9 +1484,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 0;
-        int ii = Singleton<DataManager>.instance.getMagicBookLv(i);
-        if (ii > 0) {
-            retValue = getMagicBookEffect(i, ii);
+        int lv = Singleton<DataManager>.instance.getMagicBookLv(i);
+        if (lv > 0) {
+            retValue = getMagicBookEffect(i, lv);
         }
 
         return retValue;
@@ -1700,9 +1700,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 1;
-        int ii = Singleton<DataManager>.instance.getMagicBookLv(i);
-        if (ii > 0) {
-            retValue = getMagicBookEffect(i, ii);
+        int lv = Singleton<DataManager>.instance.getMagicBookLv(i);
+        if (lv > 0) {
+            retValue = getMagicBookEffect(i, lv);
         }
 
         return retValue;
@@ -1712,9 +1712,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 2;
-        int ii = Singleton<DataManager>.instance.getMagicBookLv(i);
-        if (ii > 0) {
-            retValue = getMagicBookEffect(i, ii);
+        int lv = Singleton<DataManager>.instance.getMagicBookLv(i);
+        if (lv > 0) {
+            retValue = getMagicBookEffect(i, lv);
         }
 
         return retValue;
@@ -1723,9 +1723,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 3;
-        int ii = Singleton<DataManager>.instance.getMagicBookLv(i);
-        if (ii > 0) {
-            retValue = getMagicBookEffect(i, ii);
+        int lv = Singleton<DataManager>.instance.getMagicBookLv(i);
+        if (lv > 0) {
+            retValue = getMagicBookEffect(i, lv);
         }
 
         return retValue;
@@ -1734,9 +1734,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 4;
-        int ii = Singleton<DataManager>.instance.getMagicBookLv(i);
-        if (ii > 0) {
-            retValue = getMagicBookEffect(i, ii);
+        int lv = Singleton<DataManager>.instance.getMagicBookLv(i);
+        if (lv > 0) {
+            retValue = getMagicBookEffect(i, lv);
         }
 
         return retValue;
@@ -1746,9 +1746,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 0;
-        int ii = Singleton<DataManager>.instance.getDragonItemLv(i);
-        if (ii > 0) {
-            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDragonItemLv(i);
+        if (lv > 0) {
+            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1758,9 +1758,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 1;
-        int ii = Singleton<DataManager>.instance.getDragonItemLv(i);
-        if (ii > 0) {
-            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDragonItemLv(i);
+        if (lv > 0) {
+            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1770,9 +1770,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 2;
-        int ii = Singleton<DataManager>.instance.getHeroItemLv(i);
-        if (ii > 0) {
-            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getHeroItemLv(i);
+        if (lv > 0) {
+            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1782,9 +1782,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 1;
-        int ii = Singleton<DataManager>.instance.getHeroItemLv(i);
-        if (ii > 0) {
-            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getHeroItemLv(i);
+        if (lv > 0) {
+            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1794,9 +1794,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 5;
-        int ii = Singleton<DataManager>.instance.getHeroItemLv(i);
-        if (ii > 0) {
-            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getHeroItemLv(i);
+        if (lv > 0) {
+            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1806,9 +1806,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 3;
-        int ii = Singleton<DataManager>.instance.getHeroItemLv(i);
-        if (ii > 0) {
-            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getHeroItemLv(i);
+        if (lv > 0) {
+            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1818,9 +1818,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 2;
-        int ii = Singleton<DataManager>.instance.getDragonItemLv(i);
-        if (ii > 0) {
-            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDragonItemLv(i);
+        if (lv > 0) {
+            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1830,9 +1830,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 4;
-        int ii = Singleton<DataManager>.instance.getHeroItemLv(i);
-        if (ii > 0) {
-            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getHeroItemLv(i);
+        if (lv > 0) {
+            retValue += HERO_ITEM_EFFECT_START[i] + HERO_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1842,9 +1842,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 3;
-        int ii = Singleton<DataManager>.instance.getDragonItemLv(i);
-        if (ii > 0) {
-            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDragonItemLv(i);
+        if (lv > 0) {
+            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1854,9 +1854,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 4;
-        int ii = Singleton<DataManager>.instance.getDragonItemLv(i);
-        if (ii > 0) {
-            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDragonItemLv(i);
+        if (lv > 0) {
+            retValue += DRAGON_ITEM_EFFECT_START[i] + DRAGON_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1869,9 +1869,9 @@ public class LevelManager : Singleton<LevelManager> {
         int i = 8;
         // The level is read from slot 9 while the effect values are read from slot 8, so the two
         // indices differ on purpose.
-        int ii = Singleton<DataManager>.instance.getItemLv(9);
-        if (ii > 0) {
-            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getItemLv(9);
+        if (lv > 0) {
+            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1881,9 +1881,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 3;
-        int ii = Singleton<DataManager>.instance.getItemLv(i);
-        if (ii > 0) {
-            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getItemLv(i);
+        if (lv > 0) {
+            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1893,9 +1893,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 4;
-        int ii = Singleton<DataManager>.instance.getItemLv(i);
-        if (ii > 0) {
-            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getItemLv(i);
+        if (lv > 0) {
+            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1906,9 +1906,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 4;
-        int ii = Singleton<DataManager>.instance.getDevilItemLv(i);
-        if (ii > 0) {
-            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDevilItemLv(i);
+        if (lv > 0) {
+            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1918,9 +1918,9 @@ public class LevelManager : Singleton<LevelManager> {
         float retValue = 0;
 
         int i = 0;
-        int ii = Singleton<DataManager>.instance.getDevilItemLv(i);
-        if (ii > 0) {
-            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDevilItemLv(i);
+        if (lv > 0) {
+            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1930,9 +1930,9 @@ public class LevelManager : Singleton<LevelManager> {
         float retValue = 0;
 
         int i = 1;
-        int ii = Singleton<DataManager>.instance.getDevilItemLv(i);
-        if (ii > 0) {
-            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDevilItemLv(i);
+        if (lv > 0) {
+            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1942,9 +1942,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 2;
-        int ii = Singleton<DataManager>.instance.getDevilItemLv(i);
-        if (ii > 0) {
-            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDevilItemLv(i);
+        if (lv > 0) {
+            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1954,9 +1954,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 3;
-        int ii = Singleton<DataManager>.instance.getDevilItemLv(i);
-        if (ii > 0) {
-            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getDevilItemLv(i);
+        if (lv > 0) {
+            retValue += DEVIL_ITEM_EFFECT_START[i] + DEVIL_ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1966,9 +1966,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 6;
-        int ii = Singleton<DataManager>.instance.getItemLv(i);
-        if (ii > 0) {
-            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getItemLv(i);
+        if (lv > 0) {
+            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -1978,9 +1978,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 8;
-        int ii = Singleton<DataManager>.instance.getItemLv(i);
-        if (ii > 0) {
-            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getItemLv(i);
+        if (lv > 0) {
+            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
@@ -2047,9 +2047,9 @@ public class LevelManager : Singleton<LevelManager> {
         double retValue = 0;
 
         int i = 7;
-        int ii = Singleton<DataManager>.instance.getItemLv(i);
-        if (ii > 0) {
-            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (ii - 1);
+        int lv = Singleton<DataManager>.instance.getItemLv(i);
+        if (lv > 0) {
+            retValue += ITEM_EFFECT_START[i] + ITEM_EFFECT_ADD[i] * (lv - 1);
         }
 
         return retValue;
