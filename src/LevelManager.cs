@@ -580,9 +580,7 @@ public class LevelManager : Singleton<LevelManager> {
     /// The stage is ignored, and every stage uses UNIT_CNT.
     /// </summary>
     public int getUnitCnt(int stage) {
-        int retCnt = UNIT_CNT;
-
-        return retCnt;
+        return UNIT_CNT;
     }
 
     public void setStoneData(int i, float min, float max) {
@@ -618,7 +616,7 @@ public class LevelManager : Singleton<LevelManager> {
     // 다음 레벨 까지 요구량은?
     public double getNextExp(int lv) {
         // Exp needed grows geometrically from level 0, which costs exactly EXP_NEXT_LV_START.
-        double exp = EXP_NEXT_LV_START * System.Math.Pow(EXP_NEXT_LV_ADD, ((double)lv));
+        double exp = EXP_NEXT_LV_START * System.Math.Pow(EXP_NEXT_LV_ADD, lv);
 
         return exp;
     }
@@ -688,8 +686,8 @@ public class LevelManager : Singleton<LevelManager> {
         // The arena and boss rewards grow geometrically with the saved arenaCur or bossCur, while
         // the hero reward grows linearly with heroCur.
         if (gameType == GameDef.GameType.GameType_Normal)      ruby = GameManager.range(RUBY_GET_MIN, RUBY_GET_MAX);        
-        else if(gameType == GameDef.GameType.GameType_Arena) ruby = ARENA_REWARD_RUBY_START * System.Math.Pow(ARENA_REWARD_RUBY_ADD, (double)DataManager.cur.arenaCur);
-        else if(gameType == GameDef.GameType.GameType_Boss) ruby = BOSS_REWARD_RUBY_START * System.Math.Pow(BOSS_REWARD_RUBY_ADD, (double)DataManager.cur.bossCur);
+        else if(gameType == GameDef.GameType.GameType_Arena) ruby = ARENA_REWARD_RUBY_START * System.Math.Pow(ARENA_REWARD_RUBY_ADD, DataManager.cur.arenaCur);
+        else if(gameType == GameDef.GameType.GameType_Boss) ruby = BOSS_REWARD_RUBY_START * System.Math.Pow(BOSS_REWARD_RUBY_ADD, DataManager.cur.bossCur);
         else if(gameType == GameDef.GameType.GameType_Hero) ruby = HERO_REWARD_RUBY_START + HERO_REWARD_RUBY_ADD * DataManager.cur.heroCur;
 
         // Hell mode scales every reward type, including the random normal-game range.
@@ -766,8 +764,8 @@ public class LevelManager : Singleton<LevelManager> {
 
         // The skill level is shifted to be 0-based, so a level 1 skill costs exactly the base
         // amount times its weight.
-        int temp = (int)(lvSkill - 1);
-        retValue = retMp * SKILL_WEIGHT[skill] * System.Math.Pow(SKILL_ADD_NEED_MANA, (double)temp);
+        int lvSteps = lvSkill - 1;
+        retValue = retMp * SKILL_WEIGHT[skill] * System.Math.Pow(SKILL_ADD_NEED_MANA, lvSteps);
 
         // Item and hero discounts are applied one after the other, so they multiply rather than
         // add. For example, 20 percent and then 10 percent leaves 100 * 0.8 * 0.9 = 72, not 70.
@@ -1133,7 +1131,7 @@ public class LevelManager : Singleton<LevelManager> {
     public double getArenaHP(int stage) {
         // The arena's effective stage is START * ADD^arenaCur, truncated to int. Very large
         // results overflow the int cast.
-        int lvHp = (int)(LevelManager.instance.ARENA_LEVEL_START * System.Math.Pow(LevelManager.instance.ARENA_LEVEL_ADD, (double)DataManager.cur.arenaCur));
+        int lvHp = (int)(LevelManager.instance.ARENA_LEVEL_START * System.Math.Pow(LevelManager.instance.ARENA_LEVEL_ADD, DataManager.cur.arenaCur));
         double hp = getEnermyHP(lvHp);
         if (GameDef.DEF_TEST_BOSS_WEAK) hp = 1;
         return hp;
@@ -1160,7 +1158,7 @@ public class LevelManager : Singleton<LevelManager> {
 
     // 보스 HP
     public double getDragonHP(int stage) {
-        int lvHp = (int)(LevelManager.instance.BOSS_LEVEL_START * System.Math.Pow(LevelManager.instance.BOSS_LEVEL_ADD, (double)DataManager.cur.bossCur));
+        int lvHp = (int)(LevelManager.instance.BOSS_LEVEL_START * System.Math.Pow(LevelManager.instance.BOSS_LEVEL_ADD, DataManager.cur.bossCur));
         double hp = getEnermyHP(lvHp);
         if (GameDef.DEF_TEST_BOSS_WEAK) hp = 1;
         return hp;
@@ -1172,7 +1170,7 @@ public class LevelManager : Singleton<LevelManager> {
         // Hell mode shifts the hero index by a full hero count, so hell heroes use the HP of later
         // hero steps.
         if (GameManager.gameMode == GameDef.GameMode.GameMode_Hell) heroCur += GameDef.DEF_HERO_SIZE;
-        int lvHp = (int)(LevelManager.instance.HERO_LEVEL_START * System.Math.Pow(LevelManager.instance.HERO_LEVEL_ADD, (double)heroCur));
+        int lvHp = (int)(LevelManager.instance.HERO_LEVEL_START * System.Math.Pow(LevelManager.instance.HERO_LEVEL_ADD, heroCur));
         double hp = getEnermyHP(lvHp);
         if (GameDef.DEF_TEST_BOSS_WEAK) hp = 1;
         return hp;
@@ -1209,11 +1207,11 @@ public class LevelManager : Singleton<LevelManager> {
 
         // 스킬 레벨은 무조건 최소가 1 이하이지 않음
         if (lvSkill < 1 ) lvSkill = 1;
-        double highPowerDamageLvUp = LevelManager.instance.getHeroItemAddSkillLevelUp();
+        double heroSkillLvUp = LevelManager.instance.getHeroItemAddSkillLevelUp();
         // Hero item and devil stone bonus levels are cast to int before they are added, so
         // fractional effect values are dropped.
-        if(lvSkill > 0 && highPowerDamageLvUp > 0) {
-            lvSkill = lvSkill + (int)(highPowerDamageLvUp);
+        if(lvSkill > 0 && heroSkillLvUp > 0) {
+            lvSkill = lvSkill + (int)(heroSkillLvUp);
         }
 
         double devilStoneEffect = LevelManager.instance.getDevilStoneAddSkill();
@@ -1232,10 +1230,10 @@ public class LevelManager : Singleton<LevelManager> {
         
         double power = 0;
 
-        int temp = (int)(lvSkill - 1);
+        int lvSteps = lvSkill - 1;
 
         // 20180205
-        power = getSkillStart(type) * System.Math.Pow(SKILL_ADD, temp);
+        power = getSkillStart(type) * System.Math.Pow(SKILL_ADD, lvSteps);
 
         double heroValue = getHeroItemAddSkillDamage();
         double magicBookValue = getMagicBookAddSkillPower();
@@ -1331,11 +1329,11 @@ public class LevelManager : Singleton<LevelManager> {
             }
 
 
-            double devilStoneEffect = LevelManager.instance.getDevilShopAddMagicBookPower();
-            if (devilStoneEffect > 0) {
+            double devilShopEffect = LevelManager.instance.getDevilShopAddMagicBookPower();
+            if (devilShopEffect > 0) {
                 // The devil shop bonus is applied after the random triple, so it scales the
                 // tripled hit as well.
-                retValue += retValue * devilStoneEffect / 100f;
+                retValue += retValue * devilShopEffect / 100f;
             }
         } else {
             // 스킬이면
