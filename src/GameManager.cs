@@ -167,11 +167,11 @@ public class GameManager : Singleton<GameManager>
     {
         bool ret = false;
         
-        float beforeTimeM = DataManager.cur.timeHero;
+        float beforeTime = DataManager.cur.timeHero;
 
         DataManager.cur.timeHero -= (float)timePass;
 
-        if(beforeTimeM > 0 && DataManager.cur.timeHero <=0)
+        if(beforeTime > 0 && DataManager.cur.timeHero <=0)
         {
             ret = true;
         }
@@ -207,11 +207,11 @@ public class GameManager : Singleton<GameManager>
     {
         bool ret = false;
 
-        float beforeTimeA = DataManager.cur.timeAdLimit;
+        float beforeTime = DataManager.cur.timeAdLimit;
 
         DataManager.cur.timeAdLimit -= (float)timePass;
 
-        if(beforeTimeA > 0 && DataManager.cur.timeAdLimit <=0)
+        if(beforeTime > 0 && DataManager.cur.timeAdLimit <=0)
         {
             ret = true;
         }
@@ -223,11 +223,11 @@ public class GameManager : Singleton<GameManager>
     {
         bool ret = false;
 
-        float beforeTimeM = DataManager.cur.timeManaStone;
+        float beforeTime = DataManager.cur.timeManaStone;
 
         DataManager.cur.timeManaStone -= (float)timePass;
 
-        if(beforeTimeM > 0 && DataManager.cur.timeManaStone <=0)
+        if(beforeTime > 0 && DataManager.cur.timeManaStone <=0)
         {
             ret = true;
         }
@@ -239,11 +239,11 @@ public class GameManager : Singleton<GameManager>
     {
         bool ret = false;
 
-        float beforeTimeM = DataManager.cur.timeLoadLimit;
+        float beforeTime = DataManager.cur.timeLoadLimit;
 
         DataManager.cur.timeLoadLimit -= (float)timePass;
 
-        if(beforeTimeM > 0 && DataManager.cur.timeLoadLimit <=0)
+        if(beforeTime > 0 && DataManager.cur.timeLoadLimit <=0)
         {
             ret = true;
         }
@@ -255,13 +255,13 @@ public class GameManager : Singleton<GameManager>
     {
         bool ret = false;
 
-        float beforeTimeA = DataManager.cur.timeArena;
+        float beforeTime = DataManager.cur.timeArena;
 
         DataManager.cur.timeArena -= (float)timePass;
 
         // Same regeneration rules as setTimePassBoss, but using the arena limit and arena try
         // counts.
-        if(beforeTimeA > 0 && DataManager.cur.timeArena <= 0)
+        if(beforeTime > 0 && DataManager.cur.timeArena <= 0)
         {
             int add = (int)timePass/(int)LevelManager.instance.ARENA_TIME_LIMIT;
             int remain = (int)timePass % (int)LevelManager.instance.ARENA_TIME_LIMIT;
@@ -590,14 +590,14 @@ public class GameManager : Singleton<GameManager>
         if (devilGap <= 0)
             devilGap = 1;
 
-        float devilRate = (float)LevelManager.DEVIL_MODE_LEVEL_MAX * (float)devilGap / (float)LevelManager.DEVIL_MODE_LEVEL_REAL_MAX;
+        float devilRate = (float)LevelManager.DEVIL_MODE_LEVEL_MAX * devilGap / LevelManager.DEVIL_MODE_LEVEL_REAL_MAX;
 
         int devilGetGap = (int)devilRate;
 
         if (devilGetGap <= 0)
             devilGetGap = 1;
 
-        float devilGetRate = (float)devilGetGap / (float)LevelManager.DEVIL_MODE_LEVEL_MAX;
+        float devilGetRate = (float)devilGetGap / LevelManager.DEVIL_MODE_LEVEL_MAX;
 
         int devilChance = (int)( LevelManager.DEVIL_MODE_START_MIN + (LevelManager.DEVIL_MODE_START_MAX - LevelManager.DEVIL_MODE_START_MIN) * devilGetRate);
 
@@ -632,11 +632,11 @@ public class GameManager : Singleton<GameManager>
                 timeLimit += timeLimit * addTime / 100;
             }
 
-            float addTime2 = (float)LevelManager.instance.getDevilStoneAddDevilPowerTime();
+            float stoneAddTime = (float)LevelManager.instance.getDevilStoneAddDevilPowerTime();
 
-            if (addTime2 > 0)
+            if (stoneAddTime > 0)
             {
-                timeLimit += timeLimit * addTime2 / 100;
+                timeLimit += timeLimit * stoneAddTime / 100;
             }
 
             DataManager.cur.devilPowerOpenCnt ++;
