@@ -257,7 +257,7 @@ public class sceneGame : SceneSingleton<sceneGame> {
 		}
 		// Runs either at once or after a finished ad; it raises the refill count, so a later retry
 		// ends the game.
-		System.Action aciton = () => {
+		System.Action refillMana = () => {
 			Singleton<UnitManager>.instance.m_mpRefillCnt++;
 			DataManager.cur.mpCur = DataManager.cur.mpMax;
 			refreshMP ();
@@ -269,10 +269,10 @@ public class sceneGame : SceneSingleton<sceneGame> {
 		// achievement.
 		if (DataManager.cur.passAd > 0) {
 			DataManager.cur.achievementAdCnt++;
-			aciton ();
+			refillMana ();
 		} else {
 			Singleton<UnityAdManager>.instance.showAd (() => {
-				aciton ();
+				refillMana ();
 			});
 		}
 	}
@@ -296,16 +296,16 @@ public class sceneGame : SceneSingleton<sceneGame> {
 		}
 		// Sets the triple flag, then redraws the reward text, which multiplies the amounts and
 		// hides the ad button.
-		System.Action aciton = () => {
+		System.Action tripleReward = () => {
 			Singleton<UnitManager>.instance.m_bGet3xTreasure = true;
 			refreshReward ();
 		};
 		if (DataManager.cur.passAd > 0) {
 			DataManager.cur.achievementAdCnt++;
-			aciton ();
+			tripleReward ();
 		} else {
 			Singleton<UnityAdManager>.instance.showAd (() => {
-				aciton ();
+				tripleReward ();
 			});
 		}
 	}
@@ -336,11 +336,8 @@ public class sceneGame : SceneSingleton<sceneGame> {
 		}
 	}
 	public void refreshCoin(){
-		string msg = Singleton<MoneyManager>.instance.getMoney (DataManager.cur.coin, MoneyManager.GameType.MoneyType_Three);
-		string msg2 = Singleton<MoneyManager>.instance.getMoney (DataManager.cur.ruby, MoneyManager.GameType.MoneyType_One);
-
-		textCoin.text = msg;
-		textGold.text = msg2;
+		textCoin.text = Singleton<MoneyManager>.instance.getMoney (DataManager.cur.coin, MoneyManager.GameType.MoneyType_Three);
+		textGold.text = Singleton<MoneyManager>.instance.getMoney (DataManager.cur.ruby, MoneyManager.GameType.MoneyType_One);
 	}
 	public void refreshTryCnt(){
 		string msg = string.Empty;
@@ -381,7 +378,7 @@ public class sceneGame : SceneSingleton<sceneGame> {
 			rewardRuby *= LevelManager.SOUL_STONE_EFFECT_RUBY_RATE;
 		}
 
-		double beforeItemRuby = Singleton<LevelManager>.instance.getItemAddGetRuby ();
+		double addItemRuby = Singleton<LevelManager>.instance.getItemAddGetRuby ();
 		double addDragonItemRuby = Singleton<LevelManager>.instance.getDragonItemAddGetRuby ();
 		double addDevilShopRuby = Singleton<LevelManager>.instance.getDevilShopAddRuby ();
 		// addDevilStone is not added into the ruby bonus total.
@@ -389,13 +386,13 @@ public class sceneGame : SceneSingleton<sceneGame> {
 
 		// The item, dragon and devil shop bonuses are shown in brackets and added to the base
 		// ruby.
-		double addRubyAdd = beforeItemRuby + addDragonItemRuby + addDevilShopRuby;
+		double rubyBonus = addItemRuby + addDragonItemRuby + addDevilShopRuby;
 
 		if (Singleton<UnitManager>.instance.m_bGet3xTreasure == true) {
 			rewardCoin *= 3;
 			rewardRuby *= 3;
 			// The bonus is tripled too, so the bracket shows the tripled bonus.
-			addRubyAdd *= 3;
+			rubyBonus *= 3;
 
 			popupRewardObjAd.SetActive (false);
 			popupRewardObjOk.SetActive (false);
@@ -406,25 +403,23 @@ public class sceneGame : SceneSingleton<sceneGame> {
 			popupRewardObjOkCenter.SetActive (false);
 		}
 
-		string msg1 = Util.GetColorText (Singleton<MoneyManager>.instance.getMoney (rewardCoin, MoneyManager.GameType.MoneyType_One) + unitGold,
+		string coinLine = Util.GetColorText (Singleton<MoneyManager>.instance.getMoney (rewardCoin, MoneyManager.GameType.MoneyType_One) + unitGold,
 								 GameDef.DEF_COIN_COLOR);
 
 
-		string msg2 = string.Empty;
+		string rubyLine = string.Empty;
 		// The bracket appears only when the bonus is positive; e.g. base 10 and bonus 5 read
 		// "15(+5) ruby".
-		if (addRubyAdd > 0) {
-			msg2 = Util.GetColorText (Singleton<MoneyManager>.instance.getMoney (rewardRuby + addRubyAdd, MoneyManager.GameType.MoneyType_Zero)
-										+ "(+" + addRubyAdd + ")"
+		if (rubyBonus > 0) {
+			rubyLine = Util.GetColorText (Singleton<MoneyManager>.instance.getMoney (rewardRuby + rubyBonus, MoneyManager.GameType.MoneyType_Zero)
+										+ "(+" + rubyBonus + ")"
 										+ unitRuby, GameDef.DEF_RUBY_COLOR);
 		} else {
-			msg2 = Util.GetColorText (Singleton<MoneyManager>.instance.getMoney (rewardRuby, MoneyManager.GameType.MoneyType_Zero)
+			rubyLine = Util.GetColorText (Singleton<MoneyManager>.instance.getMoney (rewardRuby, MoneyManager.GameType.MoneyType_Zero)
 										+ unitRuby, GameDef.DEF_RUBY_COLOR);
 		}
 
-		string msg = msg1 + "\n" + msg2;
-
-		textPopupRewardMsg.text = msg;
+		textPopupRewardMsg.text = coinLine + "\n" + rubyLine;
 	}
 	public void refreshEXP() {
 		double dataExp = DataManager.cur.expCur;
@@ -436,8 +431,8 @@ public class sceneGame : SceneSingleton<sceneGame> {
 
 		textEXP.text = per.ToString() + "%";
 
-		Slider imageHp = imageEXP.GetComponent<Slider>();
-		imageHp.value = per;
+		Slider sliderExp = imageEXP.GetComponent<Slider>();
+		sliderExp.value = per;
 	}
 	public void refreshMP() {
 		double mp = DataManager.cur.mpCur;
@@ -451,11 +446,11 @@ public class sceneGame : SceneSingleton<sceneGame> {
 		imageMp.value = per * 100;
 	}
 	public void refreshOpenPower() {
-		double mp = DataManager.cur.timeOpenPowerCur;
-		double mpMax = LevelManager.DEF_OPEN_POWER_TIME_WAIT_MAX;
+		double waitTime = DataManager.cur.timeOpenPowerCur;
+		double waitTimeMax = LevelManager.DEF_OPEN_POWER_TIME_WAIT_MAX;
 		// Shows wait-phase progress only; during the fire phase Update does not call this, so the
 		// bar stays where it was.
-		float per = (float)(mp / mpMax);
+		float per = (float)(waitTime / waitTimeMax);
 
 		sliderOpenPower.value = per * 100;
 	}
@@ -486,43 +481,43 @@ public class sceneGame : SceneSingleton<sceneGame> {
 	}
 	public void setStageSetting() {
 		// Level is used as the EXP-table index; mana is refilled at every stage start.
-		int stage = DataManager.cur.lv;
+		int lv = DataManager.cur.lv;
 		DataManager.cur.mpCur = DataManager.cur.mpMax;
-		DataManager.cur.expMax = Singleton<LevelManager>.instance.getNextExp(stage);
+		DataManager.cur.expMax = Singleton<LevelManager>.instance.getNextExp(lv);
 	}
 	public void refreshSkill(){
 		for (int i = 0; i < selectSkill.Length; i++) {
 			// 선택되어 있는 이미지
-			GameObject obj = selectSkill[i];
+			GameObject selectImage = selectSkill[i];
 			// Only the currently selected skill index shows its highlight.
 			if (DataManager.cur.skillOpenCur == i) {
-				obj.SetActive (true);
+				selectImage.SetActive (true);
 			} else {
-				obj.SetActive (false);
+				selectImage.SetActive (false);
 			}
 		}
 
 		for (int i = 0; i < darkImgSkill.Length; i++) {
 			// 잠김 이미지
-			GameObject obj = darkImgSkill[i];
+			GameObject lockImage = darkImgSkill[i];
 			int lvSkill = Singleton<DataManager>.instance.getSkillLv (i);
 			// A skill with level 0 or less is treated as locked and shown dark.
 			if (lvSkill > 0) {
-				obj.SetActive (false);
+				lockImage.SetActive (false);
 			} else {
-				obj.SetActive (true);
+				lockImage.SetActive (true);
 			}
 		}
 	}
 	public void showPopupMsgSkillInfo(int skill){
 		int lv = Singleton<DataManager>.instance.getSkillLv (skill);
 
-		double damge = Singleton<LevelManager>.instance.getSkillPower (skill, lv);
-		double MPValue = Singleton<LevelManager>.instance.getMPBySkill (skill);
+		double damage = Singleton<LevelManager>.instance.getSkillPower (skill, lv);
+		double needMana = Singleton<LevelManager>.instance.getMPBySkill (skill);
 
 		string msg = " Lv." + lv + " " + I18NManager.GetLocalI18N ("SKILL_NAME_" + (skill + 1)) + "\n";//스킬 이름
-		msg = msg + I18NManager.GetLocalI18N ("NEED_MANA") + Singleton<MoneyManager>.instance.getMoney(MPValue, MoneyManager.GameType.MoneyType_One) + "\n";
-		msg = msg + I18NManager.GetLocalI18N ("DAMAGE") + Singleton<MoneyManager>.instance.getMoney(damge * 100, MoneyManager.GameType.MoneyType_One) + "%"; 
+		msg = msg + I18NManager.GetLocalI18N ("NEED_MANA") + Singleton<MoneyManager>.instance.getMoney(needMana, MoneyManager.GameType.MoneyType_One) + "\n";
+		msg = msg + I18NManager.GetLocalI18N ("DAMAGE") + Singleton<MoneyManager>.instance.getMoney(damage * 100, MoneyManager.GameType.MoneyType_One) + "%"; 
 
 		textPopupMsgSelectSkill.text = msg;
 
@@ -596,10 +591,10 @@ public class sceneGame : SceneSingleton<sceneGame> {
 			return;
 		}
 
-		int load = DataManager.cur.auto;
+		int autoMode = DataManager.cur.auto;
 		// auto is stored as 0 or 1; 1 - value flips it.
-		load = 1 - load;
-		DataManager.cur.auto = load;
+		autoMode = 1 - autoMode;
+		DataManager.cur.auto = autoMode;
 		refreshAuto ();
 	}
 	public void setShowTreasure(){
