@@ -301,7 +301,7 @@ public class ResourceManager : Singleton<ResourceManager>
     /// </summary>
     public UnitObject initUnit(GameObject prefabUnit, int stage)
     {
-        UnitObject obj = null;
+        UnitObject unit = null;
 
         GameObject objhpBarPrefab = Resources.Load("Prefabs/UI/@hpBar") as GameObject;
         GameObject objdamageTextPrefab = Resources.Load("Prefabs/UI/TextDamage") as GameObject;
@@ -309,22 +309,22 @@ public class ResourceManager : Singleton<ResourceManager>
         {
             GameObject objUnit = Instantiate(prefabUnit);
             
-            obj = objUnit.GetComponent<UnitObject>();
+            unit = objUnit.GetComponent<UnitObject>();
 
-            if (obj != null)
+            if (unit != null)
             {
                 // With int arguments, Random.Range excludes the maximum, so x is one of -2, -1, 0
                 // or 1. The float range for y includes both ends.
                 float rangeX = Random.Range(-2, 2);
                 float rangeY = Random.Range(-1.5f, 2.5f);
-                obj.cachedTransform.position =new Vector3(rangeX, rangeY, 0);
+                unit.cachedTransform.position =new Vector3(rangeX, rangeY, 0);
 
                 GameObject canvasHealthBar = GameObject.Find("CanvasHPBar");
                 GameObject objHpBar = Instantiate(objhpBarPrefab, canvasHealthBar.transform);
                 HPBar hpBar = objHpBar.GetComponent<HPBar>();
-                obj.m_pObjHpBar = hpBar;
+                unit.m_pObjHpBar = hpBar;
 
-                obj.m_skill = UnitObject.SkillType.SkillType_none;
+                unit.m_skill = UnitObject.SkillType.SkillType_none;
 
                 double hp = 0;
                 //아레나가 아닌 일반
@@ -337,27 +337,27 @@ public class ResourceManager : Singleton<ResourceManager>
                     hp = LevelManager.instance.getEnermyHP(stage);
                 }
                 
-                obj.setHP(hp);
+                unit.setHP(hp);
 
                 GameObject canvasDamage = GameObject.Find("CanvasDamage");
-                GameObject texTextObj = Instantiate(objdamageTextPrefab, canvasDamage.transform);
-                DamageEffect damageEffect = texTextObj.GetComponent<DamageEffect>();
-                UnityEngine.UI.Text damageText = texTextObj.GetComponent<UnityEngine.UI.Text>();
-                obj.m_pObjDamageText = damageText;
-                obj.m_pObjDamageEffect = damageEffect;
+                GameObject objDamageText = Instantiate(objdamageTextPrefab, canvasDamage.transform);
+                DamageEffect damageEffect = objDamageText.GetComponent<DamageEffect>();
+                UnityEngine.UI.Text damageText = objDamageText.GetComponent<UnityEngine.UI.Text>();
+                unit.m_pObjDamageText = damageText;
+                unit.m_pObjDamageEffect = damageEffect;
                 // The damage text starts fully transparent.
-                obj.setDamageEffectAlpha(0); 
+                unit.setDamageEffectAlpha(0); 
             }
         }
 
-        return obj;
+        return unit;
     }
     public MissileObject getMissile(GameDef.MissileType type, Vector3 posStart, Vector3 posTarget)
     {
         MissileObject missile = null;
         GameObject missilePrefab = null;
-        bool bHaveDamage = false;
-        bool bHaveDamage2 = false;
+        bool bHaveTailDamage = false;
+        bool bHaveTailDamage2 = false;
         bool bPass = false;
         bool bTurnWall = false;
         bool bHaveLightingDamage = false;
@@ -388,11 +388,11 @@ public class ResourceManager : Singleton<ResourceManager>
         if (type == GameDef.MissileType.MissileType_03 || type == GameDef.MissileType.MissileType_05 || type == GameDef.MissileType.MissileType_06 || type == GameDef.MissileType.MissileType_07 || type == GameDef.MissileType.MissileType_08 || type == GameDef.MissileType.MissileType_10)
         {
             bTurnWall = true;
-            bHaveDamage = true;
+            bHaveTailDamage = true;
         }
 
         if (type == GameDef.MissileType.MissileType_07)
-            bHaveDamage2 = true;
+            bHaveTailDamage2 = true;
         if (type == GameDef.MissileType.MissileType_06)
             bHaveLightingDamage = true;
         if (type == GameDef.MissileType.MissileType_07 || type == GameDef.MissileType.MissileType_10)
@@ -402,14 +402,13 @@ public class ResourceManager : Singleton<ResourceManager>
         if (missile != null)
         {
             DebugManager.Log("====== make missile");
-            Vector3 offset = posStart;
-            missile.cachedTransform.position = offset;
+            missile.cachedTransform.position = posStart;
 
             missile.m_type = type;
             missile.m_damage = Singleton<LevelManager>.instance.getMissileDamage(type);
             
-            missile.m_bHaveTailDamage = bHaveDamage;
-            missile.m_bHaveTailDamage2 = bHaveDamage2;
+            missile.m_bHaveTailDamage = bHaveTailDamage;
+            missile.m_bHaveTailDamage2 = bHaveTailDamage2;
             missile.m_bPass = bPass;
             missile.m_bTurnWall =bTurnWall;
             missile.m_bHaveLightingDamage = bHaveLightingDamage;
@@ -424,14 +423,14 @@ public class ResourceManager : Singleton<ResourceManager>
             {
                 missile.m_bounceCnt = GameDef.DEF_MISSILE_BOUNCE_CNT_MAX;
             }
-            if (bHaveDamage)
+            if (bHaveTailDamage)
                 missile.m_timeTailDamage = Singleton<LevelManager>.instance.getMissileTailTime(type);
             if (type == GameDef.MissileType.MissileType_05)
                 missile.m_bRotation = true;
             else
                 missile.m_bRotation = false;
 
-            if (bHaveDamage2)
+            if (bHaveTailDamage2)
                 missile.m_timeTailDamage2 = Singleton<LevelManager>.instance.getMissileTailTime(type) * 2;
             if (bHaveLifeTime)
                 missile.m_timeLife = Singleton<LevelManager>.instance.getMissileLifeTime(type);
