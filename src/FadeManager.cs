@@ -24,7 +24,7 @@ public class FadeManager : Singleton<FadeManager>
     {
         m_callbackMid = null;
         m_callbackEnd = null;
-        m_flag = 0;
+        m_phase = 0;
         m_timeCur = 0.0f;
         img = imgObj.GetComponent<Image>();
 
@@ -40,7 +40,7 @@ public class FadeManager : Singleton<FadeManager>
 
     private Coroutine m_updateCoroutine = null;
 
-    private int m_flag;
+    private int m_phase;
     private float m_timeCur;
     private float m_timeMax;
 
@@ -57,7 +57,7 @@ public class FadeManager : Singleton<FadeManager>
             return;
         }   //end if
 
-        m_flag = 0;
+        m_phase = 0;
         m_timeCur = 0.0f;
         m_timeMax = time;
 
@@ -82,7 +82,7 @@ public class FadeManager : Singleton<FadeManager>
             return;
         }   //end if
 
-        m_flag = 1;
+        m_phase = 1;
         m_timeCur = 0.0f;
         m_timeMax = time;
 
@@ -104,12 +104,12 @@ public class FadeManager : Singleton<FadeManager>
             {
                 // 타임 초기화
                 m_timeCur = 0.0f;
-                // m_flag steps through 0 (first half), 1 (second half) and 2 (done). The middle
+                // m_phase steps through 0 (first half), 1 (second half) and 2 (done). The middle
                 // callback runs exactly once at the 0→1 step, and the end callback runs once after
                 // the second half.
-                m_flag += 1;
+                m_phase += 1;
 
-                if( m_flag > 1 )
+                if( m_phase > 1 )
                 {
                     img.color = new Color(img.color.r,
                         img.color.g,
@@ -124,7 +124,7 @@ public class FadeManager : Singleton<FadeManager>
 
                 }   //end if
 
-                if( m_flag == 1 )
+                if( m_phase == 1 )
                 {
                     // callback
                     if (m_callbackMid != null)
@@ -136,10 +136,10 @@ public class FadeManager : Singleton<FadeManager>
             }   //end if
 
             // Alpha rises from 0 to 1 in the first half and falls back in the second. setFadeOut
-            // starts at flag 1, so it only falls from 1 to 0 and never calls the middle callback.
+            // starts at phase 1, so it only falls from 1 to 0 and never calls the middle callback.
             float rate = m_timeCur / m_timeMax;
 
-            if( m_flag != 0 )
+            if( m_phase != 0 )
             {
                 // subtract
                 rate = 1.0f - rate;
