@@ -82,11 +82,11 @@ public class TutorialManager : SceneSingleton<TutorialManager>
 				image.color = new Color(image.color.r, image.color.g, image.color.b, 1f);
 			}
 			
-			Image imgdra = objDragon.GetComponent<Image>();
-			Image imgback = objDragonBack.GetComponent<Image>();
-			imgdra.color = new Color(imgdra.color.r, imgdra.color.g, imgdra.color.b, 1f);
+			Image imgDragon = objDragon.GetComponent<Image>();
+			Image imgDragonBack = objDragonBack.GetComponent<Image>();
+			imgDragon.color = new Color(imgDragon.color.r, imgDragon.color.g, imgDragon.color.b, 1f);
 			// A step saved past 7 resumes as step 7 left them: the dragon gone, its backdrop faded out.
-			imgback.color = new Color(imgback.color.r, imgback.color.g, imgback.color.b, m_step > 7 ? 0f : 1f);
+			imgDragonBack.color = new Color(imgDragonBack.color.r, imgDragonBack.color.g, imgDragonBack.color.b, m_step > 7 ? 0f : 1f);
 			
 			objDragon.SetActive(m_step <= 7);
 			objDragonBack.SetActive(true);
@@ -162,10 +162,10 @@ public class TutorialManager : SceneSingleton<TutorialManager>
 		if (m_step == 6)
 		{
 			Vector3 posHeroTut = objHero.GetComponent<Transform>().position;
-			EffectBase delEft = Singleton<UnitManager>.instance.makeEffect (GameDef.EffectType.EffectType_Hero08Damage, posHeroTut);
-			if (delEft != null) 
+			EffectBase hitEffect = Singleton<UnitManager>.instance.makeEffect (GameDef.EffectType.EffectType_Hero08Damage, posHeroTut);
+			if (hitEffect != null) 
 			{
-				delEft.cachedTransform.localScale = new Vector3 (2.1f, 2.1f, 2.1f);
+				hitEffect.cachedTransform.localScale = new Vector3 (2.1f, 2.1f, 2.1f);
 			}
 		}
 		else if (m_step == 7)
