@@ -22,8 +22,7 @@ public class InputManager : MonoBehaviour
             GameManager.setTimePassHero(dif);
             GameManager.setTimePassArena(dif);
             GameManager.setTimePassMagicBook(dif);
-            bool refresh = GameManager.setTimePassAdLimit(dif);
-            if(refresh)
+            if(GameManager.setTimePassAdLimit(dif))
             {
                 SceneSingleton<sceneMenu>.instance.refreshAdButton();
             }
