@@ -184,15 +184,13 @@ public class ResourceManager : Singleton<ResourceManager>
             group = GameDef.DEF_TEST_GRUOP;
         }
 
-        Sprite sp = Resources.Load("Background/Normal/background" + group ,typeof(Sprite)) as Sprite;
-        return sp;
+        return Resources.Load("Background/Normal/background" + group ,typeof(Sprite)) as Sprite;
     }
     public Sprite getBackgroundArena(int stage)
     {
 		// Every arena stage uses background0, so stage is not read.
 		int group = 0;
-        Sprite sp = Resources.Load("Background/Arena/background" + group, typeof(Sprite)) as Sprite;
-        return sp;
+        return Resources.Load("Background/Arena/background" + group, typeof(Sprite)) as Sprite;
     }
 
     public Sprite getBackgroundBoss(int stage)
@@ -200,14 +198,12 @@ public class ResourceManager : Singleton<ResourceManager>
         // Boss backgrounds change on every stage rather than per skin group, and they load from
         // the Normal folder.
         int group = stage % (int)GameDef.BackgroundType.BackgroundType_MAX_BOSS;
-        Sprite sp = Resources.Load("Background/Normal/background" + group, typeof(Sprite)) as Sprite;
-        return sp;
+        return Resources.Load("Background/Normal/background" + group, typeof(Sprite)) as Sprite;
     }
 
     public Sprite getStaff(int lv)
     {
-        Sprite sp = Resources.Load("Staff/staff_" + lv, typeof(Sprite)) as Sprite;
-        return sp;
+        return Resources.Load("Staff/staff_" + lv, typeof(Sprite)) as Sprite;
     }
     public Sprite getStone(int i)
     {
@@ -216,8 +212,7 @@ public class ResourceManager : Singleton<ResourceManager>
         if (type <= 0)
             return Resources.Load("Stone/add", typeof(Sprite)) as Sprite;
 
-        Sprite sp = Resources.Load("Stone/stone" + type, typeof(Sprite)) as Sprite;
-        return sp;
+        return Resources.Load("Stone/stone" + type, typeof(Sprite)) as Sprite;
     }
     public Sprite getMana(int i)
     {
@@ -225,8 +220,7 @@ public class ResourceManager : Singleton<ResourceManager>
         if (type <= 0)
             return Resources.Load("Stone/add", typeof(Sprite)) as Sprite;
 
-        Sprite sp = Resources.Load("Stone/stone" + type, typeof(Sprite)) as Sprite;
-        return sp;
+        return Resources.Load("Stone/stone" + type, typeof(Sprite)) as Sprite;
     }
 
     public Sprite getSoul(int i)
@@ -235,8 +229,7 @@ public class ResourceManager : Singleton<ResourceManager>
         if (type <= 0)
             return Resources.Load("Stone/add", typeof(Sprite)) as Sprite;
 
-        Sprite sp = Resources.Load("Stone/stone" + type, typeof(Sprite)) as Sprite;
-        return sp;
+        return Resources.Load("Stone/stone" + type, typeof(Sprite)) as Sprite;
     }
     public Sprite getDevilStone(int i)
     {
