@@ -330,9 +330,7 @@ public class GameManager : Singleton<GameManager>
         // kept.
         float x = Random.Range(-size, size);
         float y = Random.Range(-size, size);
-        Vector3 vec = new Vector3(pos.x + x, pos.y + y, pos.z);
-
-        return vec;
+        return new Vector3(pos.x + x, pos.y + y, pos.z);
     }
 
     public static Vector3 randVector()
@@ -341,9 +339,7 @@ public class GameManager : Singleton<GameManager>
 
         float x = Random.Range(-s, s);
         float y = Random.Range(-s, s);
-        Vector3 vec = new Vector3(x, y, 0);
-
-        return vec;
+        return new Vector3(x, y, 0);
     }
 
     void Awake()
